@@ -1,0 +1,6 @@
+/// <summary>
+/// アクティビティ
+/// </summary>
+public class CActivity : CWindowBase
+{
+}

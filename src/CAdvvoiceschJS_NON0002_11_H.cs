@@ -1,0 +1,33 @@
+using UnityEngine;
+
+/// <summary>
+/// Cues 1 to 20 in listing order. The numbering is local to this bank, so cue 1 here and cue 1 in
+/// another bank are different clips.
+/// </summary>
+static class CAdvvoiceschJS_NON0002_11_H {
+	/// <summary>
+	/// Equals the highest cue number, 20. Renumbering below must keep this in step.
+	/// </summary>
+	public const int CRI_ADVVOICESCHJS_NON0002_11_CUENUM	= 20;	/* キュー数 */
+	/* ACB定義 */
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_SEI025 = 1;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_YKA044 = 2;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KNK039 = 3;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KNK040 = 4;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KMI062 = 5;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KTM033 = 6;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KMI063 = 7;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KTM034 = 8;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KTM035 = 9;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_YKA045 = 10;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KTM036 = 11;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_SEI026 = 12;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KNK041 = 13;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_YKA046 = 14;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KTM037 = 15;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KTM038 = 16;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KMI064 = 17;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KMI065 = 18;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_YKA047 = 19;
+	public const int CRI_ADVVOICESCHJS_NON0002_11_SCHJS_NON0002_KMI066 = 20;
+}

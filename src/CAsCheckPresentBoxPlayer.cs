@@ -1,0 +1,36 @@
+/// <summary>
+/// Same balance fields as CAsBuyItem, filled after a present box check.
+/// </summary>
+public class CAsCheckPresentBoxPlayer
+{
+    public int stone_num;
+
+    public int free_stone_num;
+
+    public int coin_num;
+
+    public int wear_ticket_gold_num;
+
+    public int acce_ticket_num;
+
+    public int drink_num;
+
+    public int max_friend;
+
+    public int max_common_closet;
+
+    /// <summary>
+    /// Counts default to zero, so a missing key cannot be told apart from a real zero.
+    /// </summary>
+    public CAsCheckPresentBoxPlayer()
+    {
+        this.stone_num = 0;
+        this.free_stone_num = 0;
+        this.coin_num = 0;
+        this.wear_ticket_gold_num = 0;
+        this.acce_ticket_num = 0;
+        this.drink_num = 0;
+        this.max_friend = 0;
+        this.max_common_closet = 0;
+    }
+}

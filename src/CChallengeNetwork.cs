@@ -1,0 +1,87 @@
+using UnityEngine;
+
+
+/// <summary>
+/// Issues one of the challenge requests per call and tracks it in m_Request; a new call is ignored
+/// while m_bRequest is still set.
+/// </summary>
+public class CChallengeNetwork : CSceneNetworkBase
+{
+	public enum eREQUEST_TYPE
+	{
+		eREQUEST_START = 0,			// 一覧
+		eREQUEST_RECEIVE,			// 報酬受け取り
+		eREQUEST_RECEIVE_AFTER,		// 受取後にの所持数取得
+	};
+
+	private CAsGetChallengeListRequest m_ReqChallengeList		= new CAsGetChallengeListRequest();
+	private CGetChallengeRewardRequest m_ReqChallengeReward		= new CGetChallengeRewardRequest();
+	private CAsGetPresentBoxRequest	   m_ReqGetPresentBox		= new CAsGetPresentBoxRequest();
+
+	private void Start()
+	{
+
+	}
+
+	private void Update()
+	{
+		base.Update();
+	}
+
+	//-------------------------------------------------------
+	// ネットワークリクエスト
+	//-------------------------------------------------------
+	public override void Request(int a_Type)
+	{
+		// Only one batch may be in flight; a call made while a batch is pending is dropped, not
+		// queued.
+		if (false != m_bRequest)
+		{
+			return;
+		}
+
+		switch (a_Type)
+		{
+			case (int)eREQUEST_TYPE.eREQUEST_START:
+				{
+					CMonoSingleton<CNetworkManager>.Instance.Request(m_ReqChallengeList);
+
+					m_Request.Add(m_ReqChallengeList);
+				}
+				break;
+
+			case (int)eREQUEST_TYPE.eREQUEST_RECEIVE:
+				{
+					CMonoSingleton<CNetworkManager>.Instance.Request(m_ReqChallengeReward);
+
+					m_Request.Add(m_ReqChallengeReward);
+				}
+				break;
+
+			// After a reward is claimed, the list and the present box are both re-fetched in one
+			// batch so counts shown afterwards are current.
+			case (int)eREQUEST_TYPE.eREQUEST_RECEIVE_AFTER:
+				{
+					// アイテム取得ありなので取得を押しておく.
+					m_ReqGetPresentBox.SetArg(0);
+
+					CMonoSingleton<CNetworkManager>.Instance.Request(m_ReqChallengeList);
+					CMonoSingleton<CNetworkManager>.Instance.Request(m_ReqGetPresentBox);
+
+					m_Request.Add(m_ReqChallengeList);
+					m_Request.Add(m_ReqGetPresentBox);
+				}
+				break;
+		}
+
+		m_bRequest = true;
+	}
+
+	//-------------------------------------------------------
+	// 受け渡し
+	//-------------------------------------------------------
+	public void SetUsrChallengeID(string a_UsrChallengeID)
+	{
+		m_ReqChallengeReward.SetUsrChallengeID(a_UsrChallengeID);
+	}
+}

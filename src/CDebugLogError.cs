@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// eMessageType.ERROR用デバッグログコンポーネント
+/// </summary>
+public class CDebugLogError : CDebugLogBase
+{
+}

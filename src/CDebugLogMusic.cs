@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// eMessageType.MUSIC用デバッグログコンポーネント
+/// </summary>
+public class CDebugLogMusic : CDebugLogBase
+{
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// ■ガチャクラス
+/// </summary>
+public class CGacha : CWindowBase {	
+}

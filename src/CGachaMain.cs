@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// No members beyond CSceneBase.
+/// </summary>
+public class CGachaMain : CSceneBase
+{
+}

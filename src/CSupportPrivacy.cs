@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// This has no own logic; it only marks the privacy window for CWindowBase animations.
+/// </summary>
+public class CSupportPrivacy : CWindowBase
+{
+}

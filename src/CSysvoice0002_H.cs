@@ -1,0 +1,699 @@
+using UnityEngine;
+
+/// <summary>
+/// Static table of cue IDs for the CRI_SYSVOICE0002 set. It holds only compile-time constants and
+/// no state. Callers can pass these names instead of raw numbers. Because every member is a C#
+/// const, its value is copied into each caller assembly at build time. If a value here changes,
+/// every assembly that uses it must be rebuilt, or it keeps playing the old cue.
+/// </summary>
+internal static class CSysvoice0002_H
+{
+	/// <summary>
+	/// cue数
+	/// </summary>
+	public const int CRI_SYSVOICE0002_CUENUM = 603;
+    /// <summary>
+    /// The IDs follow a fixed layout. Each group of three letters (KMI, KNK, SEI, KTM, YKA, TYN)
+    /// appears once under SYSJS, once under SYSJC and once under SYSJK, in that order. Each of
+    /// those blocks starts 77 IDs after the one before it. Within a block, ID = block base + suffix
+    /// number - 2. For example, SYSJS_KMI0001 has base 3, so KMI002 = 3, KMI010 = 11 and KMI051 =
+    /// 52. Suffixes 030 to 050 have no constant, which leaves a gap of 21 IDs (31 to 51) inside
+    /// each block. Where the suffix maps directly, 0 to 2 and 64 to 79 are not named in this table.
+    /// The largest ID here, 1164, is well above the cue count of 603, so these values are not
+    /// positions in the range 0 to count - 1. Do not use them to index an array sized by
+    /// CRI_SYSVOICE0002_CUENUM.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI002 = 3;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI003 = 4;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI004 = 5;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI005 = 6;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI006 = 7;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI007 = 8;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI008 = 9;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI009 = 10;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI010 = 11;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI011 = 12;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI012 = 13;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI013 = 14;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI014 = 15;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI015 = 16;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI016 = 17;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI017 = 18;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI018 = 19;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI019 = 20;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI020 = 21;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI021 = 22;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI022 = 23;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI023 = 24;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI024 = 25;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI025 = 26;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI026 = 27;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI027 = 28;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI028 = 29;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI029 = 30;
+    /// <summary>
+    /// This run resumes after the 030 to 050 gap. The ID still equals the suffix + 1, so KMI051 =
+    /// 52 and KMI062 = 63. That matches the run above: KMI029 = 30, plus 22 steps, gives 52.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI051 = 52;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI052 = 53;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI053 = 54;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI054 = 55;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI055 = 56;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI056 = 57;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI057 = 58;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI058 = 59;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI059 = 60;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI060 = 61;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI061 = 62;
+    public const int CRI_SYSVOICE0002_SYSJS_KMI0001_KMI062 = 63;
+    /// <summary>
+    /// This SYSJC block starts at 80, which is 3 + 77. The ID is the suffix + 78, so KMI002 = 80,
+    /// KMI029 = 107 and KMI051 = 129. The stride of 77 holds for every later block, so the base of
+    /// any block can be checked from the one before it.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI002 = 80;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI003 = 81;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI004 = 82;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI005 = 83;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI006 = 84;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI007 = 85;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI008 = 86;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI009 = 87;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI010 = 88;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI011 = 89;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI012 = 90;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI013 = 91;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI014 = 92;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI015 = 93;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI016 = 94;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI017 = 95;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI018 = 96;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI019 = 97;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI020 = 98;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI021 = 99;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI022 = 100;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI023 = 101;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI024 = 102;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI025 = 103;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI026 = 104;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI027 = 105;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI028 = 106;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI029 = 107;
+    /// <summary>
+    /// This run resumes after the gap at 129, which is 107 + 22. That is the same 22-step jump as
+    /// at the 029 to 051 break in the SYSJS block.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI051 = 129;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI052 = 130;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI053 = 131;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI054 = 132;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI055 = 133;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI056 = 134;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI057 = 135;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI058 = 136;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI059 = 137;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI060 = 138;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI061 = 139;
+    public const int CRI_SYSVOICE0002_SYSJC_KMI0001_KMI062 = 140;
+    /// <summary>
+    /// SYSJK for KMI starts at 157, which is 80 + 77. The ID is the suffix + 155, so KMI029 = 184
+    /// and KMI051 = 206.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI002 = 157;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI003 = 158;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI004 = 159;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI005 = 160;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI006 = 161;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI007 = 162;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI008 = 163;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI009 = 164;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI010 = 165;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI011 = 166;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI012 = 167;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI013 = 168;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI014 = 169;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI015 = 170;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI016 = 171;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI017 = 172;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI018 = 173;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI019 = 174;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI020 = 175;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI021 = 176;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI022 = 177;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI023 = 178;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI024 = 179;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI025 = 180;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI026 = 181;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI027 = 182;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI028 = 183;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI029 = 184;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI051 = 206;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI052 = 207;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI053 = 208;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI054 = 209;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI055 = 210;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI056 = 211;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI057 = 212;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI058 = 213;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI059 = 214;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI060 = 215;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI061 = 216;
+    public const int CRI_SYSVOICE0002_SYSJK_KMI0001_KMI062 = 217;
+    /// <summary>
+    /// The KNK blocks continue the same numbering without restarting. SYSJS_KNK starts at 234,
+    /// which is 157 + 77. The ID is the suffix + 232, so KNK051 = 283. Per three-letter group,
+    /// SYSJS, SYSJC and SYSJK together take up 3 x 77 = 231 IDs.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK002 = 234;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK003 = 235;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK004 = 236;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK005 = 237;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK006 = 238;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK007 = 239;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK008 = 240;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK009 = 241;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK010 = 242;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK011 = 243;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK012 = 244;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK013 = 245;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK014 = 246;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK015 = 247;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK016 = 248;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK017 = 249;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK018 = 250;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK019 = 251;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK020 = 252;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK021 = 253;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK022 = 254;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK023 = 255;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK024 = 256;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK025 = 257;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK026 = 258;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK027 = 259;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK028 = 260;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK029 = 261;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK051 = 283;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK052 = 284;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK053 = 285;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK054 = 286;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK055 = 287;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK056 = 288;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK057 = 289;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK058 = 290;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK059 = 291;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK060 = 292;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK061 = 293;
+    public const int CRI_SYSVOICE0002_SYSJS_KNK0001_KNK062 = 294;
+    /// <summary>
+    /// SYSJC_KNK starts at 311, which is 234 + 77. The ID is the suffix + 309, so KNK051 = 360 and
+    /// KNK062 = 371.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK002 = 311;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK003 = 312;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK004 = 313;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK005 = 314;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK006 = 315;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK007 = 316;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK008 = 317;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK009 = 318;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK010 = 319;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK011 = 320;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK012 = 321;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK013 = 322;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK014 = 323;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK015 = 324;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK016 = 325;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK017 = 326;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK018 = 327;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK019 = 328;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK020 = 329;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK021 = 330;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK022 = 331;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK023 = 332;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK024 = 333;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK025 = 334;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK026 = 335;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK027 = 336;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK028 = 337;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK029 = 338;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK051 = 360;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK052 = 361;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK053 = 362;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK054 = 363;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK055 = 364;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK056 = 365;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK057 = 366;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK058 = 367;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK059 = 368;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK060 = 369;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK061 = 370;
+    public const int CRI_SYSVOICE0002_SYSJC_KNK0001_KNK062 = 371;
+    /// <summary>
+    /// SYSJK_KNK starts at 388, which is 311 + 77. The ID is the suffix + 386, so KNK051 = 437.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK002 = 388;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK003 = 389;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK004 = 390;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK005 = 391;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK006 = 392;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK007 = 393;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK008 = 394;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK009 = 395;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK010 = 396;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK011 = 397;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK012 = 398;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK013 = 399;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK014 = 400;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK015 = 401;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK016 = 402;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK017 = 403;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK018 = 404;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK019 = 405;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK020 = 406;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK021 = 407;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK022 = 408;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK023 = 409;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK024 = 410;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK025 = 411;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK026 = 412;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK027 = 413;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK028 = 414;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK029 = 415;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK051 = 437;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK052 = 438;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK053 = 439;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK054 = 440;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK055 = 441;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK056 = 442;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK057 = 443;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK058 = 444;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK059 = 445;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK060 = 446;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK061 = 447;
+    public const int CRI_SYSVOICE0002_SYSJK_KNK0001_KNK062 = 448;
+    /// <summary>
+    /// SYSJS_SEI starts at 465, which is 388 + 77, or 234 + 231. The ID is the suffix + 463, so
+    /// SEI051 = 514.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI002 = 465;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI003 = 466;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI004 = 467;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI005 = 468;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI006 = 469;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI007 = 470;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI008 = 471;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI009 = 472;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI010 = 473;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI011 = 474;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI012 = 475;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI013 = 476;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI014 = 477;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI015 = 478;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI016 = 479;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI017 = 480;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI018 = 481;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI019 = 482;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI020 = 483;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI021 = 484;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI022 = 485;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI023 = 486;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI024 = 487;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI025 = 488;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI026 = 489;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI027 = 490;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI028 = 491;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI029 = 492;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI051 = 514;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI052 = 515;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI053 = 516;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI054 = 517;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI055 = 518;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI056 = 519;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI057 = 520;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI058 = 521;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI059 = 522;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI060 = 523;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI061 = 524;
+    public const int CRI_SYSVOICE0002_SYSJS_SEI0001_SEI062 = 525;
+    /// <summary>
+    /// SYSJC_SEI starts at 542, which is 465 + 77. The ID is the suffix + 540, so SEI062 = 602.
+    /// That is the last ID below the cue count of 603. Every constant after this one is at or above
+    /// that count.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI002 = 542;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI003 = 543;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI004 = 544;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI005 = 545;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI006 = 546;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI007 = 547;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI008 = 548;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI009 = 549;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI010 = 550;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI011 = 551;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI012 = 552;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI013 = 553;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI014 = 554;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI015 = 555;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI016 = 556;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI017 = 557;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI018 = 558;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI019 = 559;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI020 = 560;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI021 = 561;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI022 = 562;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI023 = 563;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI024 = 564;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI025 = 565;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI026 = 566;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI027 = 567;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI028 = 568;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI029 = 569;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI051 = 591;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI052 = 592;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI053 = 593;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI054 = 594;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI055 = 595;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI056 = 596;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI057 = 597;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI058 = 598;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI059 = 599;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI060 = 600;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI061 = 601;
+    public const int CRI_SYSVOICE0002_SYSJC_SEI0001_SEI062 = 602;
+    /// <summary>
+    /// SYSJK_SEI starts at 619, which is 542 + 77. The ID is the suffix + 617, so SEI051 = 668.
+    /// From here on, every value is greater than CRI_SYSVOICE0002_CUENUM.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI002 = 619;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI003 = 620;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI004 = 621;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI005 = 622;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI006 = 623;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI007 = 624;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI008 = 625;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI009 = 626;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI010 = 627;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI011 = 628;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI012 = 629;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI013 = 630;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI014 = 631;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI015 = 632;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI016 = 633;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI017 = 634;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI018 = 635;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI019 = 636;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI020 = 637;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI021 = 638;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI022 = 639;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI023 = 640;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI024 = 641;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI025 = 642;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI026 = 643;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI027 = 644;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI028 = 645;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI029 = 646;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI051 = 668;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI052 = 669;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI053 = 670;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI054 = 671;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI055 = 672;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI056 = 673;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI057 = 674;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI058 = 675;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI059 = 676;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI060 = 677;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI061 = 678;
+    public const int CRI_SYSVOICE0002_SYSJK_SEI0001_SEI062 = 679;
+    /// <summary>
+    /// SYSJS_KTM starts at 696, which is 619 + 77, or 465 + 231. The ID is the suffix + 694, so
+    /// KTM051 = 745.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM002 = 696;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM003 = 697;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM004 = 698;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM005 = 699;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM006 = 700;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM007 = 701;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM008 = 702;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM009 = 703;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM010 = 704;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM011 = 705;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM012 = 706;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM013 = 707;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM014 = 708;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM015 = 709;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM016 = 710;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM017 = 711;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM018 = 712;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM019 = 713;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM020 = 714;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM021 = 715;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM022 = 716;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM023 = 717;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM024 = 718;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM025 = 719;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM026 = 720;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM027 = 721;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM028 = 722;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM029 = 723;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM051 = 745;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM052 = 746;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM053 = 747;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM054 = 748;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM055 = 749;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM056 = 750;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM057 = 751;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM058 = 752;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM059 = 753;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM060 = 754;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM061 = 755;
+    public const int CRI_SYSVOICE0002_SYSJS_KTM0001_KTM062 = 756;
+    /// <summary>
+    /// SYSJC_KTM starts at 773, which is 696 + 77. The ID is the suffix + 771, so KTM051 = 822.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM002 = 773;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM003 = 774;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM004 = 775;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM005 = 776;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM006 = 777;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM007 = 778;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM008 = 779;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM009 = 780;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM010 = 781;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM011 = 782;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM012 = 783;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM013 = 784;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM014 = 785;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM015 = 786;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM016 = 787;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM017 = 788;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM018 = 789;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM019 = 790;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM020 = 791;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM021 = 792;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM022 = 793;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM023 = 794;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM024 = 795;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM025 = 796;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM026 = 797;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM027 = 798;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM028 = 799;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM029 = 800;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM051 = 822;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM052 = 823;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM053 = 824;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM054 = 825;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM055 = 826;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM056 = 827;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM057 = 828;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM058 = 829;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM059 = 830;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM060 = 831;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM061 = 832;
+    public const int CRI_SYSVOICE0002_SYSJC_KTM0001_KTM062 = 833;
+    /// <summary>
+    /// SYSJK_KTM starts at 850, which is 773 + 77. The ID is the suffix + 848, so KTM051 = 899 and
+    /// KTM062 = 910.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM002 = 850;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM003 = 851;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM004 = 852;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM005 = 853;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM006 = 854;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM007 = 855;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM008 = 856;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM009 = 857;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM010 = 858;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM011 = 859;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM012 = 860;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM013 = 861;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM014 = 862;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM015 = 863;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM016 = 864;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM017 = 865;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM018 = 866;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM019 = 867;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM020 = 868;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM021 = 869;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM022 = 870;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM023 = 871;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM024 = 872;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM025 = 873;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM026 = 874;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM027 = 875;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM028 = 876;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM029 = 877;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM051 = 899;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM052 = 900;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM053 = 901;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM054 = 902;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM055 = 903;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM056 = 904;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM057 = 905;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM058 = 906;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM059 = 907;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM060 = 908;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM061 = 909;
+    public const int CRI_SYSVOICE0002_SYSJK_KTM0001_KTM062 = 910;
+    /// <summary>
+    /// SYSJS_YKA starts at 927, which is 850 + 77, or 696 + 231. The ID is the suffix + 925, so
+    /// YKA051 = 976.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA002 = 927;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA003 = 928;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA004 = 929;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA005 = 930;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA006 = 931;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA007 = 932;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA008 = 933;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA009 = 934;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA010 = 935;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA011 = 936;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA012 = 937;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA013 = 938;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA014 = 939;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA015 = 940;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA016 = 941;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA017 = 942;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA018 = 943;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA019 = 944;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA020 = 945;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA021 = 946;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA022 = 947;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA023 = 948;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA024 = 949;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA025 = 950;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA026 = 951;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA027 = 952;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA028 = 953;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA029 = 954;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA051 = 976;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA052 = 977;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA053 = 978;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA054 = 979;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA055 = 980;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA056 = 981;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA057 = 982;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA058 = 983;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA059 = 984;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA060 = 985;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA061 = 986;
+    public const int CRI_SYSVOICE0002_SYSJS_YKA0001_YKA062 = 987;
+    /// <summary>
+    /// SYSJC_YKA starts at 1004, which is 927 + 77. The ID is the suffix + 1002, so YKA051 = 1053.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA002 = 1004;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA003 = 1005;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA004 = 1006;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA005 = 1007;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA006 = 1008;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA007 = 1009;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA008 = 1010;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA009 = 1011;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA010 = 1012;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA011 = 1013;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA012 = 1014;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA013 = 1015;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA014 = 1016;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA015 = 1017;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA016 = 1018;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA017 = 1019;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA018 = 1020;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA019 = 1021;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA020 = 1022;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA021 = 1023;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA022 = 1024;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA023 = 1025;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA024 = 1026;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA025 = 1027;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA026 = 1028;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA027 = 1029;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA028 = 1030;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA029 = 1031;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA051 = 1053;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA052 = 1054;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA053 = 1055;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA054 = 1056;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA055 = 1057;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA056 = 1058;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA057 = 1059;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA058 = 1060;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA059 = 1061;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA060 = 1062;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA061 = 1063;
+    public const int CRI_SYSVOICE0002_SYSJC_YKA0001_YKA062 = 1064;
+    /// <summary>
+    /// SYSJK_YKA starts at 1081, which is 1004 + 77. The ID is the suffix + 1079, so YKA051 = 1130
+    /// and YKA062 = 1141.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA002 = 1081;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA003 = 1082;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA004 = 1083;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA005 = 1084;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA006 = 1085;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA007 = 1086;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA008 = 1087;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA009 = 1088;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA010 = 1089;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA011 = 1090;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA012 = 1091;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA013 = 1092;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA014 = 1093;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA015 = 1094;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA016 = 1095;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA017 = 1096;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA018 = 1097;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA019 = 1098;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA020 = 1099;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA021 = 1100;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA022 = 1101;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA023 = 1102;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA024 = 1103;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA025 = 1104;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA026 = 1105;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA027 = 1106;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA028 = 1107;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA029 = 1108;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA051 = 1130;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA052 = 1131;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA053 = 1132;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA054 = 1133;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA055 = 1134;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA056 = 1135;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA057 = 1136;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA058 = 1137;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA059 = 1138;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA060 = 1139;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA061 = 1140;
+    public const int CRI_SYSVOICE0002_SYSJK_YKA0001_YKA062 = 1141;
+    /// <summary>
+    /// SYSJS_TYN follows the same stride. Its suffix-002 position would be 1081 + 77 = 1158. With
+    /// ID = suffix + 1156, TYN006 = 1162 and TYN008 = 1164. Only suffixes 006 to 008 are named for
+    /// TYN. Any TYN constant added here must keep that offset, or its name will point at the wrong
+    /// cue.
+    /// </summary>
+    public const int CRI_SYSVOICE0002_SYSJS_TYN0001_TYN006 = 1162;
+    public const int CRI_SYSVOICE0002_SYSJS_TYN0001_TYN007 = 1163;
+    public const int CRI_SYSVOICE0002_SYSJS_TYN0001_TYN008 = 1164;
+}

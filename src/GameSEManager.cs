@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Holds no members; its behaviour comes from CHTMonoBehaviour alone.
+/// </summary>
+public class GameSEManager : CHTMonoBehaviour
+{   
+}
