@@ -172,9 +172,10 @@ public class CActivityMain : CSceneBase
 								(param as CIdolSelect.CIdolSelectCreateParam).m_iBackSceneID = (int)CSceneList.eSCENE.eACTIVITY;
 								break;
 
-							// Check is the only case that forces a fade here; profile and idol
-							// select get a back scene of activity instead.
-							case (int)CSceneList.eSCENE.eCHECK:
+							// Music select (the scene list has no "check" scene) is the only case
+							// that forces a fade here; profile and idol select get a back scene of
+							// activity instead.
+							case (int)CSceneList.eSCENE.eMUSIC_SELECT:
 								m_bSceneFade = true;
 								break;
 						}
@@ -310,7 +311,7 @@ public class CActivityMain : CSceneBase
         if( mode != eACT_MODE.eLIVE_FES || m_iSceneID != -1 ) { return; }
         CMonoSingleton<CParamManager>.Instance.m_EventParam.m_SelectMstEventID = a_Icon.GetEventID();
         CMonoSingleton<CControlMask>.Instance.SetActive(true);
-        m_iSceneID = (int)CSceneList.eSCENE.eEVENT;
+        m_iSceneID = (int)CSceneList.eSCENE.eEVENT_TOP;
         m_bSceneFade = true;
     }
 

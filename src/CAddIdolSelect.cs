@@ -382,7 +382,7 @@ public class CAddIdolSelect : CSceneBase
 			{
 				// All loads start together here; the numeric pairs passed to Load are resource
 				// identifiers used unchanged.
-				m_AddIdolSelectNetwork.Request( (int)CAddIdolSelectNetwork.eREQUEST_TYPE.eREQUEST_IN );
+				m_AddIdolSelectNetwork.Request( (int)CAddIdolSelectNetwork.eREQUEST_TYPE.eREQUEST_SCENESTART );
 
 				CMonoSingleton<CTableManager>.Instance.LoadRequest(CTableManager.eTABLE_TYPE.eMST_CHARACTER);
 				CMonoSingleton<CTableManager>.Instance.LoadRequest(CTableManager.eTABLE_TYPE.eMST_CONSTELLATION);
@@ -793,7 +793,7 @@ public class CAddIdolSelect : CSceneBase
 
 				m_AddIdolSelectNetwork.SetNewCharacterArg(m_iSelectMstCharacterID, createParam.m_iUseItem, idolID);
 				
-				m_AddIdolSelectNetwork.Request((int)CAddIdolSelectNetwork.eREQUEST_TYPE.eREQUEST_OUT);
+				m_AddIdolSelectNetwork.Request((int)CAddIdolSelectNetwork.eREQUEST_TYPE.eREQUEST_SET_NEW_CHARA);
 				
 				m_iSubProgress++;
 			}

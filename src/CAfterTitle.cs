@@ -93,7 +93,7 @@ public class CAfterTitle : CSceneBase
             case 0:
                 Debug.Log("[CAfterTitle::StartExec] Start");
                 // ダウンロードチェック
-                if (CMonoSingleton<CDownloadManager>.Instance.CheckResourceList() == false)
+                if (CMonoSingleton<CDownloadManager>.Instance.CheckResourceList(CDownloadManager.eDownload_Mode.eDM_NORMAL) == false)
                 {
                     // 引継ぎで連続してscreen.application ダウンロードスタートした所
                     if (SingletonMonoBehaviour<CHTInstanceManager>.Instance.IsValueExist(SaveKey.Id.takeoverflag) &&
@@ -101,7 +101,7 @@ public class CAfterTitle : CSceneBase
                     {
                         Debug.LogError("引継ぎゲームスタート.");
                         // ダウンロードスタート
-                        CMonoSingleton<CDownloadManager>.Instance.DownloadResourceListAndSave();
+                        CMonoSingleton<CDownloadManager>.Instance.DownloadResourceListAndSave(CDownloadManager.eDownload_Mode.eDM_NORMAL);
 
                         SingletonMonoBehaviour<CHTInstanceManager>.Instance.Clear(SaveKey.Id.takeoverflag);
                     }
@@ -111,12 +111,12 @@ public class CAfterTitle : CSceneBase
                         {
                             Debug.LogError("初回ゲームスタート.");
                             // ダウンロードスタート
-                            CMonoSingleton<CDownloadManager>.Instance.DownloadResourceListAndSave();
+                            CMonoSingleton<CDownloadManager>.Instance.DownloadResourceListAndSave(CDownloadManager.eDownload_Mode.eDM_NORMAL);
                         }
                         else
                         {
                             Debug.LogError("通常ゲームスタート.");
-                            CMonoSingleton<CDownloadManager>.Instance.LoadLocalResourceList();
+                            CMonoSingleton<CDownloadManager>.Instance.LoadLocalResourceList(CDownloadManager.eDownload_Mode.eDM_NORMAL);
                         }
                     }
                 }

@@ -13,6 +13,14 @@ public class CAsExpandClosetRequest : CRequestBase
 	int expand_num;//			INT	拡張数
 
 	/// <summary>
+	/// SetArgの第2引数で、拡張数の代わりにキャラクターIDだけを渡すことを示す
+	/// </summary>
+	public enum EReqType
+	{
+		UsrCharacterID,
+	}
+
+	/// <summary>
 	/// クローゼット拡張数の更新
 	/// </summary>
 	/// <returns>作成したリクエスト</returns>
@@ -35,6 +43,14 @@ public class CAsExpandClosetRequest : CRequestBase
 	{
 		usr_character_id = a_usr_character_id;
 		expand_num = a_expand_num;
+	}
+
+	/// <summary>
+	/// キャラクターIDだけを指定する(ショップ): 拡張数は1
+	/// </summary>
+	public void SetArg(string a_usr_character_id, EReqType a_eType)
+	{
+		SetArg(a_usr_character_id, 1);
 	}
 
 	/// <summary>

@@ -13,7 +13,7 @@ public class CAsObtainCoinBoxAmountRequest : CRequestBase
     public override AMFRequest GetRequest()
     {
       // Always uses the first coin box; an empty coinbox_list throws here before anything is sent.
-      uint get_coin_num = CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetPlayerParam().coinbox_list[0].id;
+      int get_coin_num = CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetPlayerParam().coinbox_list[0].id;
 
       object[] pParams = new object[]
         {

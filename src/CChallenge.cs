@@ -151,7 +151,7 @@ public class CChallenge : CSceneBase
 
 		CMonoSingleton<CSaveDataManager>.Instance.Load<CUserParameter>(CSaveDataManager.eDATA_TYPE.eUSER_DATA);
 		CUserParameter user = CMonoSingleton<CSaveDataManager>.Instance.GetData<CUserParameter>(CSaveDataManager.eDATA_TYPE.eUSER_DATA);
-		for (int i=0; i<(int)CChallengeSort.eSORT_TYPE.MAX; i++)
+		for (int i=0; i<(int)CChallengeSort.eSORT_CATEGORY.eMAX; i++)
 		{
 			// Saved indices are written into the popup defaults before Entry, so the last-used
 			// filter and sort are restored.
@@ -165,15 +165,15 @@ public class CChallenge : CSceneBase
 		m_PopupSort.Entry(PopupPrm, OnDecide);
 		m_PopupSort.Apply();
 
-		m_LabelFilter.text = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_TYPE.FILTER	);
-		m_LabelStatus.text = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_TYPE.STATUS	);
-		m_LabelSort.text   = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_TYPE.SORT		);
+		m_LabelFilter.text = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_CATEGORY.eFILTER	);
+		m_LabelStatus.text = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_CATEGORY.eSTATUS	);
+		m_LabelSort.text   = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_CATEGORY.eSORT		);
 	}
 
 	void Save()
 	{
 		CUserParameter user = CMonoSingleton<CSaveDataManager>.Instance.GetData<CUserParameter>(CSaveDataManager.eDATA_TYPE.eUSER_DATA);
-		for (int i=0; i<(int)CChallengeSort.eSORT_TYPE.MAX; i++)
+		for (int i=0; i<(int)CChallengeSort.eSORT_CATEGORY.eMAX; i++)
 		{
 			user.challengeSort[i] = m_PopupSort.GetPopupSortListIndex(i);
 		}
@@ -348,7 +348,7 @@ public class CChallenge : CSceneBase
 		   //  通信リクエスト
 		   case 0:
 			  //  チャレンジリストリクエスト
-			  m_Network.Request( (int)CChallengeNetwork.eREQUEST.GET_CHALLENGE_LIST );
+			  m_Network.Request( (int)CChallengeNetwork.eREQUEST_TYPE.eREQUEST_START );
 			  m_iSubProgress = 1;
 		      break;
 
@@ -705,14 +705,14 @@ public class CChallenge : CSceneBase
 				// The challenge ID must be set before the reward request, since the request reads
 				// it.
 				m_Network.SetUsrChallengeID( m_SelectID );
-				m_Network.Request( (int)CChallengeNetwork.eREQUEST.GET_CHALLENGE_REWARD );
+				m_Network.Request( (int)CChallengeNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE );
 				m_iSubProgress = 1;
 	    		break;
 
 		    case 1:
 				// The present list is fetched again after claiming, so the inbox count matches the
 				// reward just sent.
-				m_Network.Request( (int)CChallengeNetwork.eREQUEST.GET_PRESENT_LIST );
+				m_Network.Request( (int)CChallengeNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE_AFTER );
 				m_iSubProgress = 2;
 				break;
 
@@ -758,21 +758,21 @@ public class CChallenge : CSceneBase
 			}
 
 			bool bView = false;
-			switch( m_PopupSort.GetPopupSortListIndex( (int)CChallengeSort.eSORT_TYPE.FILTER ) )
+			switch( m_PopupSort.GetPopupSortListIndex( (int)CChallengeSort.eSORT_CATEGORY.eFILTER ) )
 			{
-				case (int)CChallengeSort.eFILTER.ALL:
+				case (int)CChallengeSort.eSORT_FILTER.eALL:
 					bView = true;
 					break;
 
-				case (int)CChallengeSort.eFILTER.NOT_CLEAR:
+				case (int)CChallengeSort.eSORT_FILTER.eNOT_ACHIEVED:
 					if( param.status == (int)CChallengeNetwork.eSTATUS.NOT_CLEAR ) { bView = true; }
 					break;
 
-				case (int)CChallengeSort.eFILTER.NO_RECEIVE:
+				case (int)CChallengeSort.eSORT_FILTER.eNOT_RECEIVE:
 					if( param.status == (int)CChallengeNetwork.eSTATUS.CLEAR && param.reward_flag == (int)CChallengeNetwork.eRECEIVE_FLG.RECEIVE_FALSE) { bView = true; }
 					break;
 
-				case (int)CChallengeSort.eFILTER.RECEIVED:
+				case (int)CChallengeSort.eSORT_FILTER.eCLEAR:
 					if( param.reward_flag == (int)CChallengeNetwork.eRECEIVE_FLG.RECEIVE_TRUE ) { bView = true; }
 					break;
 			}
@@ -916,7 +916,7 @@ public class CChallenge : CSceneBase
 	{
 		m_ChallengeList.Sort( CompareFunc );
 
-		if( m_PopupSort.GetPopupSortListIndex( (int)CChallengeSort.eSORT_TYPE.SORT ) == (int)CChallengeSort.eSORT.NEW ) {
+		if( m_PopupSort.GetPopupSortListIndex( (int)CChallengeSort.eSORT_CATEGORY.eSORT ) == (int)CChallengeSort.eSORT_ORDER.eDOWN ) {
 			// NEW is done by reversing the whole sorted list. That also reverses the chosen STATUS
 			// key order, not just the ID tie-break.
 			m_ChallengeList.Reverse();
@@ -926,18 +926,18 @@ public class CChallenge : CSceneBase
 	int CompareFunc( CAsGetChallengeList a, CAsGetChallengeList b )
 	{
 		int iRet = 0;
-		switch( m_PopupSort.GetPopupSortListIndex( (int)CChallengeSort.eSORT_TYPE.STATUS ) )
+		switch( m_PopupSort.GetPopupSortListIndex( (int)CChallengeSort.eSORT_CATEGORY.eSTATUS ) )
 		{
-			case (int)CChallengeSort.eSTATUS.NAME:
+			case (int)CChallengeSort.eSORT_STATUS.eNAME:
 				iRet = string.Compare( a.name, b.name );
 				break;
-			case (int)CChallengeSort.eSTATUS.CONDITION:
+			case (int)CChallengeSort.eSORT_STATUS.eACHIEVE:
 				iRet = string.Compare( a.detail, b.detail );
 				break;
-			case (int)CChallengeSort.eSTATUS.REWARD:
+			case (int)CChallengeSort.eSORT_STATUS.eREWARD:
 				iRet = string.Compare( a.reward_name, b.reward_name );
 				break;
-			case (int)CChallengeSort.eSTATUS.COMPLETE:
+			case (int)CChallengeSort.eSORT_STATUS.ePROGRESS:
 				// If condition_num is 0, the float division gives Infinity or NaN, and the int
 				// cast of that is not defined by the language. Percentages are truncated, so 1/3
 				// and 1.2/3.6 compare equal and fall through to the ID tie-break.
@@ -1094,9 +1094,9 @@ public class CChallenge : CSceneBase
 	
 	public void CallPopupSortDone()
 	{
-		m_LabelFilter.text = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_TYPE.FILTER	);
-		m_LabelStatus.text = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_TYPE.STATUS	);
-		m_LabelSort.text   = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_TYPE.SORT	);
+		m_LabelFilter.text = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_CATEGORY.eFILTER	);
+		m_LabelStatus.text = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_CATEGORY.eSTATUS	);
+		m_LabelSort.text   = m_PopupSort.GetPopupSortListName( (int)CChallengeSort.eSORT_CATEGORY.eSORT	);
 
 		CreateListMenu();
 		m_ListView.ResetPosition();

@@ -14,6 +14,37 @@ public class CChallengeNetwork : CSceneNetworkBase
 		eREQUEST_RECEIVE_AFTER,		// 受取後にの所持数取得
 	};
 
+	// チャレンジの種類 (challenge_type). kMENU_NAME of CChallenge is indexed by these values; 0 is unused.
+	public enum eCHALLENGE_TYPE
+	{
+		NORMAL = 1,		// ノーマル
+		DAILY,			// デイリー
+		WEEKLY,			// ウィークリー
+		SPECIAL,		// スペシャル
+		MAX,
+	};
+
+	// 達成状況 (status)
+	public enum eSTATUS
+	{
+		NOT_CLEAR = 0,	// 未達成
+		CLEAR,			// 達成
+	};
+
+	// 報酬受け取りフラグ (reward_flag)
+	public enum eRECEIVE_FLG
+	{
+		RECEIVE_FALSE = 0,	// 未受取
+		RECEIVE_TRUE,		// 受取済
+	};
+
+	// サーバーの真偽値
+	public enum eBOOL
+	{
+		BOOL_FALSE = 0,
+		BOOL_TRUE,
+	};
+
 	private CAsGetChallengeListRequest m_ReqChallengeList		= new CAsGetChallengeListRequest();
 	private CGetChallengeRewardRequest m_ReqChallengeReward		= new CGetChallengeRewardRequest();
 	private CAsGetPresentBoxRequest	   m_ReqGetPresentBox		= new CAsGetPresentBoxRequest();

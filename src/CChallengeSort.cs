@@ -44,7 +44,7 @@ public class CChallengeSort
 
         for (int i = 0; i < (int)eSORT_CATEGORY.eMAX; ++i)
         {
-            param[i] = new CPopupSort.PopupInitParam(m_SortCategoryName[i], m_CategoryList[i], 0);
+            param[i] = new CPopupSort.PopupInitParam(m_SortCategoryName[i], m_CategoryList[i], 0, true);
         }
 
         return param;

@@ -256,7 +256,7 @@ public static class CCmdCall
 
 	/// <summary>
 	/// Condition parts are never logged. The operands are read as compare type, then right value,
-	/// then left value. The handler receives them in that same order.
+	/// then left value, and handed on as left, compare type, right.
 	/// </summary>
 	public static int Call__CmdIfComp( ref CScriptBuffer a_Buffer, ref CScriptEngine.stCmdParam a_CmdParam )
 	{
@@ -264,7 +264,7 @@ public static class CCmdCall
 		int p_iCompValueR = a_Buffer.ReadInt32();
 		int p_iCompValueL = a_Buffer.ReadInt32();
 
-		return CCmdSystem._CmdIfComp( ref a_CmdParam, p_iCompType, p_iCompValueR, p_iCompValueL );
+		return CCmdSystem._CmdIfComp( ref a_CmdParam, p_iCompValueL, p_iCompType, p_iCompValueR );
 	}
 
 	public static int Call__CmdIfAnd( ref CScriptBuffer a_Buffer, ref CScriptEngine.stCmdParam a_CmdParam )

@@ -610,7 +610,7 @@ internal static class CCmdCharacter
         int num = -1;
         // Keeps returning -3 until the fade manager's state goes back to None. No character ID is
         // taken, so this waits on whatever render-texture fade is running.
-        if (CMonoSingleton<CRenderTexFadeManager>.Instance.m_eRenderTexState != CRenderTexFadeManager.eRenderTexState.eRenderTexState_None)
+        if (CMonoSingleton<CRenderTexFadeManager>.Instance.m_eRenderTexState != CRenderTexFadeManager.eRENDER_TEX_STATE.eRENDER_TEX_FADE_NONE)
             num = -3;
         return num;
     }

@@ -25,6 +25,15 @@ public class CCostumeListMain : CSceneBase {
         eMAX,
     }
 
+    // 移動先シーンID(CSceneList.eSCENE と同じ値)
+    private enum SCENE_ID: int {
+        HOME            = CSceneList.eSCENE.eHOME,
+        IDOL_SELECT     = CSceneList.eSCENE.eIDOL_SELECT,
+        PROFILE         = CSceneList.eSCENE.ePROFILE,
+        COSTUMELIST     = CSceneList.eSCENE.eCOSTUME_LIST,
+        COSTUMEEASIER   = CSceneList.eSCENE.eCOSTUME_LIST,  // 衣装一覧から衣装一覧へ(同じシーン)
+    }
+
 	// Use this for initialization
 	void Start () {
     }
@@ -85,7 +94,7 @@ public class CCostumeListMain : CSceneBase {
             if( m_iMoveSceneID != -1 ) {
                 // No out animation is played for the same-scene COSTUMEEASIER move, so the eEND
                 // check must still pass without it.
-                if(m_iMoveSceneID != (int)CCommonMenu.SCENE_ID.COSTUMEEASIER) {
+                if(m_iMoveSceneID != (int)SCENE_ID.COSTUMEEASIER) {
                     PlayAnimation( false );    
                 }
                 ++m_eMainProgress;
@@ -111,7 +120,7 @@ public class CCostumeListMain : CSceneBase {
                         parameter = param;
                     }
                     break;
-                case (int)CCommonMenu.SCENE_ID.COSTUMEEASIER:
+                case (int)SCENE_ID.COSTUMEEASIER:
                     isSameScene = true;
                     break;
                 }

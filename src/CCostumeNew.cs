@@ -237,7 +237,7 @@ public class CCostumeNew : CSceneBase {
         switch (this.m_iSubProgress)
         {
         case 0:
-            this.m_Network.Request(CCostumeNewNetwork.eREQUEST.eGET_ENTRY_WEAR_RANK);
+            this.m_Network.Request((int)CCostumeNewNetwork.eREQUEST_TYPE.eREQUEST_START);
             this.m_iSubProgress++;
             break;
         case 1:
@@ -378,7 +378,7 @@ public class CCostumeNew : CSceneBase {
             {
                 byte[] binary = CMonoSingleton<CCoordinateCardResourceManager>.Instance.GetBinary(this.m_iLoadRankingIndex);
                 this.m_Network.SetEntryRankingArg(this.m_PanelCard.GetCoordinate(this.m_iCardSelcet).usr_coordinate_id, binary);
-                this.m_Network.Request(CCostumeNewNetwork.eREQUEST.eENTRY_WEAR_RANK);
+                this.m_Network.Request((int)CCostumeNewNetwork.eREQUEST_TYPE.eREQUEST_RANKING);
                 this.m_iSubProgress++;
             }
             break;
@@ -387,7 +387,7 @@ public class CCostumeNew : CSceneBase {
             // re-fetched so the is_entry flags are current.
             CMonoSingleton<CCoordinateCardResourceManager>.Instance.Release(this.m_iLoadRankingIndex);
             this.m_iLoadRankingIndex = -1;
-            this.m_Network.Request(CCostumeNewNetwork.eREQUEST.eGET_COORDINATE);
+            this.m_Network.Request((int)CCostumeNewNetwork.eREQUEST_TYPE.eREQUEST_RANKING_AFTER);
             this.m_iSubProgress++;
             break;
         case 3:
@@ -407,7 +407,7 @@ public class CCostumeNew : CSceneBase {
         case 0:
             // m_iCardSelcet is the set number, which becomes the idol's main wear set.
             this.m_Network.SetMainWearSetArg(CMonoSingleton<CParamManager>.Instance.m_IdolParam.GetSelectIdolParam().usr_character_id, this.m_iCardSelcet);
-            this.m_Network.Request(CCostumeNewNetwork.eREQUEST.eSET_MAIN_WEAR_SET);
+            this.m_Network.Request((int)CCostumeNewNetwork.eREQUEST_TYPE.eREQUEST_EQUIP);
             this.m_iSubProgress++;
             break;
         case 1:

@@ -4,6 +4,13 @@ using UnityEngine;
 /// Scales this camera's local motion by the value matched to the character and class.
 /// </summary>
 public class CCustomCameraController : CCameraController {
+	/// <summary>補間タイプ (the move types of CTransformCompletion), as the camera script commands name them.</summary>
+	public enum eType
+	{
+		Linear		= (int)CTransformCompletion.eMOVE_TYPE.eMT_LERP,
+		LinearInOut	= (int)CTransformCompletion.eMOVE_TYPE.eMT_SLERP,
+	}
+
 	private int m_iCharaID = 1;	//キャラID
 	private int m_iClassID = 1;		//クラスID
 	private float m_fMotionScaleValue = 1.0f;	//モーションスケールのデフォルト値

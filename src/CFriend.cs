@@ -235,12 +235,12 @@ public class CFriend : CSceneBase
 	{
 		switch( m_iSubProgress ) {
 		case 0:
-			m_Network.Request( CFriendNetwork.REQUEST.ePLAYERPARAM );
+			m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_STATUS );
 			++m_iSubProgress;
 			break;
 
 		case 1:
-			m_Network.Request( CFriendNetwork.REQUEST.eFRIEND_INFO );
+			m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_START );
 			++m_iSubProgress;
 			break;
 
@@ -424,7 +424,7 @@ public class CFriend : CSceneBase
 		case 2:
 			// The ID is taken from the search panel after its close animation has finished.
 			m_Network.SetFriendID( m_Search.GetSearchID() );
-			m_Network.Request( CFriendNetwork.REQUEST.eFRIEND_SEARCH );
+			m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_SEARCH );
 			++m_iSubProgress;
 			break;
 
@@ -518,28 +518,28 @@ public class CFriend : CSceneBase
 			switch( m_eProgress ) {
 			case ePROG.eACCEPT:
 				m_bButtonError = false;
-				m_Network.Request( CFriendNetwork.REQUEST.eFRIEND_ACCEPT );
+				m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_ACCEPT );
 				break;
 
 			case ePROG.eREJECT:
-				m_Network.Request( CFriendNetwork.REQUEST.eFRIEND_REJECT );
+				m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_REJECT );
 				break;
 
 			case ePROG.eCANCEL:
-				m_Network.Request( CFriendNetwork.REQUEST.eFRIEND_CANCEL );
+				m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_CANCEL );
 				break;
 
 			case ePROG.eCUT:
-				m_Network.Request( CFriendNetwork.REQUEST.eFRIEND_CUT );
+				m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_CUT );
 				break;
 
 			case ePROG.eSEARCH_DECIDE:
-				m_Network.Request( CFriendNetwork.REQUEST.eFRIEND_REQUEST );
+				m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_SEND );
 				break;
 
 			case ePROG.eCUTE:
 			case ePROG.eCUTE_ALL:
-				m_Network.Request( CFriendNetwork.REQUEST.eFRIEND_CUTE );
+				m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_CUTE );
 				break;
 
 			default:
@@ -556,14 +556,14 @@ public class CFriend : CSceneBase
 				m_iSubProgress = 6;
 			}
 			else {
-				m_Network.Request( CFriendNetwork.REQUEST.ePLAYERPARAM );
+				m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_STATUS );
 				++m_iSubProgress;
 				break;
 			}
 			break;
 
 		case 4:
-			m_Network.Request( CFriendNetwork.REQUEST.eFRIEND_INFO );
+			m_Network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_START );
 			++m_iSubProgress;
 			break;
 

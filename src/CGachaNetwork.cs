@@ -47,7 +47,7 @@ public class CGachaNetwork : CSceneNetworkBase
 
 				int mstGachaId = CMonoSingleton<CParamManager>.Instance.m_GachaParam.m_SelectGachaId;
 
-				int useType = CMonoSingleton<CParamManager>.Instance.m_GachaParam.m_SelectUseType;
+				int useType = (int)CMonoSingleton<CParamManager>.Instance.m_GachaParam.m_SelectUseType;
 
 				// A use type of 0 is sent as 1.
 				if(0 == useType)

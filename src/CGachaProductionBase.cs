@@ -1035,7 +1035,7 @@ public class CGachaProductionBase
 		return actor_handle;
 	}
 
-	protected int CreateEffect( int a_ModelID, int a_MotionID )
+	protected int CreateEffect( int a_ModelID, int a_MotionID = 0 )
 	{
 		int actor_handle = -1;
 		if( a_ModelID > 0 )

@@ -171,15 +171,15 @@ public class CGachaProductionOne : CGachaProductionBase
 		// BGモーション.
 		m_ActorData[(int)eACTOR_HANDLE.eBG].m_iActorHandle = CreateBG
 		(
-			res_data_id: tOnceShotGachatypeData.BgObj,
-			res_motion_id: tOnceShotGachatypeData.BgObjMotion
+			tOnceShotGachatypeData.BgObj,
+			tOnceShotGachatypeData.BgObjMotion
 		);
 
 		//カーテンエフェクト
 		m_ActorData[(int)eACTOR_HANDLE.eCURTAIN_EFF].m_iActorHandle = CreateEffect
 		(
-			res_data_id: tOnceShotGachatypeData.CurtainEffect3,
-			res_motion_id: tOnceShotGachatypeData.CurtainEffect3Motion
+			tOnceShotGachatypeData.CurtainEffect3,
+			tOnceShotGachatypeData.CurtainEffect3Motion
 		);
 
 		//箱
@@ -198,8 +198,8 @@ public class CGachaProductionOne : CGachaProductionBase
 
 			m_ActorData[(int)eACTOR_HANDLE.ePRESENT_BOX].m_iActorHandle = CreateEffect
 			(
-				res_data_id: tPresent_data_id,
-				res_motion_id: CRsourceHandleNumber.kINVALID_HANDLE_NUMBER
+				tPresent_data_id,
+				CRsourceHandleNumber.kINVALID_HANDLE_NUMBER
 			);
 		}
 		//箱エフェクト
@@ -218,8 +218,8 @@ public class CGachaProductionOne : CGachaProductionBase
 
 			m_ActorData[(int)eACTOR_HANDLE.ePRESENT_BOX_EFF].m_iActorHandle = CreateEffect
 			(
-				res_data_id: tEffect_data_id,
-				res_motion_id: tEffect_motion_id
+				tEffect_data_id,
+				tEffect_motion_id
 			);
 		}
 

@@ -20,6 +20,17 @@ public class CGachaWait : CAdventureBase
 		eMAX
 	}
 
+	/// <summary>
+	/// The use type as CGachaParam.m_SelectUseType and the production read it: the same values as
+	/// eUseType (a bonus draw is the free one).
+	/// </summary>
+	public enum eUSE_TYPE
+	{
+		eST_TICKET	= (int)eUseType.eTICKET,
+		eST_STONE	= (int)eUseType.eSTONE,
+		eST_FREE	= (int)eUseType.eBONUS,
+	}
+
 	private enum eResourceType
 	{
 		eJSON_MSG = 0,			// 演出中の喋り用.
@@ -306,7 +317,7 @@ public class CGachaWait : CAdventureBase
 								// ガチャ.
 								// 情報の用意.
 								CMonoSingleton<CParamManager>.Instance.m_GachaParam.m_SelectGachaId = m_iNowGachaID;
-								CMonoSingleton<CParamManager>.Instance.m_GachaParam.m_SelectUseType = cost;
+								CMonoSingleton<CParamManager>.Instance.m_GachaParam.m_SelectUseType = (eUSE_TYPE)cost;
 								CMonoSingleton<CParamManager>.Instance.m_GachaParam.m_SelectUseTicketID = m_iNowGachaTicketID;
 								CMonoSingleton<CParamManager>.Instance.m_GachaParam.m_SelectShotType = m_iNowGachaShotType;
 								// Setting the scene id makes CheckChangeScene move to the fade,

@@ -1,7 +1,4 @@
 using UnityEngine;
-using Network;
-using Message;
-using SaveDataManager;
 
 public class CHome : CSceneBase 
 {
@@ -617,7 +614,7 @@ public class CHome : CSceneBase
 	{
 		switch (m_iSubProgress){
 		case 0:
-			GetComponent<CHomeNetwork>().Request((int)CHomeNetwork.eREQUEST.eREQUEST_NOTICE);
+			GetComponent<CHomeNetwork>().Request((int)CHomeNetwork.eREQUEST_TYPE.eREQUEST_CHECK_ANN);
 			m_iSubProgress++;
 			break;
 		case 1:
@@ -728,7 +725,7 @@ public class CHome : CSceneBase
 			break;
 		case 1:
 			//プロトコル通信開始
-			GetComponent<CHomeNetwork>().Request((int)CHomeNetwork.eREQUEST.eREQUEST_SCENE_STATUS);	
+			GetComponent<CHomeNetwork>().Request((int)CHomeNetwork.eREQUEST_TYPE.eREQUEST_GAMESTART);	
 			m_iSubProgress++;	
 			break;
 		case 2:
@@ -1500,7 +1497,7 @@ public class CHome : CSceneBase
 		switch (m_iSubProgress){
 		case 0:
 			m_coinBoxIcon.Open();
-			GetComponent<CHomeNetwork>().Request((int)CHomeNetwork.eREQUEST.eREQUEST_GET_COIN_BOX);
+			GetComponent<CHomeNetwork>().Request((int)CHomeNetwork.eREQUEST_TYPE.eREQUEST_OBTAIN_COINBOX);
 			m_iSubProgress++;
 			break;
 		case 1:

@@ -29,6 +29,27 @@ public class CItemList : CSceneBase
 		eMAX
 	}
 
+	// 移動先シーンID(CSceneList.eSCENE と同じ値).
+	enum eSCENE_ID
+	{
+		eSCENE_ID_MENU				= CSceneList.eSCENE.eMENU,
+		eSCENE_ID_IDOLSELECT		= CSceneList.eSCENE.eIDOL_SELECT,
+		eSCENE_ID_ACCESSORY			= CSceneList.eSCENE.eCOSTUME_NEW,
+		eSCENE_ID_ITEM_SHOP			= CSceneList.eSCENE.eSHOP,
+		eSCENE_ID_CLASSSELECT		= CSceneList.eSCENE.ePROFILE,
+		eSCENE_ID_ITEMLIST			= CSceneList.eSCENE.eITEM_LIST,
+		eSCENE_ID_ADDIDOL_SELECT	= CSceneList.eSCENE.eADD_IDOL_SELECT,
+	}
+
+	// 使用できるアイテムのID(mst_item_id).
+	enum eSTATUS_RECOVERY_ITEM_ID
+	{
+		eRECOVER_ITEM_STONE		= 1,	// スターストーン(購入分)
+		eRECOVER_ITEM_GEM		= 2,	// スターストーン(無料分)
+		eRECOVER_ITEM_GENKI		= 3,	// どりんくばー(体力回復)
+		eRECOVER_ITEM_RECOVERY	= 6,	// トレ壺(アイドルとの出会い)
+	}
+
 	public CItemListNetwork m_Network;
 	public CItemListPresent	m_Present;
 	public CWindowBase		m_Main;			//!< メイン画面.
@@ -247,7 +268,7 @@ public class CItemList : CSceneBase
 		case 0:
 			{
 				// アイテムまとめ
-				m_Network.Request( CItemListNetwork.eREQUEST.eREQ_GET );
+				m_Network.Request( (int)CItemListNetwork.eREQUEST_TYPE.eREQUEST_START );
 				m_iSubProgress++;
 			}
 			break;
@@ -268,7 +289,7 @@ public class CItemList : CSceneBase
 					}
 					if( openidol_ticket_have )
 					{
-						m_Network.Request( CItemListNetwork.eREQUEST.eREQ_GET_OPEN_IDOL );
+						m_Network.Request( (int)CItemListNetwork.eREQUEST_TYPE.eREQUEST_CHARA_CHECK );
 					}
 				}
 				m_iSubProgress++;
@@ -911,7 +932,7 @@ public class CItemList : CSceneBase
 			break;
 		case 1:
 			{
-				m_Network.Request( CItemListNetwork.eREQUEST.eREQ_GENKI );
+				m_Network.Request( (int)CItemListNetwork.eREQUEST_TYPE.eREQUEST_HEAL_STAMINA );
 				m_iSubProgress++;
 			}
 			break;
@@ -926,7 +947,7 @@ public class CItemList : CSceneBase
 					return	true;
 				}
 				
-				m_Network.Request( CItemListNetwork.eREQUEST.eREQ_GET_ITEM );
+				m_Network.Request( (int)CItemListNetwork.eREQUEST_TYPE.eREQUEST_HEAL_STAMINA_AFTER );
 				m_iSubProgress++;
 			}
 			break;

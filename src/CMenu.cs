@@ -266,7 +266,7 @@ public class CMenu : CSceneBase
 			// The state stays here until a button is pressed. NONE means the popup is still
 			// waiting.
 			CPopup.ePOPUP_BUTTON_RET buttonRet = m_Popup.GetPushButton();
-			if(buttonRet != CPopup.ePOPUP_BUTTON_RET.NONE)
+			if(buttonRet != CPopup.ePOPUP_BUTTON_RET.BUTTON_RET_NONE)
 			{
 				switch( buttonRet )
 				{

@@ -19,6 +19,17 @@ public class CMusicJudge
 		eMAX = 4,
 	}
 
+	/// <summary>
+	/// 判定結果を int のまま比べるための定数 (eJUDGE と同じ値)
+	/// </summary>
+	public static class eMusicJudge
+	{
+		public const int Miss = (int)eJUDGE.eMISS;
+		public const int Good = (int)eJUDGE.eGOOD;
+		public const int Great = (int)eJUDGE.eGREAT;
+		public const int Perfect = (int)eJUDGE.ePERFECT;
+	}
+
 	public string[] JudgeStr = { "Miss" , "Good" , "Great" , "Perfect" , };
 
 	public string[] AnimStrList = { "Miss" , "Good" , "Great" , "Just" , };

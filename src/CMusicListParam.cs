@@ -20,6 +20,22 @@ public class CMusicListParam
         eMAX,
     }
 
+    /// <summary>
+    /// 設定確認のライブで使う曲 (楽曲マスタのID)
+    /// </summary>
+    public enum eMUSIC
+    {
+        HigeHige_Dandism = 1,
+    }
+
+    /// <summary>
+    /// ライブスタイル (スタイルマスタのID)
+    /// </summary>
+    public enum eSTYLE
+    {
+        MASTER = 1,
+    }
+
     public class CMusicData
     {
         public int          m_MusicID;      //楽曲ID

@@ -54,6 +54,9 @@ public class CMusicMainReboot : CSceneBase
     private CMusicFlyingItemManager m_MusicFlyingItemManager = new CMusicFlyingItemManager();
     private CMusicSkillEffectManager m_MusicSkillEffectManager = new CMusicSkillEffectManager();
 
+    // LoadFunc で決めたスキル (SetupFunc で計算マネージャに渡す)
+    private CMusicSkill.stSetupParameter m_SkillSetupParam;
+
     [SerializeField]
     private int FADE_BGM_FRAME = 150;
 
@@ -245,7 +248,7 @@ public class CMusicMainReboot : CSceneBase
                     // style and difficulty so the preview always plays the same chart.
                     if(m_bSetting)
                     {
-                        CMonoSingleton<CParamManager>.Instance.m_MusicListParam.SetMusicIDSelectParam(CMusicListParam.eMUSIC.HigeHige_Dandism, CMusicListParam.eSTYLE.MASTER, CMusicListParam.eDIFF.EASY);
+                        CMonoSingleton<CParamManager>.Instance.m_MusicListParam.SetMusicIDSelectParam((int)CMusicListParam.eMUSIC.HigeHige_Dandism, (int)CMusicListParam.eSTYLE.MASTER, (int)CMusicListParam.eDIFF.eEASY);
                     }
                     m_MusicList.SetMusicList();
                     m_State++;
@@ -476,6 +479,7 @@ public class CMusicMainReboot : CSceneBase
         if (m_State == eSTATE.ePLAY_GAME)
         {
             m_MusicPartsManager.LateUpdate();
+            m_MusicNoteManager.LateUpdate();
             m_MusicItemManager.LateUpdate();
             m_MusicUserCharacterManager.LateUpdate();
         }
@@ -631,6 +635,23 @@ public class CMusicMainReboot : CSceneBase
         m_MusicPartsManager.LoadFunc(LoadParam);
         m_MusicItemManager.LoadFunc();
 
+        m_SkillSetupParam = new CMusicSkill.stSetupParameter();
+        m_SkillSetupParam.m_SpecialSkillId = attachSkillId;
+        m_SkillSetupParam.m_SpecialSkillLevel = attachSkillLevel;
+        m_SkillSetupParam.m_SpecialSkillType = specialSkillType;
+        m_SkillSetupParam.m_SpecialSkillMstWearPartId = CMonoSingleton<CParamManager>.Instance.m_CostumeParam.GetActiveSkillMstWearPartId(param_char.usr_character_id, param.m_SelectWearSetNum);
+        m_SkillSetupParam.m_FriendSkillId = friendSkillId;
+        m_SkillSetupParam.m_FriendSkillLevel = friendSkillLevel;
+        m_SkillSetupParam.m_FriendSkillType = friendSkillType;
+        m_SkillSetupParam.m_bAssistFriendFlag = !param.m_bAssistFriendFlag;
+
+        // 譜面 (マスタに譜面がある曲だけ)
+        CMstMusicNote.CMstMusicNoteData noteData = CMonoSingleton<CTableManager>.Instance.m_MstMusicNote.GetNoteData(param_music.m_MusicID, param_music.m_Style, param_music.m_Difficulty);
+        if (noteData != null)
+        {
+            m_MusicNoteManager.LoadFunc(m_bSetting, m_bRecovery, param_music.m_Style, noteData);
+        }
+
         m_MusicUserCharacterManager.LoadFunc();
 
         m_MusicFlyingItemManager.LoadFunc();
@@ -675,6 +696,11 @@ public class CMusicMainReboot : CSceneBase
         }
 
         if (m_MusicFlyingItemManager.LoadWaitFunc() == false)
+        {
+            bResult = false;
+        }
+
+        if (m_MusicNoteManager.LoadWaitFunc() == false)
         {
             bResult = false;
         }
@@ -743,6 +769,32 @@ public class CMusicMainReboot : CSceneBase
         // to be set up before it.
         m_MusicUserCharacterManager.Setup(m_UserCharacterRoot, m_MusicPartsManager.GetTimeLine.CheckPointNum);
         m_MusicFlyingItemManager.Setup(m_FlyingItemRoot);
+
+        // ノート (判定は計算マネージャの判定を使う)
+        if (m_MusicNoteManager.Mode != null)
+        {
+            CModeBase.stSetupParam noteParam = new CModeBase.stSetupParam();
+            noteParam.m_NoteRoot = m_NoteRoot;
+            noteParam.m_EndNoteRoot = m_EndNoteRoot;
+            noteParam.m_StatNoteRoot = m_StartNoteRoot;
+            noteParam.m_bAutoPlay = m_bAutoPlay;
+            noteParam.m_Judge = m_MusicCalcManager.GetJudge;
+            noteParam.m_2DCamera = m_2DCamera;
+            noteParam.m_SoundMgr = m_MusicSoundManager;
+            noteParam.m_CalcMgr = m_MusicCalcManager;
+            noteParam.m_MonoObj = this;
+            m_MusicNoteManager.Setup(noteParam);
+        }
+
+        // 判定・スコア・コンボ・スキルの計算
+        CMusicCalcManager.stSetupParameter calcParam = new CMusicCalcManager.stSetupParameter();
+        calcParam.m_PartsMgr = m_MusicPartsManager;
+        calcParam.m_SkillParam = m_SkillSetupParam;
+        calcParam.m_Seed = param.m_Seed;
+        calcParam.m_SoundMgr = m_MusicSoundManager;
+        calcParam.m_SkillEffectMgr = m_MusicSkillEffectManager;
+        calcParam.m_noteCount = m_MusicNoteManager.NoteCount;
+        m_MusicCalcManager.Setup(calcParam);
     }
 
     void PlayAll()
@@ -870,6 +922,8 @@ public class CMusicMainReboot : CSceneBase
 
 
         m_MusicPartsManager.Update(frame);
+        m_MusicNoteManager.Update(frame, m_MusicCalcManager.GetJudge.m_OffsetFrame, auto);
+        m_MusicCalcManager.Update();
         m_MusicItemManager.Update();
         m_MusicUserCharacterManager.Update();
         m_MusicFlyingItemManager.Update();
@@ -947,6 +1001,8 @@ public class CMusicMainReboot : CSceneBase
             m_MusicSoundManager.StopBGM();
             m_MusicSoundManager.Release();
             m_MusicCalcManager.Release();
+            m_MusicNoteManager.Release();
+            m_MusicSkillEffectManager.Release();
             m_MusicJsonManager.Release();
             m_MusicModelManager.Release();
             m_MusicPartsManager.Release();
@@ -1011,6 +1067,8 @@ public class CMusicMainReboot : CSceneBase
     private void SetPasue(bool a_bPause)
     {
         m_MusicPartsManager.Pause(a_bPause);
+        m_MusicNoteManager.Pause(a_bPause);
+        m_MusicCalcManager.Pause(a_bPause);
         m_MusicSoundManager.Pause(a_bPause);
         m_MusicItemManager.Pause(a_bPause);
         m_MusicUserCharacterManager.Pause(a_bPause);
@@ -1041,7 +1099,7 @@ public class CMusicMainReboot : CSceneBase
             return;
         }
 
-        CallNoteFunc(button, (int)CReplayData.ePRESS_TYPE.PRESS);
+        CallNoteFunc(button, (int)CReplayData.ePRESS_TYPE.ePRESS);
     }
 
     public void OnRelease(GameObject a_Obj)
@@ -1058,7 +1116,7 @@ public class CMusicMainReboot : CSceneBase
             return;
         }
 
-        CallNoteFunc(button, (int)CReplayData.ePRESS_TYPE.RELEASE);
+        CallNoteFunc(button, (int)CReplayData.ePRESS_TYPE.eRELEASE);
     }
 
     public void OnOut(GameObject a_Obj)
@@ -1075,7 +1133,7 @@ public class CMusicMainReboot : CSceneBase
             return;
         }
 
-        CallNoteFunc(button, (int)CReplayData.ePRESS_TYPE.FLICK_OUT);
+        CallNoteFunc(button, (int)CReplayData.ePRESS_TYPE.eOUT);
     }
 
     //リプレイ用にフレーム・オブジェクト名・押した種類を登録

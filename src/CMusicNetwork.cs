@@ -33,6 +33,26 @@ public class CMusicNetwork : CSceneNetworkBase
 		eREQUEST_EXITLIVE,			// ライブ退出（デバッグ用最終ライブ、最終楽曲応援走破取得）
 	};
 
+	/// <summary>
+	/// ライブ本体(CMusicMainReboot)から送るリクエスト。値は eREQUEST_TYPE のもの
+	/// 開始時は送るものがないのでダミー、復帰時は帰って来た後のリクエスト
+	/// </summary>
+	public enum eType
+	{
+		eStart		= eREQUEST_TYPE.eREQUEST_DUMMY,		// ライブ開始
+		eContinue	= eREQUEST_TYPE.eREQUEST_COMEBACK,	// 復帰
+		eEnd		= eREQUEST_TYPE.eREQUEST_ENDLIVE,	// ライブ終了
+		eStop		= eREQUEST_TYPE.eREQUEST_EXITLIVE,	// ライブ退出(失敗・リタイア)
+	};
+
+	/// <summary>
+	/// ライブ本体からのリクエスト送信
+	/// </summary>
+	public void Request( eType a_Type )
+	{
+		Request( (int)a_Type );
+	}
+
 	// Use this for initialization
 	void Start () {
 	

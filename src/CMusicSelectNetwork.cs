@@ -15,6 +15,26 @@ public class CMusicSelectNetwork : CSceneNetworkBase
 		eREQUEST_PLAYER_STATUS,
 		eREQUEST_START_LIVE,
 	};
+
+	/// <summary>
+	/// 元気回復ダイアログからのリクエスト (値は eREQUEST_TYPE のもの)
+	/// </summary>
+	public enum eREQUEST
+	{
+		eHEAL_STAMINA	= eREQUEST_TYPE.eREQUEST_HEAL,				// 元気回復
+		eREQ_STAMINA	= eREQUEST_TYPE.eREQUEST_PLAYER_STATUS,		// 回復後の元気取得
+	};
+
+	/// <summary>
+	/// ステージ選択からのリクエスト (値は eREQUEST_TYPE のもの)
+	/// </summary>
+	public enum REQUEST_TYPE
+	{
+		MUSIC		= eREQUEST_TYPE.eREQUEST_GAMESTART,		// 開始時の情報一括
+		STAGELIST	= eREQUEST_TYPE.eREQUEST_STAGE,			// ステージ一覧
+		AREA_OPEN	= eREQUEST_TYPE.eREQUEST_AREA_OPEN,		// エリア開放
+		START_CHEER	= eREQUEST_TYPE.eREQUEST_START_LIVE,	// 応援開始
+	};
 	
 	CGetNowPlayerStatusAllRequest m_ReqNowPlayerStatusAll = new CGetNowPlayerStatusAllRequest();
 	CAsGetMyCharacterRequest m_ReqMyCharacter = new CAsGetMyCharacterRequest();
@@ -121,6 +141,16 @@ public class CMusicSelectNetwork : CSceneNetworkBase
 		m_bRequest = true;
 	}
 	
+	public void Request(eREQUEST a_Type)
+	{
+		Request((int)a_Type);
+	}
+
+	public void Request(REQUEST_TYPE a_Type)
+	{
+		Request((int)a_Type);
+	}
+
 	// assistユーザとアシストキャラクター（クストイーム）の入室
 	public void SetAssistUser(string a_UserID , string a_CoordinateID)
 	{

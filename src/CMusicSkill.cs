@@ -229,7 +229,7 @@ public class CMusicSkill
 				m_ActiveSkillData[ i ].m_level			= a_param.m_FriendSkillLevel;
 				m_ActiveSkillData[ i ].m_type			= a_param.m_FriendSkillType;
 				m_ActiveSkillData[ i ].m_skillKind		= a_param.m_bAssistFriendFlag ? 
-					CSkillData.eKind.kAssistFriend :	// アシスト
+					CSkillData.eKind.kOthers :	// アシスト
 					CSkillData.eKind.kFriend;			// 友情
 			}
 			l.Add( m_ActiveSkillData[ i ] );	// ソート用

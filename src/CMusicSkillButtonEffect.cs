@@ -783,7 +783,7 @@ public class CMusicSkipButton : CMusicPartsBase
     {
         try
         {
-            myGo = a_RootObj;
+            ng = a_RootObj;
             m_Anim = a_RootObj.GetComponent<Animator>();
 
             m_button = a_RootObj.transform.FindChild("SkipButton").GetComponent<UIButton>();
@@ -832,7 +832,7 @@ public class CMusicSkipButton : CMusicPartsBase
     public void SetActive(bool a_active)
     {
 
-        myGo.gameObject.SetActive(a_active);
+        ng.gameObject.SetActive(a_active);
     }
 
     public void Show() 
@@ -875,7 +875,7 @@ public class CMusicTermInfo : CMusicPartsBase
     {
         try
         {
-            myGo = a_RootObj;
+            ng = a_RootObj;
             m_Anim = a_RootObj.GetComponent<Animator>();
 
             m_Num_One = a_RootObj.transform.FindChild("String/Num_One").GetComponent<UISprite>();

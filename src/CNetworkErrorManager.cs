@@ -187,7 +187,7 @@ public class CNetworkErrorManager : CMonoSingleton<CNetworkErrorManager> {
 					// 通信エラーポップアップを表示
 					m_Popup.Create(  message, popupType );
 					// 演出開始
-					m_Popup.PlayViewAnimation( isView:true );
+					m_Popup.PlayViewAnimation( a_bIn:true );
 				
 					m_CtrlMask.SetActive( true );
 
@@ -230,7 +230,7 @@ public class CNetworkErrorManager : CMonoSingleton<CNetworkErrorManager> {
 					m_CtrlMask.SetActive( true );
 
 					// ポップアップ演出開始
-					m_Popup.PlayViewAnimation( isView:false );
+					m_Popup.PlayViewAnimation( a_bIn:false );
 
 					m_iProgress++;
 				}
@@ -298,7 +298,7 @@ public class CNetworkErrorManager : CMonoSingleton<CNetworkErrorManager> {
 							// 通信エラーポップアップを表示
 							m_Popup.Create(  "タイトル画面へ戻ります。\nよろしいですか。", CPopup.ePOPUP_TYPE.ePOPUP_TYPE_YESNO );
 							// 演出開始
-							m_Popup.PlayViewAnimation( isView:true );
+							m_Popup.PlayViewAnimation( a_bIn:true );
 
 							m_iProgress = (int)ePROG.ePOPUP;
 						}

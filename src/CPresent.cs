@@ -417,7 +417,7 @@ public class CPresent : CSceneBase {
                 // Expands by exactly one step, which matches the single-step cost shown in the
                 // popup.
                 m_PresentNetwork.SetExpandClosetArg(pOwnChara.usr_character_id, 1);
-                m_PresentNetwork.Request(CPresentNetwork.eREQUEST_TYPE.eEXPAND_CLOSET);
+                m_PresentNetwork.Request((int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_EXPAND_CLOSET);
                 m_iSubProgress = m_iSubProgress + 1;
                 break;
             case 3:
@@ -439,7 +439,7 @@ public class CPresent : CSceneBase {
                 {
                     // After a successful expansion, the gifts are received with the IDs that were
                     // set when the button was pressed.
-                    m_PresentNetwork.Request(CPresentNetwork.eREQUEST_TYPE.eRECEIVE_PRESENT_BOX);
+                    m_PresentNetwork.Request((int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE);
                     m_iSubProgress = m_iSubProgress + 1;
                 }
 
@@ -507,7 +507,7 @@ public class CPresent : CSceneBase {
                 }
                 break;
             case 2:
-                m_PresentNetwork.Request(CPresentNetwork.eREQUEST_TYPE.eCHECK_PRESENT_BOX);
+                m_PresentNetwork.Request((int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE_EXT);
                 m_iSubProgress = m_iSubProgress + 1;
 
                 break;
@@ -627,7 +627,7 @@ public class CPresent : CSceneBase {
                         int l_ClosetUpNum = GetClosetUpReciveNum();
 
                         m_PresentNetwork.SetExpandClosetArg(pOwnChara.usr_character_id, l_ClosetUpNum);
-                        m_PresentNetwork.Request(CPresentNetwork.eREQUEST_TYPE.eEXPAND_CLOSET);
+                        m_PresentNetwork.Request((int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_EXPAND_CLOSET);
                         m_iSubProgress = m_iSubProgress + 1;
                     }
                     //影響範囲が無いため拒否で終了
@@ -708,7 +708,7 @@ public class CPresent : CSceneBase {
                 break;
             //プレゼント取得API
             case 2:
-                m_PresentNetwork.Request(  CPresentNetwork.eREQUEST_TYPE.eCHECK_PRESENT_BOX );
+                m_PresentNetwork.Request(  (int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE_EXT );
                 m_iSubProgress = m_iSubProgress + 1;
 
                 break;
@@ -861,7 +861,7 @@ public class CPresent : CSceneBase {
             case 12:
                 l_iClosetUpNum = GetClosetUpReciveNum();
                 m_PresentNetwork.SetExpandClosetArg(pOwnChara.usr_character_id, l_iClosetUpNum);
-                m_PresentNetwork.Request(CPresentNetwork.eREQUEST_TYPE.eEXPAND_CLOSET);
+                m_PresentNetwork.Request((int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_EXPAND_CLOSET);
                 m_iSubProgress = m_iSubProgress + 1;
                 break;
             case 13:
@@ -952,7 +952,7 @@ public class CPresent : CSceneBase {
             case 32:
                 l_iClosetUpNum = GetClosetUpCnt();
                 m_PresentNetwork.SetExpandClosetArg(pOwnChara.usr_character_id, l_iClosetUpNum);
-                m_PresentNetwork.Request(CPresentNetwork.eREQUEST_TYPE.eEXPAND_CLOSET);
+                m_PresentNetwork.Request((int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_EXPAND_CLOSET);
                 m_iSubProgress = m_iSubProgress + 1;
                 break;
             case 33:
@@ -973,7 +973,7 @@ public class CPresent : CSceneBase {
                 {
                     // Cases 34 and 35 receive the gifts directly after the partial expansion,
                     // rather than running the check again.
-                    m_PresentNetwork.Request(CPresentNetwork.eREQUEST_TYPE.eRECEIVE_PRESENT_BOX);
+                    m_PresentNetwork.Request((int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE);
                     m_iSubProgress = m_iSubProgress + 1;
                 }
 
@@ -1032,7 +1032,7 @@ public class CPresent : CSceneBase {
         switch (m_iSubProgress)
         {
             case 0:
-                m_PresentNetwork.Request( CPresentNetwork.eREQUEST_TYPE.eCHECK_PRESENT_BOX );
+                m_PresentNetwork.Request( (int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE_EXT );
                 //プレゼント受け取り完了
                 m_ePopupType = CPopup.ePOPUP_TYPE.ePOPUP_TYPE_OK;
                 m_iSubProgress = m_iSubProgress + 1;
@@ -1244,7 +1244,7 @@ public class CPresent : CSceneBase {
     IEnumerator PresentDataReloadCoroutine()
     {
         //プレゼントリストを改めて取得
-        m_PresentNetwork.Request(CPresentNetwork.eREQUEST_TYPE.ePRESENT_BOX);
+        m_PresentNetwork.Request((int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_GET_DATA);
         // The mask is set right after the request so that the list cannot be used while its data
         // is being replaced.
         CControlMask.Instance.SetActive(true);
@@ -1591,7 +1591,7 @@ public class CPresent : CSceneBase {
                 // The initial box fetch waits for any request already in flight.
                 if ( !m_PresentNetwork.isRequest() )
                 {
-                    m_PresentNetwork.Request( CPresentNetwork.eREQUEST_TYPE.ePRESENT_BOX );
+                    m_PresentNetwork.Request( (int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_GET_DATA );
                     m_iSubProgress = 1;
                 }
                 break;

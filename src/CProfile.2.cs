@@ -237,7 +237,7 @@ public class CProfile : CSceneBase {
 			case 0:
 				// Case 1 only runs after this response has arrived, because Update returns early
 				// while the request is pending.
-				m_Network.Request( CProfileNetwork.eRequest.eRequest_PLAYER_STATUS );
+				m_Network.Request( (int)CProfileNetwork.eREQUEST_TYPE.eREQUEST_START );
 				m_iSubProgress++;
 				break;
 			case 1:
@@ -331,7 +331,7 @@ public class CProfile : CSceneBase {
 					m_Network.SetUserName( str );
 					// Case 2 runs after the response, and only then shows the name from the player
 					// status.
-					m_Network.Request( CProfileNetwork.eRequest.eUSER_UPDATE );
+					m_Network.Request( (int)CProfileNetwork.eREQUEST_TYPE.eREQUEST_CHANGE_NAME );
 					m_iSubProgress++;
 				}
 				break;
@@ -361,7 +361,7 @@ public class CProfile : CSceneBase {
 				if( GetComponent<CMobileKeyboard>().isEnd() ){
 					string str = GetComponent<CMobileKeyboard>().m_InputStr;
 					m_Network.SetComment( str );
-					m_Network.Request( CProfileNetwork.eRequest.eUSER_COMMENT_UPDATE );
+					m_Network.Request( (int)CProfileNetwork.eREQUEST_TYPE.eREQUEST_SET_COMMENT );
 					m_iSubProgress++;
 				}
 				break;
@@ -390,7 +390,7 @@ public class CProfile : CSceneBase {
 				// indexing throws.
 				m_Network.SetNicknameIdFirst( m_NickNameFirst.m_HaveList[m_iSelectFirst].usr_nickname_id );
 				m_Network.SetNicknameIdSecond( m_NickNameSecond.m_HaveList[m_iSelectSecond].usr_nickname_id );
-				m_Network.Request( CProfileNetwork.eRequest.eNICKNAME_UPDATE );
+				m_Network.Request( (int)CProfileNetwork.eREQUEST_TYPE.eREQUEST_SET_NICKNAME );
 				m_iSubProgress++;
 				break;
 			case 2:

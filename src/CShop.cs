@@ -1005,7 +1005,7 @@ public class CShop : CSceneBase
             case 2:
                 {
                     // サーバーに確認
-                    m_Network.Request((int)CShopNetwork.ePROC.eGET_AMOUNT_THIS_MONTH);
+                    m_Network.Request((int)CShopNetwork.eREQUEST_TYPE.eREQUEST_AMOUNT_THIS_MONTH);
                     ++m_iSubProgress;
                     break;
                 }
@@ -1051,7 +1051,7 @@ public class CShop : CSceneBase
                     }
 
                     // BILLINGチェック
-                    m_Network.Request((int)CShopNetwork.ePROC.eGET_EXTERNAL_IAP_URL);
+                    m_Network.Request((int)CShopNetwork.eREQUEST_TYPE.eREQUEST_BUY_STONE_LIST);
                     ++m_iSubProgress;
                 }
                 break;
@@ -1247,7 +1247,7 @@ public class CShop : CSceneBase
                     }
 
                     m_Network.SetMstStoneStoreID(CMonoSingleton<CParamManager>.Instance.m_ShopParam.GetStoneSaleListData(m_iSelectMenu).mst_stone_store_id);
-                    m_Network.Request((int)CShopNetwork.ePROC.eSTONE_REQUEST);
+                    m_Network.Request((int)CShopNetwork.eREQUEST_TYPE.eREQUEST_CHECK_BUY_STONE);
                     ++m_iSubProgress;
                     break;
                 }
@@ -1322,7 +1322,7 @@ public class CShop : CSceneBase
             case 1:
                 {
                     m_Network.SetExpandClosetCharacterID(tmpPlayerAll.usr_character_id_main);
-                    m_Network.Request((int)CShopNetwork.ePROC.eEXPAND_CLOSET);
+                    m_Network.Request((int)CShopNetwork.eREQUEST_TYPE.eREQUEST_EXPAND_CLOSET);
                     ++m_iSubProgress;
                     break;
                 }
@@ -1368,7 +1368,7 @@ public class CShop : CSceneBase
             case 1:
                 {
                     m_Network.SetHealStaminaUseStone(m_iGenkiStoneUse);
-                    m_Network.Request((int)CShopNetwork.ePROC.eHEAL_STAMINA);
+                    m_Network.Request((int)CShopNetwork.eREQUEST_TYPE.eREQUEST_HEAL_STAMINA);
                     ++m_iSubProgress;
                     break;
                 }
@@ -1426,7 +1426,7 @@ public class CShop : CSceneBase
                         break;
                     }
 
-                    m_Network.Request((int)CShopNetwork.ePROC.eGET_ITEM_BUY_LIST);
+                    m_Network.Request((int)CShopNetwork.eREQUEST_TYPE.eREQUEST_BUY_ITEM_LIST);
                     ++m_iSubProgress;
                     break;
                 }
@@ -1625,7 +1625,7 @@ public class CShop : CSceneBase
             case 1:
                 m_Network.SetMstItemStoreID(CMonoSingleton<CParamManager>.Instance.m_ShopParam.GetItemStoreListData(m_iSelectItemBuy).item_buy_list[m_iSelectMenu].mst_item_buy_id);
                 m_Network.SetCurrencyItemID(CMonoSingleton<CParamManager>.Instance.m_ShopParam.GetItemStoreListData(m_iSelectItemBuy).item_buy_list[m_iSelectMenu].currency_item_id);
-                m_Network.Request((int)CShopNetwork.ePROC.eBUY_ITEM);
+                m_Network.Request((int)CShopNetwork.eREQUEST_TYPE.eREQUEST_BUY_ITEM);
                 ++m_iSubProgress;
                 break;
             case 2:

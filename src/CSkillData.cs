@@ -46,6 +46,17 @@ public class CSkillData
         eSTART,     //開始
         eAPPEND,    //付与
         eEFFECT,    //発効
+        eNONE = eSTART, //未発動 (開始待ちと同じ)
+    }
+
+    /// <summary>
+    /// 演出に使うスキルの種類 (m_type と比べる。値はスキル効果の種別 CSkillEffect.SKILL_EFFECT_TYPE_*)
+    /// </summary>
+    public static class eSKILL_TYPE
+    {
+        public const int SkillMarkerFever = 28;                                             //スキルフィーバー
+        public const int ComboCountinuation = CSkillEffect.SKILL_EFFECT_TYPE_COMBO_CONTINUE; //コンボ継続
+        public const int MissClear = CSkillEffect.SKILL_EFFECT_TYPE_MISS_CLEAR;             //ミスカバー
     }
 
     /// <summary>

@@ -116,23 +116,23 @@ public class CSoundManager : CMonoSingleton<CSoundManager>
 				// すでに同じ曲が再生中の場合は何もしない
 				if ( pSB.IsSame(a_BgmLine, a_FileID, a_CueID) == false )
 				{
-					Debug.Log3("<color=blue>CSoundManager::Play()  Stop BEGIN.</color>");
+					Debug.Log("<color=blue>CSoundManager::Play()  Stop BEGIN.</color>");
 					// The current BGM must finish fading before the new one starts, so the switch
 					// runs as a coroutine over several frames and has not happened when Play
 					// returns.
 					StartCoroutine(EnumStopPlay(a_type, a_BgmLine, a_FileID, a_CueID, a_Loop, a_StartTime));
 
-                    Debug.Log3("<color=blue>CSoundManager::Play() Stop END.</color>");
+                    Debug.Log("<color=blue>CSoundManager::Play() Stop END.</color>");
 				}
 				iRet = a_BgmLine;
 			}else{
-				Debug.Log3("<color=blue>CSoundManager::Play()  Play BEGIN.</color>");
+				Debug.Log("<color=blue>CSoundManager::Play()  Play BEGIN.</color>");
 				// Entry
 		    	EntryCueSheet(a_FileID);
 
 				// Play
 				iRet = pSB.Play(a_FileID, a_CueID, GetFilePath(a_FileID), GetVolumeSetting(a_type), a_Loop, a_StartTime, -1, a_isLowLatency );
-				Debug.Log3("<color=blue>CSoundManager::Play() Play END.</color>");
+				Debug.Log("<color=blue>CSoundManager::Play() Play END.</color>");
 			}
 		return iRet;
 	}

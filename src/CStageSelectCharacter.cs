@@ -15,6 +15,22 @@ public class CStageSelectCharacter : MonoBehaviour {
 
 	bool isLoading = false;
 
+	/// <summary>表示するアイドルのID</summary>
+	public int m_IdolID { get; private set; }
+
+	/// <summary>アイドルのUIファイル名</summary>
+	public string m_FileName { get; private set; }
+
+	/// <summary>
+	/// 表示するアイドルを決めてモデルを読む
+	/// </summary>
+	public void Setup( int a_IdolID, string a_FileName ) {
+
+		m_IdolID = a_IdolID;
+		m_FileName = a_FileName;
+		Load( delegate { } );
+	}
+
 	public void  Load ( System.Action Callback) {
 
 		// A second Load while one is in flight is dropped, and its callback is never invoked.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using ProductModels;
 using System.IO;
 
 public class CStageSelectMain : CSceneBase
@@ -22,6 +21,20 @@ public class CStageSelectMain : CSceneBase
 	//-----------------------------------------------------
 	// ステップ.
 	//-----------------------------------------------------
+	/// <summary>
+	/// 遷移先のシーン (CSceneList.eSCENE の値)
+	/// </summary>
+	private enum eSCENE
+	{
+		MUSIC_MAIN			= CSceneList.eSCENE.eMUSIC_REBOOT,
+		MUSIC_SELECT		= CSceneList.eSCENE.eMUSIC_SELECT,
+		ACTIITY				= CSceneList.eSCENE.eACTIVITY,
+		EVENT_MUSIC_SELECT	= CSceneList.eSCENE.eEVENT_TOP,
+		COSTUME_CREATE		= CSceneList.eSCENE.eIDOL_SELECT,
+		MAIN_SCREEN			= CSceneList.eSCENE.eHOME,
+		PROFILE				= CSceneList.eSCENE.ePROFILE,
+	}
+
 	private enum eSTEP
 	{
 		eSTART = 0,

@@ -638,7 +638,7 @@ Wi-Fi環境での通信をお勧めします。" , CPopup.ePOPUP_TYPE.ePOPUP_TYP
 		{
 		case 0:	//	最初だったら
 
-			m_TitleNetwork.Request( (int)CTitleNetwork.eNETWORK_COMMAND_TYPE.eSERVER_STATUS );
+			m_TitleNetwork.Request( (int)CTitleNetwork.eREQUEST_TYPE.eREQUEST_SERVER_STATUS );
 			++m_iSubProgress;
 			break;
 
@@ -745,7 +745,7 @@ Wi-Fi環境での通信をお勧めします。" , CPopup.ePOPUP_TYPE.ePOPUP_TYP
 
 			CMonoSingleton<CParamManager>.Instance.m_LocalParam.NeedResourceUpdate = false;
 
-			m_TitleNetwork.Request( (int)CTitleNetwork.eNETWORK_COMMAND_TYPE.eLOGIN );
+			m_TitleNetwork.Request( (int)CTitleNetwork.eREQUEST_TYPE.eREQUEST_LOGIN );
 
 			m_iSubProgress++;
 			break;
@@ -762,7 +762,7 @@ Wi-Fi環境での通信をお勧めします。" , CPopup.ePOPUP_TYPE.ePOPUP_TYP
 			if (CMonoSingleton<CParamManager>.Instance.m_LocalParam.NeedResourceUpdate)
 			{
 				CMonoSingleton<CAppSetting>.Instance.ResVersion = 0;
-				m_TitleNetwork.Request( (int)CTitleNetwork.eNETWORK_COMMAND_TYPE.eLOGIN );
+				m_TitleNetwork.Request( (int)CTitleNetwork.eREQUEST_TYPE.eREQUEST_LOGIN );
 				m_iSubProgress++;
 			}
 			else
@@ -842,7 +842,7 @@ Wi-Fi環境での通信をお勧めします。" , CPopup.ePOPUP_TYPE.ePOPUP_TYP
 			// is cleared so it is not sent twice; sub-step 7 waits for it.
 			if (CMonoSingleton<CParamManager>.Instance.m_LocalParam.RecoveryFlag)
 			{
-				m_TitleNetwork.Request((int)CTitleNetwork.eNETWORK_COMMAND_TYPE.eRECOVERY);
+				m_TitleNetwork.Request((int)CTitleNetwork.eREQUEST_TYPE.eREQUEST_RESET_RECOVERYFLAG);
 				CMonoSingleton<CParamManager>.Instance.m_LocalParam.RecoveryFlag = false;
 			}
 
@@ -1034,7 +1034,7 @@ Wi-Fi環境での通信をお勧めします。" , CPopup.ePOPUP_TYPE.ePOPUP_TYP
 		case 3:
 
 			m_TitleNetwork.SetNewPlayerIDArg(m_NameInputObj.GetComponent<CPlayerNameInput>().GetEditName());
-			m_TitleNetwork.Request( (int)CTitleNetwork.eNETWORK_COMMAND_TYPE.eNEW_PLAYER_ID );
+			m_TitleNetwork.Request( (int)CTitleNetwork.eREQUEST_TYPE.eREQUEST_CREATE_ID );
 			++m_iSubProgress;
 			break;
 		
@@ -1140,7 +1140,7 @@ Wi-Fi環境での通信をお勧めします。" , CPopup.ePOPUP_TYPE.ePOPUP_TYP
 			if (m_DataTakeOver.IsPlayingAnimation())
 			{
 				m_TitleNetwork.SetTakeOverArg(m_DataTakeOver.m_sUserID, m_DataTakeOver.m_sPass);
-				m_TitleNetwork.Request((int)CTitleNetwork.eNETWORK_COMMAND_TYPE.eTAKE_OVER);
+				m_TitleNetwork.Request((int)CTitleNetwork.eREQUEST_TYPE.eREQUEST_TAKEOVER);
 				m_iSubProgress = (int)eTAKEOVER_PROG.eNET_WAIT;
 			}
 			break;
@@ -1183,7 +1183,7 @@ Wi-Fi環境での通信をお勧めします。" , CPopup.ePOPUP_TYPE.ePOPUP_TYP
                 // that login runs as if no resources were held.
                 SingletonMonoBehaviour<CHTInstanceManager>.Instance.Set(SaveKey.Id.takeoverflag, new CHTWrapper<Boolean>(true)); 
 				CMonoSingleton<CAppSetting>.Instance.ResVersion = 0;
-				m_TitleNetwork.Request((int)CTitleNetwork.eNETWORK_COMMAND_TYPE.eLOGIN);
+				m_TitleNetwork.Request((int)CTitleNetwork.eREQUEST_TYPE.eREQUEST_LOGIN);
 				m_iSubProgress = (int)eTAKEOVER_PROG.ePASS_REMOVE;
 				m_Popup.PlayViewAnimation(false);
 			}

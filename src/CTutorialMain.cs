@@ -90,6 +90,29 @@ public class CTutorialMain : CMonoSingleton<CTutorialMain>
 
 	//}
 
+	// チュートリアルのシーンID: the SceneID of tutorial_data is the screen's CSceneList.eSCENE.
+	public enum eTUTORIAL_ID
+	{
+		eTI_STORY = (int)CSceneList.eSCENE.eMUSIC_RESULT,	// 初回ストーリーの流れ(楽曲結果)
+	};
+	// eTI_STORY のサブシーンID
+	public enum eSTORY_ID
+	{
+		resultstart = 1,								// 楽曲結果の説明
+	};
+	public static class TUTORIAL_ID
+	{
+		public const int LIVE = (int)CSceneList.eSCENE.eMUSIC_REBOOT;				// 楽曲リスト
+	}
+	public static class eTUTORIAL_TYPE
+	{
+		public const int MUSIC_SELECT = (int)CSceneList.eSCENE.eMUSIC_SELECT;		// 選曲
+	}
+	public static class TUTORIAL_STEP
+	{
+		public const int STEP_INITIALIZING_MENU = (int)CSceneList.eSCENE.eCOSTUME_IDOL_STATUS;	// 衣装かアイドルの強化メニュー
+	}
+
 	#region function
 
 	//================================================================================

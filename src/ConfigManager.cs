@@ -180,11 +180,27 @@ public class ConfigManager : CManager<ConfigManager>
     protected ServerConfig CreateServerConfig()
     {
         ServerConfig serverConfig = new ServerConfig();
-        // Every server field is left empty, so each Tag key exists in the map with an empty value.
+        // Every server field starts empty, so each Tag key exists in the map even when the config
+        // file does not set it.
         serverConfig.Host                       = string.Empty;
         serverConfig.RetryCount                 = string.Empty;
         serverConfig.ConnectionTimeoutInSecond  = string.Empty;
         serverConfig.TimeoutInSecond            = string.Empty;
+
+        // 上書き用のコンフィグファイル(1行に "キー=値")
+        TextAsset configFile = Resources.Load(SERVER_CONFIG_PATH()) as TextAsset;
+        if (configFile != null)
+        {
+            foreach (string line in configFile.text.Split('\n'))
+            {
+                string[] pair = line.Split(new char[] { '=' }, 2);
+                System.Reflection.PropertyInfo property = (pair.Length == 2) ? typeof(ServerConfig).GetProperty(pair[0].Trim()) : null;
+                if (property != null)
+                {
+                    property.SetValue(serverConfig, pair[1].Trim(), null);
+                }
+            }
+        }
 
         Log.Info(string.Format("Host={0}, RetryCount={1}, ConnectionTimeoutInSecond={2}, " +
                                "TimeoutInSecond={3}",

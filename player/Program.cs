@@ -1,0 +1,235 @@
+// The start: a console host that does the engine's part for the game's scripts and no more. It sets the
+// data folders, starts the game server stand-in and points the game's server names at it, builds what the
+// first scene's file would hold, loads the scene and runs frames while the engine stand-in prints the
+// game's log. When the game loads a scene, the scene's main class (as CSceneList names it) is built with
+// the components its code takes from its own object, and every empty serialized engine or UI field gets
+// a blank placeholder of its type.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+
+static class Program
+{
+	static readonly BindingFlags kFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+
+	static int Main(string[] args)
+	{
+		string scene = "Title";
+		int frames = 1200;
+		for (int i = 0; i < args.Length; i++)
+		{
+			if (args[i] == "--scene" && i + 1 < args.Length) scene = args[++i];
+			else if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
+			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N]"); return 2; }
+		}
+
+		string root = Path.Combine(Path.GetTempPath(), "game-player");
+		StandInHost.PersistentDataPath = Path.Combine(root, "persistent");
+		StandInHost.TemporaryCachePath = Path.Combine(root, "cache");
+		Directory.CreateDirectory(StandInHost.PersistentDataPath);
+		Directory.CreateDirectory(StandInHost.TemporaryCachePath);
+
+		GameServer.Server server = GameServer.Server.Start();
+		StandInHost.HostMap["*"] = "127.0.0.1:" + server.Port;
+		Console.WriteLine("[player] game server stand-in at " + server.BaseUrl + ", data in " + root + ", resources in " + StandInHost.ResourcesPath);
+
+		BuildPrefabs();
+		StandInHost.SceneLoader = LoadScene;
+		Application.LoadLevel(scene);
+		StandInHost.RunUntil(() => StandInHost.QuitRequested, frames);
+
+		Console.WriteLine("[player] stopped after " + Time.frameCount + " frames in scene " + Application.loadedLevelName);
+		server.Stop();
+		return 0;
+	}
+
+	// ---- what the first scene's file names ----
+
+	/** The prefabs that the game loads by Resources path, held under an inactive object so that they are not in the scene. */
+	static void BuildPrefabs()
+	{
+		GameObject store = new GameObject("(prefabs)");
+		store.SetActive(false);
+		UnityEngine.Object.DontDestroyOnLoad(store);
+
+		GameObject loader = Child(store, "HTLoadResourceManager");
+		loader.AddComponent<CHTLoadResourceManager>();
+		StandInHost.Prefabs["HTAssets/HTLoadResourceManager"] = loader;
+
+		GameObject dontDestroy = Child(store, "DontDestroyManager");
+		dontDestroy.AddComponent<WWWTimer>();
+		Child(dontDestroy, "Adjust").AddComponent<com.adjust.sdk.Adjust>();
+		CResourceManager resource = Child(dontDestroy, "ResourceManager").AddComponent<CResourceManager>();
+		resource.m_InitListPath = "Data/FileList/initlist";
+		GameObject sound = Child(dontDestroy, "SoundManager");
+		Child(sound, "CRIWARE").AddComponent<CriAtom>();
+		Child(sound, "Sound");
+		FillPlaceholders(sound, sound.AddComponent<CSoundManager>());
+		StandInHost.Prefabs["HTAssets/Manager/DontDestroyManager"] = dontDestroy;
+	}
+
+	/** The Title scene's own objects: the managers under "HTManager" (kept across scenes) and the BaseInitializer. */
+	static void BuildTitleObjects()
+	{
+		if (GameObject.Find("HTManager") == null)
+		{
+			GameObject manager = new GameObject("HTManager");
+			manager.SetActive(false);
+			foreach (Type type in new Type[] { typeof(ConfigManager), typeof(CHTInstanceManager), typeof(CHTMonoBehaviourInstanceManager) })
+			{
+				Component c = Child(manager, type.Name).AddComponent(type);
+				FieldInfo keep = FindField(type, "m_dontDestroyFlag");
+				if (keep != null) keep.SetValue(c, true);
+			}
+			manager.SetActive(true);
+		}
+		new GameObject("BaseInitializer").AddComponent<BaseInitializer>();
+	}
+
+	// ---- scenes ----
+
+	static void LoadScene(string name)
+	{
+		string className = null;
+		foreach (CSceneList.stSceneInfo info in CSceneList.m_SceneInfo)
+			if (info.m_sceneName == name) className = info.m_className;
+		Type main = FindGameType(className ?? name);
+		Console.WriteLine("[player] scene " + name + " -> " + (main != null ? main.Name : "(no main class)"));
+		if (name == CSceneList.m_SceneInfo[(int)CSceneList.eSCENE.eTITLE].m_sceneName) BuildTitleObjects();
+		if (main == null || !typeof(Component).IsAssignableFrom(main)) return;
+
+		GameObject go = new GameObject(main.Name);
+		go.SetActive(false);
+		List<Component> parts = new List<Component>();
+		parts.Add(go.AddComponent(main));
+		foreach (Type own in OwnComponents(main))
+			if (go.GetComponent(own) == null) parts.Add(go.AddComponent(own));
+		foreach (Component c in parts) FillPlaceholders(go, c);
+		go.SetActive(true);
+	}
+
+	static Type FindGameType(string name)
+	{
+		if (string.IsNullOrEmpty(name)) return null;
+		return typeof(CSceneList).Assembly.GetType(name);
+	}
+
+	/** The component types that a class's code takes from its own object: GetComponent<T>() called on this or on this.gameObject. */
+	static List<Type> OwnComponents(Type main)
+	{
+		List<Type> found = new List<Type>();
+		for (Type t = main; t != null && t.Assembly == main.Assembly; t = t.BaseType)
+		{
+			List<MethodBase> methods = new List<MethodBase>();
+			methods.AddRange(t.GetMethods(kFields | BindingFlags.Static));
+			foreach (Type nested in t.GetNestedTypes(BindingFlags.NonPublic))
+				if (nested.Name.Contains("<")) methods.AddRange(nested.GetMethods(kFields));
+			foreach (MethodBase m in methods)
+			{
+				MethodBody body = null;
+				try { body = m.GetMethodBody(); } catch (Exception) { }
+				if (body == null) continue;
+				byte[] il = body.GetILAsByteArray();
+				for (int i = 1; i + 4 < il.Length; i++)
+				{
+					if (il[i] != 0x28 && il[i] != 0x6F) continue;
+					if (!OnThis(il, i, m.Module)) continue;
+					MethodBase callee = null;
+					try { callee = m.Module.ResolveMethod(BitConverter.ToInt32(il, i + 1), t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null); } catch (Exception) { }
+					MethodInfo mi = callee as MethodInfo;
+					if (mi == null || mi.Name != "GetComponent" || !mi.IsGenericMethod) continue;
+					Type want = mi.GetGenericArguments()[0];
+					if (typeof(Component).IsAssignableFrom(want) && !want.IsAbstract && want.Assembly == main.Assembly && !found.Contains(want)) found.Add(want);
+				}
+			}
+		}
+		return found;
+	}
+
+	/** True when the call at il[i] has this (ldarg.0, a coroutine's or lambda's captured this, or this.gameObject) as its receiver. */
+	static bool OnThis(byte[] il, int i, Module module)
+	{
+		if (il[i - 1] == 0x02) return true;
+		if (i >= 6 && il[i - 5] == 0x7B && il[i - 6] == 0x02) return FieldName(module, il, i - 4) == "<>4__this";
+		if (i >= 6 && (il[i - 5] == 0x28 || il[i - 5] == 0x6F) && il[i - 6] == 0x02)
+		{
+			MethodBase getter = null;
+			try { getter = module.ResolveMethod(BitConverter.ToInt32(il, i - 4)); } catch (Exception) { }
+			return getter != null && getter.Name == "get_gameObject";
+		}
+		return false;
+	}
+
+	static string FieldName(Module module, byte[] il, int at)
+	{
+		try { return module.ResolveField(BitConverter.ToInt32(il, at)).Name; } catch (Exception) { return null; }
+	}
+
+	// ---- placeholders ----
+
+	/** Gives every empty serialized field of c that holds an engine or UI object a blank object of its type, under owner. */
+	static void FillPlaceholders(GameObject owner, Component c)
+	{
+		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+		{
+			foreach (FieldInfo f in t.GetFields(kFields))
+			{
+				if (f.IsInitOnly || f.IsNotSerialized) continue;
+				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
+				Type ft = f.FieldType;
+				object value = f.GetValue(c);
+				if (ft.IsArray && IsPlaceholderType(ft.GetElementType()))
+				{
+					if (value == null) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					continue;
+				}
+				if (!IsPlaceholderType(ft)) continue;
+				if (value is UnityEngine.Object && (UnityEngine.Object)value != null) continue;
+				object blank = Blank(owner, f.Name, ft);
+				if (blank != null) f.SetValue(c, blank);
+			}
+		}
+	}
+
+	static bool IsPlaceholderType(Type t)
+	{
+		if (!typeof(UnityEngine.Object).IsAssignableFrom(t) || t.IsAbstract) return false;
+		if (t.Assembly == typeof(GameObject).Assembly) return true;
+		if (!typeof(Component).IsAssignableFrom(t)) return false;
+		// NGUI's stand-in types (UI*, Tween*), compiled into the game's assembly
+		return t.Namespace == null && (t.Name.StartsWith("UI") || t.Name.StartsWith("Tween"));
+	}
+
+	static object Blank(GameObject owner, string name, Type type)
+	{
+		if (type == typeof(GameObject)) return Child(owner, name);
+		if (type == typeof(Transform)) return Child(owner, name).transform;
+		if (typeof(Component).IsAssignableFrom(type)) return Child(owner, name).AddComponent(type);
+		if (type == typeof(Texture2D)) return new Texture2D(2, 2);
+		if (type.GetConstructor(Type.EmptyTypes) == null) return null;
+		UnityEngine.Object blank = (UnityEngine.Object)Activator.CreateInstance(type);
+		blank.name = name;
+		return blank;
+	}
+
+	// ---- helpers ----
+
+	static GameObject Child(GameObject parent, string name)
+	{
+		GameObject go = new GameObject(name);
+		go.transform.SetParent(parent.transform, false);
+		return go;
+	}
+
+	static FieldInfo FindField(Type type, string name)
+	{
+		for (Type t = type; t != null; t = t.BaseType)
+		{
+			FieldInfo f = t.GetField(name, kFields);
+			if (f != null) return f;
+		}
+		return null;
+	}
+}

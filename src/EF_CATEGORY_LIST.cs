@@ -1,0 +1,8 @@
+/// <summary>
+/// リソースのカテゴリ(初期化リストの行番号)
+/// </summary>
+public enum EF_CATEGORY_LIST
+{
+	ID_PLACE_DATA	= 12,		// 外部に置くテーブルデータ
+	ID_MAX			= 21,		// カテゴリ数
+}

@@ -1,0 +1,10 @@
+//=================================================
+//@Brief:モデルのリソースカテゴリ.
+//  Resource categories that the script commands load their models and pictures from.
+//=================================================
+public enum eModelCategory
+{
+	eMC_GACHA_BACKGROUND = 0,		// 3D背景
+	eMC_GACHA_BACKGROUND_2D,		// 2D背景
+	eMC_GACHA_EMOTION,				// エモーション
+}

@@ -1,0 +1,23 @@
+// Stand-in for NGUI's TweenScale: tweens the object's local scale.
+using UnityEngine;
+
+public class TweenScale : UITweener
+{
+	public Vector3 from = Vector3.one;
+	public Vector3 to = Vector3.one;
+
+	public Vector3 value
+	{
+		get { return transform.localScale; }
+		set { transform.localScale = value; }
+	}
+
+	protected override void OnUpdate( float a_factor, bool a_isFinished )
+	{
+		value = from * ( 1f - a_factor ) + to * a_factor;
+	}
+
+	public override void SetStartToCurrentValue() { from = value; }
+
+	public override void SetEndToCurrentValue() { to = value; }
+}

@@ -1,0 +1,13 @@
+// Stand-in for the Unity engine's AnimationClip: a named clip with a length (seconds) and wrap mode; holds no curves.
+namespace UnityEngine
+{
+	public sealed class AnimationClip : Motion
+	{
+		public float length { get; set; }
+		public float frameRate { get; set; } = 60f;
+		public WrapMode wrapMode { get; set; }
+		public bool legacy { get; set; }
+
+		public void SampleAnimation(GameObject go, float time) { }
+	}
+}

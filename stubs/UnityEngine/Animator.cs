@@ -1,0 +1,171 @@
+// Stand-in for the Unity engine's Animator: keeps its parameters and the state each layer plays (by name
+// hash); the state's time runs on the frame clock (a state lasts its clip's length, 1 second when no clip
+// of that name is known), so waits on normalizedTime end. Moves no bones.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Animator : Behaviour, StandInWorld.ITick
+	{
+		class Layer { public int m_Hash; public int m_FullHash; public float m_Time; public float m_Length = 1f; public float m_Weight; }
+
+		readonly Dictionary<int, object> m_Params = new Dictionary<int, object>();
+		readonly List<Layer> m_Layers = new List<Layer>();
+		readonly Dictionary<int, string> m_Names = new Dictionary<int, string>();
+		readonly List<string> m_LayerNames = new List<string> { "Base Layer" };
+
+		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
+		public float speed { get; set; } = 1f;
+		public AnimatorCullingMode cullingMode { get; set; }
+		public bool applyRootMotion { get; set; }
+		public Avatar avatar { get; set; }
+		public bool isInitialized { get { return runtimeAnimatorController != null; } }
+		public int layerCount { get { return System.Math.Max(1, m_Layers.Count); } }
+
+		public static int StringToHash(string name)
+		{
+			unchecked
+			{
+				int h = (int)2166136261;
+				foreach (char c in name ?? "") h = (h ^ c) * 16777619;
+				return h;
+			}
+		}
+
+		Layer GetLayer(int index)
+		{
+			if (index < 0) index = 0;
+			while (m_Layers.Count <= index) m_Layers.Add(new Layer { m_Weight = m_Layers.Count == 0 ? 1f : 0f });
+			return m_Layers[index];
+		}
+
+		float ClipLength(string stateName)
+		{
+			if (runtimeAnimatorController != null && stateName != null)
+				foreach (AnimationClip c in runtimeAnimatorController.animationClips)
+					if (c != null && c.name == stateName && c.length > 0f) return c.length;
+			return 1f;
+		}
+
+		public void Play(string stateName) { Play(stateName, -1, 0f); }
+		public void Play(string stateName, int layer) { Play(stateName, layer, 0f); }
+
+		public void Play(string stateName, int layer, float normalizedTime)
+		{
+			int hash = StringToHash(stateName);
+			m_Names[hash] = stateName;
+			Play(hash, layer, normalizedTime);
+		}
+
+		public void Play(int stateNameHash) { Play(stateNameHash, -1, 0f); }
+		public void Play(int stateNameHash, int layer) { Play(stateNameHash, layer, 0f); }
+
+		public void Play(int stateNameHash, int layer, float normalizedTime)
+		{
+			Layer l = GetLayer(layer);
+			string name;
+			m_Names.TryGetValue(stateNameHash, out name);
+			l.m_Hash = stateNameHash;
+			l.m_FullHash = StringToHash((layer <= 0 ? "Base Layer" : "Layer" + layer) + "." + name);
+			l.m_Length = ClipLength(name);
+			l.m_Time = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * l.m_Length;
+		}
+
+		public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }
+		public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, 0f); }
+		public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
+
+		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
+		{
+			Layer l = GetLayer(layerIndex);
+			AnimatorStateInfo info = new AnimatorStateInfo();
+			info.m_Hash = l.m_Hash;
+			info.m_FullHash = l.m_FullHash;
+			info.m_Length = l.m_Length;
+			info.m_NormalizedTime = l.m_Length > 0f ? l.m_Time / l.m_Length : 1f;
+			info.m_Speed = speed;
+			return info;
+		}
+
+		/** The parameters of its controller, then those set on it that the controller does not declare. */
+		public AnimatorControllerParameter[] parameters
+		{
+			get
+			{
+				List<AnimatorControllerParameter> list = new List<AnimatorControllerParameter>();
+				HashSet<int> known = new HashSet<int>();
+				if (runtimeAnimatorController != null)
+					foreach (AnimatorControllerParameter p in runtimeAnimatorController.parameters) { list.Add(p); known.Add(p.nameHash); }
+				foreach (KeyValuePair<int, object> kv in m_Params)
+				{
+					string name;
+					if (known.Contains(kv.Key) || !m_Names.TryGetValue(kv.Key, out name)) continue;
+					AnimatorControllerParameterType type = kv.Value is bool ? AnimatorControllerParameterType.Bool : kv.Value is int ? AnimatorControllerParameterType.Int : AnimatorControllerParameterType.Float;
+					list.Add(new AnimatorControllerParameter { name = name, type = type });
+				}
+				return list.ToArray();
+			}
+		}
+
+		public int parameterCount { get { return parameters.Length; } }
+
+		/** The layer of that name: "Base Layer" is 0; another name gets the next layer on first ask, as its controller would hold it. */
+		public int GetLayerIndex(string layerName)
+		{
+			int i = m_LayerNames.IndexOf(layerName);
+			if (i < 0) { m_LayerNames.Add(layerName); i = m_LayerNames.Count - 1; }
+			GetLayer(i);
+			return i;
+		}
+
+		public string GetLayerName(int layerIndex) { return layerIndex < m_LayerNames.Count ? m_LayerNames[layerIndex] : ""; }
+
+		public AnimatorTransitionInfo GetAnimatorTransitionInfo(int layerIndex) { return new AnimatorTransitionInfo(); }
+
+		public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
+		public bool IsInTransition(int layerIndex) { return false; }
+
+		public float GetLayerWeight(int layerIndex) { return GetLayer(layerIndex).m_Weight; }
+		public void SetLayerWeight(int layerIndex, float weight) { GetLayer(layerIndex).m_Weight = weight; }
+
+		int Id(string name)
+		{
+			int h = StringToHash(name);
+			m_Names[h] = name;
+			return h;
+		}
+
+		T Get<T>(int id) { object v; return m_Params.TryGetValue(id, out v) && v is T ? (T)v : default(T); }
+
+		public void SetBool(string name, bool value) { m_Params[Id(name)] = value; }
+		public void SetBool(int id, bool value) { m_Params[id] = value; }
+		public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
+		public bool GetBool(int id) { return Get<bool>(id); }
+		public void SetInteger(string name, int value) { m_Params[Id(name)] = value; }
+		public void SetInteger(int id, int value) { m_Params[id] = value; }
+		public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
+		public int GetInteger(int id) { return Get<int>(id); }
+		public void SetFloat(string name, float value) { m_Params[Id(name)] = value; }
+		public void SetFloat(int id, float value) { m_Params[id] = value; }
+		public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
+		public float GetFloat(int id) { return Get<float>(id); }
+		public void SetTrigger(string name) { m_Params[Id(name)] = true; }
+		public void SetTrigger(int id) { m_Params[id] = true; }
+		public void ResetTrigger(string name) { m_Params.Remove(StringToHash(name)); }
+		public void ResetTrigger(int id) { m_Params.Remove(id); }
+
+		/** Moves the states on by deltaTime (times speed). */
+		public void Update(float deltaTime)
+		{
+			foreach (Layer l in m_Layers) l.m_Time += deltaTime * speed;
+		}
+
+		public void Rebind()
+		{
+			m_Layers.Clear();
+			m_Params.Clear();
+		}
+
+		void StandInWorld.ITick.Tick(float deltaTime) { Update(deltaTime); }
+	}
+}

@@ -1,0 +1,96 @@
+// Stand-in for the Unity engine's AssetBundle: a bundle in its plainest form, a zip archive whose entries
+// are its assets (images as Texture2D, other files as TextAsset, named by file name without extension);
+// other data gives an empty bundle.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+
+namespace UnityEngine
+{
+	public class AssetBundle : Object
+	{
+		readonly Dictionary<string, Object> m_Assets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+		readonly List<string> m_Names = new List<string>();
+
+		AssetBundle(byte[] data)
+		{
+			if (data == null || data.Length < 4 || data[0] != 'P' || data[1] != 'K') return;
+			try
+			{
+				using (ZipArchive zip = new ZipArchive(new MemoryStream(data), ZipArchiveMode.Read))
+					foreach (ZipArchiveEntry e in zip.Entries)
+					{
+						if (e.FullName.EndsWith("/")) continue;
+						MemoryStream ms = new MemoryStream();
+						using (Stream s = e.Open()) s.CopyTo(ms);
+						byte[] bytes = ms.ToArray();
+						string name = Path.GetFileNameWithoutExtension(e.Name);
+						string ext = Path.GetExtension(e.Name).ToLowerInvariant();
+						Object asset;
+						if (ext == ".png" || ext == ".jpg" || ext == ".jpeg")
+						{
+							Texture2D t = new Texture2D(2, 2);
+							t.LoadImage(bytes);
+							t.name = name;
+							asset = t;
+						}
+						else asset = new TextAsset(name, bytes);
+						m_Assets[name] = asset;
+						m_Names.Add(e.FullName.ToLowerInvariant());
+					}
+			}
+			catch (InvalidDataException)
+			{
+			}
+		}
+
+		public Object mainAsset { get { foreach (Object o in m_Assets.Values) return o; return null; } }
+
+		public static AssetBundle LoadFromMemory(byte[] binary) { return new AssetBundle(binary); }
+		public static AssetBundle LoadFromFile(string path) { return File.Exists(path) ? new AssetBundle(File.ReadAllBytes(path)) : null; }
+		public static AssetBundle CreateFromFile(string path) { return LoadFromFile(path); }
+		public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return LoadFromMemory(binary); }
+
+		public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary)
+		{
+			return new AssetBundleCreateRequest { m_Bundle = LoadFromMemory(binary), m_Done = true };
+		}
+
+		public static AssetBundleCreateRequest CreateFromMemory(byte[] binary) { return LoadFromMemoryAsync(binary); }
+
+		public bool Contains(string name) { return m_Assets.ContainsKey(Path.GetFileNameWithoutExtension(name)); }
+
+		public string[] GetAllAssetNames() { return m_Names.ToArray(); }
+
+		public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
+
+		public Object LoadAsset(string name, Type type)
+		{
+			Object o;
+			if (name == null || !m_Assets.TryGetValue(Path.GetFileNameWithoutExtension(name), out o)) return null;
+			return type.IsInstanceOfType(o) ? o : null;
+		}
+
+		public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
+		public Object Load(string name) { return LoadAsset(name); }
+		public Object Load(string name, Type type) { return LoadAsset(name, type); }
+
+		public Object[] LoadAllAssets() { return new List<Object>(m_Assets.Values).ToArray(); }
+
+		public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
+
+		public AssetBundleRequest LoadAssetAsync(string name, Type type)
+		{
+			return new AssetBundleRequest { m_Asset = LoadAsset(name, type), m_Done = true };
+		}
+
+		public AssetBundleRequest LoadAsync(string name, Type type) { return LoadAssetAsync(name, type); }
+
+		public void Unload(bool unloadAllLoadedObjects)
+		{
+			if (unloadAllLoadedObjects) foreach (Object o in m_Assets.Values) o.m_Destroyed = true;
+			m_Destroyed = true;
+		}
+	}
+}

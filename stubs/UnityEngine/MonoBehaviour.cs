@@ -1,0 +1,44 @@
+// Stand-in for the Unity engine's MonoBehaviour: the game's scripts. The frame loop of StandInHost calls
+// their messages by name; coroutines and Invoke run on its clock.
+using System.Collections;
+
+namespace UnityEngine
+{
+	public class MonoBehaviour : Behaviour
+	{
+		internal bool m_Awoken;
+		internal bool m_Started;
+		internal bool m_EnableCalled;
+
+		public bool useGUILayout { get; set; }
+
+		public Coroutine StartCoroutine(IEnumerator routine) { return StandInWorld.StartCoroutine(this, routine, null); }
+
+		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
+
+		public Coroutine StartCoroutine(string methodName, object value)
+		{
+			object result = StandInWorld.Call(this, methodName, value, true);
+			IEnumerator routine = result as IEnumerator;
+			if (routine == null)
+			{
+				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+				return null;
+			}
+			return StandInWorld.StartCoroutine(this, routine, methodName);
+		}
+
+		public void StopCoroutine(IEnumerator routine) { StandInWorld.StopCoroutines(this, c => c.m_Root == routine); }
+		public void StopCoroutine(Coroutine routine) { StandInWorld.StopCoroutines(this, c => c == routine); }
+		public void StopCoroutine(string methodName) { StandInWorld.StopCoroutines(this, c => c.m_MethodName == methodName); }
+		public void StopAllCoroutines() { StandInWorld.StopCoroutines(this, c => true); }
+
+		public void Invoke(string methodName, float time) { StandInWorld.AddInvoke(this, methodName, time, -1f); }
+		public void InvokeRepeating(string methodName, float time, float repeatRate) { StandInWorld.AddInvoke(this, methodName, time, repeatRate); }
+		public void CancelInvoke() { StandInWorld.CancelInvoke(this, null); }
+		public void CancelInvoke(string methodName) { StandInWorld.CancelInvoke(this, methodName); }
+		public bool IsInvoking(string methodName) { return StandInWorld.IsInvoking(this, methodName); }
+
+		public static void print(object message) { Debug.Log(message); }
+	}
+}

@@ -1,0 +1,20 @@
+// Stand-in for the Unity engine's Screen: plain values a host or test may set (a 1136x640 screen by default).
+namespace UnityEngine
+{
+	public static class Screen
+	{
+		public static int width { get; set; } = 1136;
+		public static int height { get; set; } = 640;
+		public static float dpi { get; set; } = 326f;
+		public static bool fullScreen { get; set; } = true;
+		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
+		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
+
+		public static void SetResolution(int width, int height, bool fullscreen)
+		{
+			Screen.width = width;
+			Screen.height = height;
+			fullScreen = fullscreen;
+		}
+	}
+}

@@ -1,0 +1,160 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+public class StoryTests
+{
+	/// <summary>Writes scripts in the form CScriptBuffer reads: header, command records, text chunk.</summary>
+	private class ScriptWriter
+	{
+		private readonly List<byte[]> m_Cmd = new List<byte[]>();
+		private readonly MemoryStream m_Text = new MemoryStream();
+
+		/// <summary>Offset of the next command from the start of the command chunk.</summary>
+		public int Offset
+		{
+			get { int n = 0; foreach( byte[] c in m_Cmd ) { n += c.Length; } return n; }
+		}
+
+		public ScriptWriter Cmd( int a_iCat, int a_iCmd, params object[] a_Args )
+		{
+			MemoryStream data = new MemoryStream();
+			foreach( object arg in a_Args ){
+				if( arg is int i ){ data.Write( System.BitConverter.GetBytes( i ) ); }
+				else if( arg is float f ){ data.Write( System.BitConverter.GetBytes( f ) ); }
+				else{
+					byte[] str = Encoding.UTF8.GetBytes( (string)arg );
+					data.Write( System.BitConverter.GetBytes( (ushort)m_Text.Length ) );
+					m_Text.Write( System.BitConverter.GetBytes( (ushort)str.Length ) );
+					m_Text.Write( str );
+				}
+			}
+			MemoryStream rec = new MemoryStream();
+			rec.Write( System.BitConverter.GetBytes( 10 + a_Args.Length + (int)data.Length ) );
+			rec.Write( System.BitConverter.GetBytes( (ushort)a_Args.Length ) );
+			rec.Write( System.BitConverter.GetBytes( (ushort)a_iCat ) );
+			rec.Write( System.BitConverter.GetBytes( (ushort)a_iCmd ) );
+			rec.Write( new byte[ a_Args.Length ] );
+			rec.Write( data.ToArray() );
+			m_Cmd.Add( rec.ToArray() );
+			return this;
+		}
+
+		public byte[] Bytes()
+		{
+			MemoryStream all = new MemoryStream();
+			all.Write( Encoding.UTF8.GetBytes( "SCRP" ) );
+			all.Write( System.BitConverter.GetBytes( (short)m_Cmd.Count ) );
+			all.Write( new byte[ 16 ] );
+			foreach( byte[] c in m_Cmd ){ all.Write( c ); }
+			all.Write( m_Text.ToArray() );
+			return all.ToArray();
+		}
+	}
+
+	private static CScriptEngine Engine()
+	{
+		CCmdTable table = new CCmdTable();
+		table.Create();
+		CScriptEngine.stEngineCreateParam param = new CScriptEngine.stEngineCreateParam();
+		param.m_iBuffMax = 2;
+		param.m_iIntVarMax = 20;
+		param.m_iFloatVarMax = 10;
+		param.m_iStringVarMax = 10;
+		param.m_CmdTable = table;
+		param.m_ScriptParam = new CScriptParam();
+		CScriptEngine engine = new CScriptEngine();
+		engine.Create( param );
+		return engine;
+	}
+
+	[Fact]
+	public void ShippedScriptRunsEachCommandWithItsParametersAndEnds()
+	{
+		// The adventure scene reads its script and words from these Resources paths.
+		Object script = Resources.Load( string.Format( CAdventure.SCRIPT_PATH, 1 ) );
+		Object words = Resources.Load( string.Format( CAdventure.WORDS_PATH, 1 ) );
+		Assert.NotNull( script );
+		CScriptEngine engine = Engine();
+		engine.SetScriptData( script, words );
+
+		for( int i = 0; i < 100 && !engine.IsEnd(); ++i ){
+			engine.Update( 0.25f );
+		}
+
+		Assert.True( engine.IsEnd() );
+		Assert.False( engine.IsError() );
+		Assert.Equal( 10, engine.GetIntVar( 0 ) );			// set 7, then add 3
+		Assert.Equal( 1.5f, engine.GetFloatVar( 0 ) );
+		Assert.Equal( "prologue", engine.GetStringVar( 0 ) );
+		Assert.Equal( "主人公", engine.GetNowScriptBuffer().GetWords( 1 ) );
+	}
+
+	[Fact]
+	public void WaitHoldsTheScriptForItsTime()
+	{
+		ScriptWriter w = new ScriptWriter()
+			.Cmd( 0, 1, 0.5f )				// wait(0.5)
+			.Cmd( 0, 12, 0, 1, 0 )			// set_int_var(0, 1)
+			.Cmd( 0, 0 );					// script_end
+		CScriptEngine engine = Engine();
+		engine.SetScriptData( w.Bytes(), null );
+
+		engine.Update( 0.25f );				// the wait takes its time
+		engine.Update( 0.25f );				// 0.25 left
+		Assert.Equal( 0, engine.GetIntVar( 0 ) );
+		Assert.False( engine.IsEnd() );
+
+		engine.Update( 0.25f );				// time is up: the rest runs in this frame
+		Assert.Equal( 1, engine.GetIntVar( 0 ) );
+		Assert.True( engine.IsEnd() );
+	}
+
+	[Fact]
+	public void UnknownCommandTakesTheEnginesErrorPath()
+	{
+		ScriptWriter w = new ScriptWriter()
+			.Cmd( 0, 12, 0, 5, 0 )
+			.Cmd( 0, 999 )
+			.Cmd( 0, 12, 0, 6, 0 )
+			.Cmd( 0, 0 );
+		CScriptEngine engine = Engine();
+		engine.SetScriptData( w.Bytes(), null );
+
+		engine.Update( 1f / 60f );
+
+		Assert.True( engine.IsError() );
+		Assert.True( engine.IsEnd() );
+		Assert.Equal( 5, engine.GetIntVar( 0 ) );	// nothing after the unknown command ran
+		engine.Update( 1f / 60f );
+		Assert.Equal( 5, engine.GetIntVar( 0 ) );
+	}
+
+	[Fact]
+	public void ConditionComparesLeftWithRightAndJumpsOverAFalseBlock()
+	{
+		// if_comp is stored as (compare type, right, left); 4 is ">", 5 is "<". if_calc jumps to
+		// its offset when the condition is false. The records have fixed sizes, so a first pass
+		// with dummy jumps gives the offsets.
+		int after1 = 0, after2 = 0;
+		ScriptWriter s = null;
+		for( int pass = 0; pass < 2; ++pass ){
+			s = new ScriptWriter();
+			s.Cmd( 0, 17, 4, 3, 5 ).Cmd( 0, 22, after1 ).Cmd( 0, 12, 0, 1, 0 );		// if( 5 > 3 ) var0 = 1
+			after1 = s.Offset;
+			s.Cmd( 0, 17, 5, 3, 5 ).Cmd( 0, 22, after2 ).Cmd( 0, 12, 1, 1, 0 );		// if( 5 < 3 ) var1 = 1
+			after2 = s.Offset;
+			s.Cmd( 0, 0 );
+		}
+		CScriptEngine engine = Engine();
+		engine.SetScriptData( s.Bytes(), null );
+
+		engine.Update( 1f / 60f );
+
+		Assert.True( engine.IsEnd() );
+		Assert.Equal( 1, engine.GetIntVar( 0 ) );
+		Assert.Equal( 0, engine.GetIntVar( 1 ) );
+	}
+}
