@@ -67,6 +67,14 @@ static class Program
 		Child(sound, "CRIWARE").AddComponent<CriAtom>();
 		Child(sound, "Sound");
 		FillPlaceholders(sound, sound.AddComponent<CSoundManager>());
+		GameObject mask = Child(dontDestroy, "ControlMask");
+		Child(mask, "MaskObj").AddComponent<BoxCollider2D>();
+		mask.AddComponent<CControlMask>().m_MaskObject = mask;
+		foreach (Type type in new Type[] { typeof(CNetworkManager), typeof(CNetworkErrorManager), typeof(CDownloadManagerMonitor), typeof(CNoticeWindowManager), typeof(CTipsManager) })
+		{
+			GameObject go = Child(dontDestroy, type.Name);
+			FillPlaceholders(go, go.AddComponent(type));
+		}
 		StandInHost.Prefabs["HTAssets/Manager/DontDestroyManager"] = dontDestroy;
 	}
 
@@ -102,11 +110,8 @@ static class Program
 
 		GameObject go = new GameObject(main.Name);
 		go.SetActive(false);
-		List<Component> parts = new List<Component>();
-		parts.Add(go.AddComponent(main));
-		foreach (Type own in OwnComponents(main))
-			if (go.GetComponent(own) == null) parts.Add(go.AddComponent(own));
-		foreach (Component c in parts) FillPlaceholders(go, c);
+		Component scene = go.AddComponent(main);
+		FillPlaceholders(go, scene);
 		go.SetActive(true);
 	}
 
@@ -116,10 +121,11 @@ static class Program
 		return typeof(CSceneList).Assembly.GetType(name);
 	}
 
-	/** The component types that a class's code takes from its own object: GetComponent<T>() called on this or on this.gameObject. */
-	static List<Type> OwnComponents(Type main)
+	/** The component types that a class's code takes with GetComponent<T>() from its own object (key ""), and from the
+	 *  object held in each of its fields (key: the field's name), read from the calls in its compiled code. */
+	static Dictionary<string, List<Type>> TakenComponents(Type main)
 	{
-		List<Type> found = new List<Type>();
+		Dictionary<string, List<Type>> found = new Dictionary<string, List<Type>>();
 		for (Type t = main; t != null && t.Assembly == main.Assembly; t = t.BaseType)
 		{
 			List<MethodBase> methods = new List<MethodBase>();
@@ -135,31 +141,41 @@ static class Program
 				for (int i = 1; i + 4 < il.Length; i++)
 				{
 					if (il[i] != 0x28 && il[i] != 0x6F) continue;
-					if (!OnThis(il, i, m.Module)) continue;
-					MethodBase callee = null;
-					try { callee = m.Module.ResolveMethod(BitConverter.ToInt32(il, i + 1), t.IsGenericType ? t.GetGenericArguments() : null, m.IsGenericMethod ? m.GetGenericArguments() : null); } catch (Exception) { }
-					MethodInfo mi = callee as MethodInfo;
-					if (mi == null || mi.Name != "GetComponent" || !mi.IsGenericMethod) continue;
-					Type want = mi.GetGenericArguments()[0];
-					if (typeof(Component).IsAssignableFrom(want) && !want.IsAbstract && want.Assembly == main.Assembly && !found.Contains(want)) found.Add(want);
+					string holder = Receiver(il, i, m.Module);
+					if (holder == null) continue;
+					MethodInfo callee = Resolve(m.Module, il, i + 1) as MethodInfo;
+					if (callee == null || callee.Name != "GetComponent" || !callee.IsGenericMethod) continue;
+					Type want = callee.GetGenericArguments()[0];
+					if (!typeof(Component).IsAssignableFrom(want) || want.IsAbstract) continue;
+					List<Type> list;
+					if (!found.TryGetValue(holder, out list)) found[holder] = list = new List<Type>();
+					if (!list.Contains(want)) list.Add(want);
 				}
 			}
 		}
 		return found;
 	}
 
-	/** True when the call at il[i] has this (ldarg.0, a coroutine's or lambda's captured this, or this.gameObject) as its receiver. */
-	static bool OnThis(byte[] il, int i, Module module)
+	/** Whose object the call at il[i] works on: "" for this (ldarg.0, this.gameObject, a coroutine's or lambda's
+	 *  captured this), a field's name for this.field, null for anything else. */
+	static string Receiver(byte[] il, int i, Module module)
 	{
-		if (il[i - 1] == 0x02) return true;
-		if (i >= 6 && il[i - 5] == 0x7B && il[i - 6] == 0x02) return FieldName(module, il, i - 4) == "<>4__this";
+		if (il[i - 1] == 0x02) return "";
 		if (i >= 6 && (il[i - 5] == 0x28 || il[i - 5] == 0x6F) && il[i - 6] == 0x02)
 		{
-			MethodBase getter = null;
-			try { getter = module.ResolveMethod(BitConverter.ToInt32(il, i - 4)); } catch (Exception) { }
-			return getter != null && getter.Name == "get_gameObject";
+			MethodBase getter = Resolve(module, il, i - 4);
+			return getter != null && getter.Name == "get_gameObject" ? "" : null;
 		}
-		return false;
+		if (i < 6 || il[i - 5] != 0x7B) return null;
+		string field = FieldName(module, il, i - 4);
+		if (il[i - 6] == 0x02) return field == "<>4__this" ? "" : field;
+		if (i >= 11 && il[i - 10] == 0x7B && il[i - 11] == 0x02 && FieldName(module, il, i - 9) == "<>4__this") return field;
+		return null;
+	}
+
+	static MethodBase Resolve(Module module, byte[] il, int at)
+	{
+		try { return module.ResolveMethod(BitConverter.ToInt32(il, at)); } catch (Exception) { return null; }
 	}
 
 	static string FieldName(Module module, byte[] il, int at)
@@ -169,9 +185,16 @@ static class Program
 
 	// ---- placeholders ----
 
-	/** Gives every empty serialized field of c that holds an engine or UI object a blank object of its type, under owner. */
+	/** Adds to c's object the components that c's code takes from it, and gives every empty serialized field of c
+	 *  that holds an engine or UI object a blank object of its type (under owner), with the components that c's
+	 *  code takes from that field's object. */
 	static void FillPlaceholders(GameObject owner, Component c)
 	{
+		Dictionary<string, List<Type>> taken = TakenComponents(c.GetType());
+		List<Type> own;
+		if (taken.TryGetValue("", out own))
+			foreach (Type t in own)
+				if (c.gameObject.GetComponent(t) == null) FillPlaceholders(owner, c.gameObject.AddComponent(t));
 		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
 		{
 			foreach (FieldInfo f in t.GetFields(kFields))
@@ -188,7 +211,13 @@ static class Program
 				if (!IsPlaceholderType(ft)) continue;
 				if (value is UnityEngine.Object && (UnityEngine.Object)value != null) continue;
 				object blank = Blank(owner, f.Name, ft);
-				if (blank != null) f.SetValue(c, blank);
+				if (blank == null) continue;
+				f.SetValue(c, blank);
+				List<Type> wanted;
+				GameObject holder = blank is GameObject ? (GameObject)blank : blank is Component ? ((Component)blank).gameObject : null;
+				if (holder != null && taken.TryGetValue(f.Name, out wanted))
+					foreach (Type w in wanted)
+						if (holder.GetComponent(w) == null) holder.AddComponent(w);
 			}
 		}
 	}

@@ -400,7 +400,10 @@ public class CActorBase : MonoBehaviour
                                     return targetPos;
                                 },
                                 a_iType,     
-                                null );
+                                null,
+                                1.0f,
+                                false,
+                                true );
 	}
 
 	/// <summary>
@@ -461,7 +464,10 @@ public class CActorBase : MonoBehaviour
                                     return targetRot;
                                 },
                                 a_iType,     
-                                null );
+                                null,
+                                1.0f,
+                                false,
+                                true );
 		}
 	}
 

@@ -311,7 +311,7 @@ public class CCostumeNewMaterialWindow : MonoBehaviour
 
             UpdateDragUse(a_Prev);
 
-            CMonoSingleton<CSoundManager>.Instance.Play(CSoundManager.eSoundType.eST_SE, 8, 1, false, 0.0f, false, 0);
+            CMonoSingleton<CSoundManager>.Instance.Play(CSoundManager.eSoundType.eST_SE, 8, 1, false, 0, false, 0);
 
             m_SetIcon.Add(a_Next.m_Wear);
         }
@@ -338,7 +338,7 @@ public class CCostumeNewMaterialWindow : MonoBehaviour
 
             UpdateDragUse(a_Prev);
 
-            CMonoSingleton<CSoundManager>.Instance.Play(CSoundManager.eSoundType.eST_SE, 8, 1, false, 0.0f, false, 0);
+            CMonoSingleton<CSoundManager>.Instance.Play(CSoundManager.eSoundType.eST_SE, 8, 1, false, 0, false, 0);
 
             m_MatIcon.Add((CAsMaterial)a_Next.m_Material);
         }

@@ -534,7 +534,7 @@ public class CCostumeStrengthening : CSceneBase
 
 	private void ModeChangeFunc( CCostumeNewThumbList.eMODE a_eMode )
 	{
-		if( a_eMode == CCostumeNewThumbList.eMODE.eNONE )
+		if( a_eMode == CCostumeNewThumbList.eMODE.eNORMAL )
 		{
 			m_SortButton.isEnabled = true;
 		} else

@@ -44,7 +44,7 @@ public class CCustomMotion : CMotion {
 			m_CtrIDHead = mdata.HeadFileID;
 
 			CResourceManager resmng = CMonoSingleton<CResourceManager>.Instance;
-			m_MotLoadIndexHead = resmng.Load( CResourceInfo.ResourceType.MOTION, m_CtrIDHead );
+			m_MotLoadIndexHead = resmng.Load( (int)CResourceInfo.ResourceType.MOTION, m_CtrIDHead );
 		}
 	}
 

@@ -155,4 +155,32 @@ public static class CDefine
         /// </summary>
         kTAKE_OVER_PASS = 10,   //!< この値を変えたらtakeover/take_over/common.rbと合わせなければならない。
     }
+    //アイドルUIのファイル名
+    public static string IDOL_UI_FILE_NAME = "IdolUI";
+
+    //モーション番号
+    public enum ANIMATION_NO
+    {
+        STAGE_WIN_LOOP,         //ステージ勝利ループ
+    }
+
+    //モーション合成レイヤー
+    public enum ANIMATION_SYNTHESIZE_LAYER
+    {
+        MAIN_LAYER = 0,         //メインレイヤー
+    }
+
+    //キャラクターの表示種別
+    public enum CHARACTER_TYPE
+    {
+        UI_MAIN,                //UIのメイン表示
+    }
+
+    //キャラクターのパーツ番号(CCharacterBase.CSetupParameter.eResourceType の順)
+    public enum CHARACTER_PARTS_IDX
+    {
+        HEAD    = CCharacterBase.CSetupParameter.eResourceType.eRT_HEAD,
+        BODY    = CCharacterBase.CSetupParameter.eResourceType.eRT_BODY,
+        BAG     = CCharacterBase.CSetupParameter.eResourceType.eRT_ACC_1,
+    }
 } //end class CDefine

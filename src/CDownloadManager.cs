@@ -60,7 +60,8 @@ public class CDownloadManager : CMonoSingleton<CDownloadManager>
         eDM_VOICE           = 1,
         eDM_FIRSTGAME       = 2,
         eDM_PROLOGUEEND     = 3,
-        eDM_MAX             = 4
+        eDM_MAX             = 4,
+        eDM_NUM             = eDM_MAX
     };
     //-------------------------------//
 

@@ -80,7 +80,7 @@ public class CDownloadManagerMonitor : CMonoSingleton<CDownloadManagerMonitor> {
 				// 通信エラーポップアップを表示
 				m_Popup.Create(  m_sDownloadErrorString, CPopup.ePOPUP_TYPE.ePOPUP_TYPE_OK );
 				// 演出開始
-				m_Popup.PlayViewAnimation( isView:true );
+				m_Popup.PlayViewAnimation( true );
 				m_CtrlMask.SetActive( true );
 
  				m_iProgress++;
@@ -104,7 +104,7 @@ public class CDownloadManagerMonitor : CMonoSingleton<CDownloadManagerMonitor> {
 				}
 
 				// ポップアップ演出開始
-				m_Popup.PlayViewAnimation( isView:false );
+				m_Popup.PlayViewAnimation( false );
 
  				m_iProgress++;
 				break;

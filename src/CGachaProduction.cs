@@ -12,6 +12,12 @@ public class CGachaProduction : CSceneBase
 		eGST_MAX,
 	};
 
+	//ガチャの種類(CAsGacha.gacha_type)
+	public enum ePLACE_TYPE
+	{
+		eACCE = 1,	//アクセサリーガチャ
+	};
+
 	//シーン生成時のパラメータ
 	public class CGachaProductionCreateParam : CSceneBase.CCreateSceneParameter
 	{

@@ -440,32 +440,32 @@ public class CGachaProductionOne : CGachaProductionBase
 		CGachaProductionResource.CCommonDataList.CGachaCharaDataList tCharaVoiceData = m_ProductionJsonList.GetCharaDataList(m_ProductionCreateParam.m_CharacterID,m_ProductionCreateParam.m_ClassID);
 		if(tCharaVoiceData != null)
 		{
-			EntrySoundData((int)eACTOR_HANDLE.eBG, 	CSoundManager.ePLAYTYPE.eVOICE, tCharaVoiceData.StartVoicePackID, tCharaVoiceData.StartVoiceCueID, 0.0f/tSLoop);
+			EntrySoundData((int)eACTOR_HANDLE.eBG, 	(int)CSoundManager.eSoundType.eST_VOICE, tCharaVoiceData.StartVoicePackID, tCharaVoiceData.StartVoiceCueID, 0.0f/tSLoop);
 		}
 
 		//幕を開ける		
-		EntrySoundData((int)eACTOR_HANDLE.eBG, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE40, 	    10.0f/tSLoop);
+		EntrySoundData((int)eACTOR_HANDLE.eBG, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE40, 	    10.0f/tSLoop);
 		//幕
-		EntrySoundData((int)eACTOR_HANDLE.eBG, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE40, 	    68.0f/tSLoop);
-		EntrySoundData((int)eACTOR_HANDLE.eBG, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE40, 	    108.0f/tSLoop);
-		EntrySoundData((int)eACTOR_HANDLE.eBG, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE40, 	    148.0f/tSLoop);
+		EntrySoundData((int)eACTOR_HANDLE.eBG, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE40, 	    68.0f/tSLoop);
+		EntrySoundData((int)eACTOR_HANDLE.eBG, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE40, 	    108.0f/tSLoop);
+		EntrySoundData((int)eACTOR_HANDLE.eBG, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE40, 	    148.0f/tSLoop);
 		//幕が止まる
-		EntrySoundData((int)eACTOR_HANDLE.eBG, 	CSoundManager.ePLAYTYPE.eBGM,		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE41, 	    26.0f/tSLoop);
+		EntrySoundData((int)eACTOR_HANDLE.eBG, 	(int)CSoundManager.eSoundType.eST_BGM,		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE41, 	    26.0f/tSLoop);
 		//上にカーテンが動く
-		EntrySoundData((int)eACTOR_HANDLE.eCURTAIN_EFF, 		CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	tCurtainSe[0],							84.0f/tSLoop);
-		EntrySoundData((int)eACTOR_HANDLE.eCURTAIN_EFF, 		CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	tCurtainSe[1],							124.0f/tSLoop);
-		EntrySoundData((int)eACTOR_HANDLE.eCURTAIN_EFF, 		CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	tCurtainSe[2],							164.0f/tSLoop);
+		EntrySoundData((int)eACTOR_HANDLE.eCURTAIN_EFF, 		(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	tCurtainSe[0],							84.0f/tSLoop);
+		EntrySoundData((int)eACTOR_HANDLE.eCURTAIN_EFF, 		(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	tCurtainSe[1],							124.0f/tSLoop);
+		EntrySoundData((int)eACTOR_HANDLE.eCURTAIN_EFF, 		(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	tCurtainSe[2],							164.0f/tSLoop);
 
 		//ワイプ
-		EntrySoundData((int)eACTOR_HANDLE.eWHITE_FADE, 		CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE44, 	    0.0f/tSLoop);
+		EntrySoundData((int)eACTOR_HANDLE.eWHITE_FADE, 		(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE44, 	    0.0f/tSLoop);
 
         //フリーズ
 		if(m_ProductionInfoList[0].m_isFreeze == true)
 		{
 			//爆発
-			EntrySoundData((int)eACTOR_HANDLE.eFREEZE_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE39, 	    30.0f/tSLoop);
+			EntrySoundData((int)eACTOR_HANDLE.eFREEZE_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE39, 	    30.0f/tSLoop);
 	        //ハート
-	        EntrySoundData((int)eACTOR_HANDLE.eWIPE_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE42, 	    0.0f/tSLoop);
+	        EntrySoundData((int)eACTOR_HANDLE.eWIPE_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE42, 	    0.0f/tSLoop);
 		}
 
 		// Higher rarities add more sound layers. Rarity 1, and any value without a case, adds no
@@ -474,33 +474,33 @@ public class CGachaProductionOne : CGachaProductionBase
 		{
 			case 4:    
 				//スター
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE50, 	    64.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE50, 	    64.0f/tSLoop);
 				//ガン
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    37.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    37.0f/tSLoop);
 				//キラリ
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    30.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    30.0f/tSLoop);
 				//キラン
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    20.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    20.0f/tSLoop);
 				//ファンファーレ
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE55, 	    77.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE55, 	    77.0f/tSLoop);
 				break;
 			case 3:
 				//ガン
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    37.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    37.0f/tSLoop);
 				//キラリ
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    30.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    30.0f/tSLoop);
 				//キラン
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    20.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    20.0f/tSLoop);
 				//ファンファーレ
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE54, 	    55.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE54, 	    55.0f/tSLoop);
 				break;
 			case 2:
 				//キラリ
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    30.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    30.0f/tSLoop);
 				//キラン
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    20.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE49, 	    20.0f/tSLoop);
 				//ファンファーレ
-			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE54, 	    48.0f/tSLoop);
+			    EntrySoundData((int)eACTOR_HANDLE.eRARITY_OBJ, 	(int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE54, 	    48.0f/tSLoop);
 				break;
 			case 1:
 				//なにもなし
@@ -510,7 +510,7 @@ public class CGachaProductionOne : CGachaProductionBase
 		//ハート
 		if(m_ProductionInfoList[0].m_isHeartEffect == true)
 		{
-			EntrySoundData((int)eACTOR_HANDLE.eHEART_OBJ, 	    CSoundManager.ePLAYTYPE.eBGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE45, 	    90.0f/tSLoop);
+			EntrySoundData((int)eACTOR_HANDLE.eHEART_OBJ, 	    (int)CSoundManager.eSoundType.eST_BGM, 		(int)CAudioManager.eBGMPACK.BGM_JINGLE_4, 	(int)CAudioManager.eBGM.BGM_JINGLE45, 	    90.0f/tSLoop);
 		}
 	}
 	
@@ -588,8 +588,8 @@ public class CGachaProductionOne : CGachaProductionBase
 							// and the effect uses EffectAttachName[0].
 							tPresentActor.Attach
 							(
-								anchor: tBgActor.GetTransform().gameObject,
-								hash_name: m_ProductionJsonList.OnceShotData.FixData[0].AttachName[0]
+								tBgActor.GetTransform().gameObject,
+								m_ProductionJsonList.OnceShotData.FixData[0].AttachName[0]
 							);
 						}
 					}
@@ -602,8 +602,8 @@ public class CGachaProductionOne : CGachaProductionBase
 						{
 							tPresentEffectActor.Attach
 							(
-								anchor: tBgActor.GetTransform().gameObject,
-								hash_name: m_ProductionJsonList.OnceShotData.FixData[0].EffectAttachName[0]
+								tBgActor.GetTransform().gameObject,
+								m_ProductionJsonList.OnceShotData.FixData[0].EffectAttachName[0]
 							);
 						}
 					}
@@ -998,7 +998,7 @@ public class CGachaProductionOne : CGachaProductionBase
 			{
 				// This is the only state that returns true, and it does so once, on the tap that
 				// brings in the thumbnail.
-				if(CSingleton<CTouch>.Instance.GetTouchEnded()==true)
+				if(CSingleton<CTouch>.Instance.GetTouchEnded(0)==true)
 				{
 					// サムネイル.
 					ThumbnailIn();
@@ -1020,7 +1020,7 @@ public class CGachaProductionOne : CGachaProductionBase
 		m_fActTimer -= Time.deltaTime;
 
 		//タッチで次に進む
-		if(m_iActState>2 && m_iActState<4 && CSingleton<CTouch>.Instance.GetTouchEnded()==true) {
+		if(m_iActState>2 && m_iActState<4 && CSingleton<CTouch>.Instance.GetTouchEnded(0)==true) {
 			m_iActState = 4;
 		}
 

@@ -125,10 +125,10 @@ public class CIdolSelect : CSceneBase
 		CPopupSort.PopupInitParam[] PopupSortParam = new CPopupSort.PopupInitParam[(int)eSORT_CAT.eMAX]
 		{
 			new CPopupSort.PopupInitParam( // ステータス
-			"ステータス", m_sConditions, 0),
+			"ステータス", m_sConditions, 0, true),
 
 			new CPopupSort.PopupInitParam( // 並べ順
-			"並べ順", m_sSortUpDown, 0),	
+			"並べ順", m_sSortUpDown, 0, true),	
 		};
 
 		CSaveDataManager.Instance.Load<CUserParameter>(CSaveDataManager.eDATA_TYPE.eUSER_DATA);
@@ -719,7 +719,7 @@ public class CIdolSelect : CSceneBase
 		{
 			if( !m_bSelectSoundOff )
 			{
-				CSoundManager.Instance.Play( CSoundManager.eSoundType.eST_SE, 7 );
+				CSoundManager.Instance.Play( CSoundManager.eSoundType.eST_SE, (int)CSoundManager.eSoundResourceType.eSR_CUE, 7 );
 			}
 			return;
 		}
@@ -727,7 +727,7 @@ public class CIdolSelect : CSceneBase
 		{
 			if( !m_bSelectSoundOff )
 			{
-				CSoundManager.Instance.Play( CSoundManager.eSoundType.eST_SE, 8 );
+				CSoundManager.Instance.Play( CSoundManager.eSoundType.eST_SE, (int)CSoundManager.eSoundResourceType.eSR_CUE, 8 );
 			}
 		}
 		// Cleared only after an unlocked pick, so a locked first pick would leave later taps

@@ -46,7 +46,7 @@ public class CItemList : CSceneBase
 	{
 		eRECOVER_ITEM_STONE		= 1,	// スターストーン(購入分)
 		eRECOVER_ITEM_GEM		= 2,	// スターストーン(無料分)
-		eRECOVER_ITEM_GENKI		= 3,	// どりんくばー(体力回復)
+		eRECOVER_ITEM_GENKI		= 7,	// どりんくばー(体力回復)
 		eRECOVER_ITEM_RECOVERY	= 6,	// トレ壺(アイドルとの出会い)
 	}
 
@@ -458,7 +458,7 @@ public class CItemList : CSceneBase
 			break;
 		case (int)ePROG_LOAD.eLOAD_SET :
 			{
-				load_id	= resourcemanager.Load( CResourceInfo.eTYPE.eTYPE_ATLAS, m_ThumAtlasNum[ m_iThumLoadOffset ] );
+				load_id	= resourcemanager.Load( (int)CResourceInfo.eTYPE.eTYPE_ATLAS, m_ThumAtlasNum[ m_iThumLoadOffset ] );
 				// Load IDs are stored atlases first, then textures. m_iThumLoadID index i matches
 				// m_ThumAtlasNum[i] for atlases.
 				m_iThumLoadID.Add( load_id );
@@ -494,7 +494,7 @@ public class CItemList : CSceneBase
 			break;
 		case (int)ePROG_LOAD.eLOAD_TEX_SET :
 			{
-				load_id	= resourcemanager.Load( CResourceInfo.eTYPE.eTYPE_2DTEXTURE, m_ThumTextureNum[ m_iThumLoadOffset ] );
+				load_id	= resourcemanager.Load( (int)CResourceInfo.eTYPE.eTYPE_2DTEXTURE, m_ThumTextureNum[ m_iThumLoadOffset ] );
 				m_iThumLoadID.Add( load_id );
 				m_iLoadProgress++;
 			}

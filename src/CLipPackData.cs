@@ -32,6 +32,12 @@ public class CLipPackData
 		return m_Data != null;
 	}
 
+	/// <summary>Entries in the pack; 0 when nothing is set.</summary>
+	public int GetDataNum()
+	{
+		return m_Data != null ? m_Data.Length : 0;
+	}
+
 	/// <summary>null when the index is outside the pack or nothing is set.</summary>
 	public CLipData GetData( int a_iIndex )
 	{

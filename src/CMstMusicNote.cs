@@ -2,6 +2,15 @@ using UnityEngine;
 
 public class CMstMusicNote
 {
+	/// <summary>
+	/// ノーツのマーカーの種類(ノーツの marker の値)
+	/// </summary>
+	public static class eMarkerType
+	{
+		public const int eNORMAL = 1;		// 通常
+		public const int eSKILL = 2;		// スキル発動
+	}
+
 	public CMstMusicNoteData[] mst_music_notes;
 	/// <summary>
 	/// A chart is keyed by music, style and difficulty together; the first row matching all three

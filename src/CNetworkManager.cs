@@ -64,6 +64,12 @@ public class CNetworkManager : CMonoSingleton<CNetworkManager>
 	private string						m_sDataServerUrl;
 	private AMFClient					m_Client;
 
+	/** 通信中にシーンが変わってもリクエストを失わない */
+	public override void OnInitialize()
+	{
+		if( transform.parent == null ){ DontDestroyOnLoad( gameObject ); }
+	}
+
 	//--------------------------------------------------------------------
 	// server
 	//--------------------------------------------------------------------

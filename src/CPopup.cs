@@ -36,7 +36,8 @@ public class CPopup : MonoBehaviour
 	public enum ePOPUP_BUTTON_RET{
 		BUTTON_RET_NONE = 0,
 		BUTTON_RET_OK,
-		BUTTON_RET_NO
+		BUTTON_RET_NO,
+		INIT = BUTTON_RET_NONE
 	};
 	protected ePOPUP_BUTTON_RET m_eButtonRet;
 

@@ -19,6 +19,91 @@ public class CResourceManager : CMonoSingleton<CResourceManager>
 
 
 	// ==================================================
+	// [カテゴリ定義] 呼び出し側の呼び名ごとのカテゴリID(初期化リストの行番号)
+
+	/// <summary>読み込み番号の定数</summary>
+	public enum eLOAD_CONSTANT
+	{
+		NO_LOAD					= -1,		// 読み込んでいない
+	}
+
+	/// <summary>カテゴリ</summary>
+	public enum eCATEGORY
+	{
+		eATLAS					= 2,		// UIアトラス
+		eCATEGORY_COMMON_ATLAS	= 2,		// 共通アトラス
+		eCATEGORY_TEXTURE		= 6,		// テクスチャ
+		eFACE					= 8,		// 顔アイコン
+		eCATEGORY_TABLE_DATA	= 11,		// 組み込みのテーブル
+		eCATEGORY_MST_DATA		= 12,		// マスタ
+	}
+
+	/// <summary>リソースの種類ごとのカテゴリ</summary>
+	public enum eRESOURCE_TYPE
+	{
+		eATLAS					= eCATEGORY.eATLAS,
+		eJSON					= eCATEGORY.eCATEGORY_TABLE_DATA,
+		eRT_OTHER_JSON			= eCATEGORY.eCATEGORY_TABLE_DATA,
+	}
+
+	/// <summary>テーブルの種類ごとのカテゴリ</summary>
+	public enum eTABLE_TYPE
+	{
+		eParam					= eCATEGORY.eCATEGORY_MST_DATA,
+		eGachaProduction		= eCATEGORY.eCATEGORY_TABLE_DATA,
+		eTexture				= eCATEGORY.eCATEGORY_TEXTURE,
+		eWearIcon				= eCATEGORY.eATLAS,
+	}
+
+	/// <summary>ラベルの種類ごとのカテゴリ</summary>
+	public enum eLABEL_TYPE
+	{
+		eLABEL_TYPE_MUSIC_JACKET_UIRESOURCE_DATA	= eCATEGORY.eATLAS,
+	}
+
+	/// <summary>メニューアイコンのカテゴリ</summary>
+	public enum eMENUICON_CATEGORY
+	{
+		MENUICON_CATEGORY_THUMNAIL			= eCATEGORY.eATLAS,
+		MENUICON_CATEGORY_THUMNAIL_TEXTURE	= eCATEGORY.eCATEGORY_TEXTURE,
+	}
+
+	/// <summary>モデルの種類ごとのカテゴリ</summary>
+	public enum eType
+	{
+		eType_Mesh				= 13,		// メッシュ
+	}
+
+	/// <summary>キャラクターのカテゴリ</summary>
+	public enum Category
+	{
+		CAT_AC					= 5,		// アクセサリ
+		CAT_SHARE				= 9,		// 共有(影)
+		CAT_CHARA_DEF			= 17,		// キャラクター定義
+		CAT_CHARA_IMAGE			= 18,		// キャラクター画像
+		CAT_CHARA_LIGHT			= 19,		// キャラクターライト
+		CAT_CHARA_MORPH			= 20,		// キャラクターモーフ
+	}
+
+	/// <summary>設定リソースのカテゴリ</summary>
+	public enum CATEGORY_ID
+	{
+		CATEGORY_ID_RESOURCE	= eCATEGORY.eCATEGORY_TABLE_DATA,
+	}
+
+	/// <summary>設定リソースのデータID</summary>
+	public enum CONTENT_ID
+	{
+		CONTENT_ID_PRESENT_SETTING	= 1,
+	}
+
+	/// <summary>その他のJSONのデータID</summary>
+	public enum REFERENCE_TABLE_OTHER_JSON_INDEX
+	{
+		ROTJI_ACTION_LIST		= 1,
+	}
+
+	// ==================================================
 	// [メンバ変数宣言]
 
 	/// <summary>定義格納バッファ</summary>
@@ -298,6 +383,13 @@ public class CResourceManager : CMonoSingleton<CResourceManager>
 		// 返す値は内部保存領域のID
 		return Ret_Num;
 	}
+	public int Load(eCATEGORY a_Category,int a_DataID)		{ return Load((int)a_Category,a_DataID); }
+	public int Load(eTABLE_TYPE a_Category,int a_DataID)	{ return Load((int)a_Category,a_DataID); }
+	public int Load(eType a_Category,int a_DataID)			{ return Load((int)a_Category,a_DataID); }
+	public int Load(CATEGORY_ID a_Category,int a_DataID)	{ return Load((int)a_Category,a_DataID); }
+	public int Load(eResourceDirType a_Category,int a_DataID)	{ return Load((int)a_Category,a_DataID); }
+	public int Load(GlobalDefine.eCategoryTag a_Category,int a_DataID)	{ return Load((int)a_Category,a_DataID); }
+	public int Load(uint a_CategoryID,uint a_DataID)		{ return Load((int)a_CategoryID,(int)a_DataID); }
 	public int Load(string a_Path,string a_AssetName,bool a_bIsAssetBundle,bool a_bIsTable=false)
 	{
 		// This overload always takes a fresh slot and never shares one. It also leaves the

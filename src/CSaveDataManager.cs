@@ -17,7 +17,11 @@ public class CSaveDataManager : CMonoSingleton<CSaveDataManager>
         ePARTYTRACK_DATA,
         eAPPEND_DATA,
 		eTUTORIAL_DATA,
-        eTYPE_MAX
+        eTYPE_MAX,
+
+        // 別名(タイトルの削除処理が使う)
+        ePARTY_DATA = ePARTYTRACK_DATA,
+        eTUTORIAL_STATE_DATA = eTUTORIAL_DATA,
     }
 
     private CSaveDataBase[] m_Data;

@@ -8,6 +8,16 @@ public class CSceneBase : MonoBehaviour
 	public class CCreateSceneParameter
 	{
 	}
+
+	/// <summary>
+	/// 移動先シーンの番号(値は CSceneList.eSCENE、SCENE_NULL は移動先なし)
+	/// </summary>
+	public enum eSceneName
+	{
+		SCENE_NULL	= 0,
+		SCENE_HOME	= CSceneList.eSCENE.eHOME,
+		SCENE_MAX	= CSceneList.eSCENE.eMAX,
+	}
 	
 	/**
 	 * パラメータ付きでシーン遷移を行います。

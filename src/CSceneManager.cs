@@ -8,7 +8,7 @@ using UnityEngine;
 /// <summary>
 /// シーン管理クラス
 /// <para>シーンIDは CSceneList.eSCENE の値で、CSceneList.m_SceneInfo のシーンを読み込みます</para>
-/// <para>フェードアウト後に読み込み、生成パラメータは CSceneBase 経由で次のシーンへ渡します</para>
+/// <para>幕を掛けて(CFadeManager.FadeIn)から読み込み、生成パラメータは CSceneBase 経由で次のシーンへ渡します。幕を外すのは次のシーンです</para>
 /// </summary>
 public class CSceneManager : CMonoSingleton<CSceneManager>
 {
@@ -135,9 +135,9 @@ public class CSceneManager : CMonoSingleton<CSceneManager>
 		CSceneList.stSceneInfo info = CSceneList.m_SceneInfo[a_iSceneID];
 		Debug.Log( "ChangeScene " + info.m_sceneName + " (" + info.m_className + ")" );
 
-		// フェードアウト
+		// 幕を掛ける(外すのは次のシーン)
 		if ( !isFadeSkip ) {
-			CMonoSingleton<CFadeManager>.Instance.FadeOut( fadeInterval );
+			CMonoSingleton<CFadeManager>.Instance.FadeIn( fadeInterval );
 			while ( CMonoSingleton<CFadeManager>.Instance.IsFade() ) {
 				yield return null;
 			}
@@ -152,10 +152,6 @@ public class CSceneManager : CMonoSingleton<CSceneManager>
 		CSceneBase.LoadSceneWithParam( a_param, info.m_sceneName );
 		yield return null;
 
-		// フェードイン
-		if ( !isFadeSkip ) {
-			CMonoSingleton<CFadeManager>.Instance.FadeIn( fadeInterval );
-		}
 		m_bChangeScene = false;
 	}
 

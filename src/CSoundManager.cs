@@ -44,6 +44,51 @@ public class CSoundManager : CMonoSingleton<CSoundManager>
 		eST_SE,
 		eST_VOICE,
 		eST_MAX,
+		eMax = eST_MAX,
+	}
+
+	//---------------------------------------------------
+	// サウンドのファイルID・キューID(呼び出し側の呼び名).
+	//---------------------------------------------------
+	public enum eSoundResourceType
+	{
+		eSR_CUE = 8,			// 共通SEのファイル
+		eSR_MUSIC = 1,			// BGMのファイル
+	}
+	public enum eSourceBaseID
+	{
+		eSB_MUSIC = 7,			// ライブSEのファイル
+	}
+	public enum eSoundSESE
+	{
+		eSB_GACHA = 9,			// ガチャSEのファイル
+	}
+	public enum eSoundBGM
+	{
+		eSB_RESULT = 5,			// リザルトBGMのファイル
+	}
+	public enum eBgmID
+	{
+		eBI_GACHA = 6,			// ガチャBGMのファイル
+	}
+	public enum eSE
+	{
+		eSE_CANCEL = 2,			// キャンセル(共通SEのキュー)
+	}
+	public enum eResultBGM
+	{
+		eRB_RESULT = 1,			// リザルトBGMのキュー
+	}
+	public enum eSoundOutType
+	{
+		eOT_BGM_CROSS_FADE = 1,	// クロスフェードで流すBGMのキュー
+	}
+	public enum eGachaSE
+	{
+		eGS_OK = 1,
+		eGS_GOOD,
+		eGS_NICE,
+		eGS_PARTY,
 	}
 
 	//---------------------------------------------------
@@ -176,6 +221,14 @@ public class CSoundManager : CMonoSingleton<CSoundManager>
 	}
 
 	//---------------------------------------------------
+	// 種別のどれかが再生中か.
+	//---------------------------------------------------
+	public bool IsPlaying( eSoundType a_type )
+	{
+		return GetSound(a_type).GetPlayingHandle().Count > 0;
+	}
+
+	//---------------------------------------------------
 	// 再生終了問い合わせ.
 	//---------------------------------------------------
 	public bool IsPlayEnd( eSoundType a_type, int a_Handle )
@@ -212,6 +265,17 @@ public class CSoundManager : CMonoSingleton<CSoundManager>
 
 		CSoundBase pSB = GetSound(a_type);
 		pSB.Stop(a_Handle);
+	}
+
+	//---------------------------------------------------
+	// 種別の全停止.
+	//---------------------------------------------------
+	public void Stop( eSoundType a_type )
+	{
+		foreach ( int handle in GetSound(a_type).GetPlayingHandle() )
+		{
+			Stop( a_type, handle );
+		}
 	}
 
 	//---------------------------------------------------

@@ -82,7 +82,7 @@ public class CStartLiveReplayRquest : CRequestBase
 		m_input_data	= param.replay_data;
 
 		// リプレイ時に使用する服の一覧を更新
-		for (int i = 0; i < (int)CCharacterBase.CSetupParameter.eResourceType.MAX; i++)
+		for (int i = 0; i < (int)CCharacterBase.CSetupParameter.eResourceType.eRT_PARTS_MAX; i++)
 		{
 			// 該当する服パーツが無い場合はスルー
 			CAsWear wear = CMonoSingleton<CParamManager>.Instance.m_IdolParam.GetSelectIdolCostume((CCharacterBase.CSetupParameter.eResourceType)i);

@@ -82,7 +82,9 @@ public class CStoryMain : CSceneBase
 			}
 			break;
 		case eSTATE.eTABLE_WAIT:
-			if( !CMonoSingleton<CTableManager>.Instance.isLoad() ){
+			// The story master is needed at once only for a story chosen before the scene; else
+			// it goes on loading while the menus are shown.
+			if( CMonoSingleton<CParamManager>.Instance.m_StoryParam.m_SelectedStoryMstID == -1 || !CMonoSingleton<CTableManager>.Instance.isLoad( CTableManager.eTABLE_TYPE.eMST_STORY ) ){
 				m_eState++;
 			}
 			break;

@@ -172,7 +172,7 @@ public class CTableManager : CMonoSingleton<CTableManager>
     /// entries whose category matches it exactly, so eTITLE does not also pull in the eDEFAULT
     /// tables.
     /// </summary>
-    public void LoadRequestResident( eRESIDENT_LOAD_TYPE a_Type )
+    public void LoadRequestResident( eRESIDENT_LOAD_TYPE a_Type = eRESIDENT_LOAD_TYPE.eALL )
     {
         int l_iCnt = m_iResidentID.GetLength(0);
         for ( int i = 0; i < l_iCnt; i++ )

@@ -80,7 +80,7 @@ public class CTipsManager : CMonoSingleton<CTipsManager>
     }
 
     // Tipsスタート
-    public void StartTips  (int a_CategoryMin, int a_CategoryMax)
+    public void StartTips  (int a_CategoryMin = 0, int a_CategoryMax = int.MaxValue)
 	{
         // Only the client table is required; the server table may be null and is then skipped in
         // AllTextSetup.

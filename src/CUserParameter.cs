@@ -44,6 +44,20 @@ public class CUserParameter : CSaveParameter
     //ライブ演出のオンオフ
     public int                            effectType;
 
+    /// <summary>effectType の値</summary>
+    public static class eEFFECT
+    {
+        public const int kOFF = 0;      //演出なし
+        public const int kON = 1;       //演出あり
+    }
+
+    /// <summary>effectType の種類</summary>
+    public enum EFFECT_TYPE
+    {
+        OFF = eEFFECT.kOFF,             //演出なし
+        LIGHTING = eEFFECT.kON,         //ライティング演出
+    }
+
     /// <!-- プッシュ通知全般 -->
     public bool                           noticeAll;
     /// <!-- 元気の通知 -->

@@ -21,7 +21,7 @@ public class CZip
 		// Keeps empty subfolders as entries, so an unpacked tree has the same folder layout as the
 		// source.
 		fastZip.CreateEmptyDirectories = true;
-		fastZip.CreateZip( a_destPath, a_srcPath, a_bRecurse, null, null );
+		fastZip.CreateZip( a_destPath, a_srcPath, a_bRecurse, (string)null, (string)null );
 	}
 
 	/// <summary>

@@ -35,7 +35,6 @@ public class EventDelegate
 
 	public EventDelegate() { }
 	public EventDelegate( Callback a_call ) { Set( a_call ); }
-	public EventDelegate( MonoBehaviour a_target, string a_methodName ) { Set( a_target, a_methodName ); }
 
 	public MonoBehaviour target
 	{

@@ -11,9 +11,7 @@ namespace UnityEngine
 		AnimationClip m_Clip;
 
 		public AnimationClip clip { get { return m_Clip; } set { m_Clip = value; if (value != null && GetState(value.name) == null) AddClip(value, value.name); } }
-		public bool playAutomatically { get; set; } = true;
 		public WrapMode wrapMode { get; set; }
-		public AnimatorCullingMode cullingType { get; set; }
 
 		AnimationState GetState(string name)
 		{
@@ -30,13 +28,7 @@ namespace UnityEngine
 			m_States.Add(new AnimationState(newName, clip) { wrapMode = clip != null ? clip.wrapMode : WrapMode.Default });
 		}
 
-		public void RemoveClip(string clipName) { m_States.RemoveAll(s => s.name == clipName); }
-		public AnimationClip GetClip(string name) { AnimationState s = GetState(name); return s != null ? s.clip : null; }
-		public int GetClipCount() { return m_States.Count; }
-
 		public bool Play() { return m_Clip != null && Play(m_Clip.name); }
-		public bool Play(PlayMode mode) { return Play(); }
-		public bool Play(string animation, PlayMode mode) { return Play(animation); }
 
 		public bool Play(string animation)
 		{
@@ -53,15 +45,8 @@ namespace UnityEngine
 			return true;
 		}
 
-		public void CrossFade(string animation) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength) { Play(animation); }
-		public void CrossFade(string animation, float fadeLength, PlayMode mode) { Play(animation); }
-
 		public void Stop() { foreach (AnimationState s in m_States) { s.enabled = false; s.time = 0f; } }
 		public void Stop(string name) { AnimationState s = GetState(name); if (s != null) { s.enabled = false; s.time = 0f; } }
-		public void Rewind() { foreach (AnimationState s in m_States) s.time = 0f; }
-		public void Rewind(string name) { AnimationState s = GetState(name); if (s != null) s.time = 0f; }
-		public void Sample() { }
 
 		public bool isPlaying { get { return m_States.Exists(s => s.enabled); } }
 		public bool IsPlaying(string name) { AnimationState s = GetState(name); return s != null && s.enabled; }

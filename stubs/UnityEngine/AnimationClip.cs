@@ -4,10 +4,6 @@ namespace UnityEngine
 	public sealed class AnimationClip : Motion
 	{
 		public float length { get; set; }
-		public float frameRate { get; set; } = 60f;
 		public WrapMode wrapMode { get; set; }
-		public bool legacy { get; set; }
-
-		public void SampleAnimation(GameObject go, float time) { }
 	}
 }

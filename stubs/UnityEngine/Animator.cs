@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public class Animator : Behaviour, StandInWorld.ITick
 	{
-		class Layer { public int m_Hash; public int m_FullHash; public float m_Time; public float m_Length = 1f; public float m_Weight; }
+		class Layer { public int m_Hash; public int m_FullHash; public float m_Time; public float m_Length = 1f; }
 
 		readonly Dictionary<int, object> m_Params = new Dictionary<int, object>();
 		readonly List<Layer> m_Layers = new List<Layer>();
@@ -17,9 +17,6 @@ namespace UnityEngine
 		public RuntimeAnimatorController runtimeAnimatorController { get; set; }
 		public float speed { get; set; } = 1f;
 		public AnimatorCullingMode cullingMode { get; set; }
-		public bool applyRootMotion { get; set; }
-		public Avatar avatar { get; set; }
-		public bool isInitialized { get { return runtimeAnimatorController != null; } }
 		public int layerCount { get { return System.Math.Max(1, m_Layers.Count); } }
 
 		public static int StringToHash(string name)
@@ -35,7 +32,7 @@ namespace UnityEngine
 		Layer GetLayer(int index)
 		{
 			if (index < 0) index = 0;
-			while (m_Layers.Count <= index) m_Layers.Add(new Layer { m_Weight = m_Layers.Count == 0 ? 1f : 0f });
+			while (m_Layers.Count <= index) m_Layers.Add(new Layer());
 			return m_Layers[index];
 		}
 
@@ -71,10 +68,6 @@ namespace UnityEngine
 			l.m_Time = float.IsNegativeInfinity(normalizedTime) ? 0f : normalizedTime * l.m_Length;
 		}
 
-		public void CrossFade(string stateName, float transitionDuration) { Play(stateName, -1, 0f); }
-		public void CrossFade(string stateName, float transitionDuration, int layer) { Play(stateName, layer, 0f); }
-		public void CrossFade(string stateName, float transitionDuration, int layer, float normalizedTime) { Play(stateName, layer, normalizedTime); }
-
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			Layer l = GetLayer(layerIndex);
@@ -107,8 +100,6 @@ namespace UnityEngine
 			}
 		}
 
-		public int parameterCount { get { return parameters.Length; } }
-
 		/** The layer of that name: "Base Layer" is 0; another name gets the next layer on first ask, as its controller would hold it. */
 		public int GetLayerIndex(string layerName)
 		{
@@ -118,15 +109,12 @@ namespace UnityEngine
 			return i;
 		}
 
-		public string GetLayerName(int layerIndex) { return layerIndex < m_LayerNames.Count ? m_LayerNames[layerIndex] : ""; }
+		/** No transition is ever under way: the next state is none. */
+		public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
 
 		public AnimatorTransitionInfo GetAnimatorTransitionInfo(int layerIndex) { return new AnimatorTransitionInfo(); }
 
-		public AnimatorStateInfo GetNextAnimatorStateInfo(int layerIndex) { return new AnimatorStateInfo(); }
 		public bool IsInTransition(int layerIndex) { return false; }
-
-		public float GetLayerWeight(int layerIndex) { return GetLayer(layerIndex).m_Weight; }
-		public void SetLayerWeight(int layerIndex, float weight) { GetLayer(layerIndex).m_Weight = weight; }
 
 		int Id(string name)
 		{
@@ -141,18 +129,11 @@ namespace UnityEngine
 		public void SetBool(int id, bool value) { m_Params[id] = value; }
 		public bool GetBool(string name) { return Get<bool>(StringToHash(name)); }
 		public bool GetBool(int id) { return Get<bool>(id); }
-		public void SetInteger(string name, int value) { m_Params[Id(name)] = value; }
-		public void SetInteger(int id, int value) { m_Params[id] = value; }
-		public int GetInteger(string name) { return Get<int>(StringToHash(name)); }
-		public int GetInteger(int id) { return Get<int>(id); }
 		public void SetFloat(string name, float value) { m_Params[Id(name)] = value; }
 		public void SetFloat(int id, float value) { m_Params[id] = value; }
-		public float GetFloat(string name) { return Get<float>(StringToHash(name)); }
-		public float GetFloat(int id) { return Get<float>(id); }
 		public void SetTrigger(string name) { m_Params[Id(name)] = true; }
 		public void SetTrigger(int id) { m_Params[id] = true; }
 		public void ResetTrigger(string name) { m_Params.Remove(StringToHash(name)); }
-		public void ResetTrigger(int id) { m_Params.Remove(id); }
 
 		/** Moves the states on by deltaTime (times speed). */
 		public void Update(float deltaTime)

@@ -6,9 +6,6 @@ namespace UnityEngine
 		public string name { get; set; }
 		public int nameHash { get { return Animator.StringToHash(name); } }
 		public AnimatorControllerParameterType type { get; set; }
-		public bool defaultBool { get; set; }
-		public float defaultFloat { get; set; }
-		public int defaultInt { get; set; }
 	}
 
 	public enum AnimatorControllerParameterType { Float = 1, Int = 3, Bool = 4, Trigger = 9 }

@@ -14,11 +14,7 @@ namespace UnityEngine
 		public float normalizedTime { get { return m_NormalizedTime; } }
 		public float length { get { return m_Length; } }
 		public float speed { get { return m_Speed; } }
-		public float speedMultiplier { get { return 1f; } }
-		public bool loop { get { return false; } }
 		public int fullPathHash { get { return m_FullHash; } }
 		public int shortNameHash { get { return m_Hash; } }
-		public int nameHash { get { return m_FullHash; } }
-		public int tagHash { get { return 0; } }
 	}
 }

@@ -9,7 +9,6 @@ namespace UnityEngine
 		public static string persistentDataPath { get { return Folder(StandInHost.PersistentDataPath); } }
 		public static string temporaryCachePath { get { return Folder(StandInHost.TemporaryCachePath); } }
 		public static string dataPath { get { return StandInHost.DataPath; } }
-		public static string streamingAssetsPath { get { return Path.Combine(StandInHost.DataPath, "StreamingAssets"); } }
 
 		static string Folder(string path)
 		{
@@ -18,15 +17,6 @@ namespace UnityEngine
 		}
 
 		public static int targetFrameRate { get; set; } = -1;
-		public static bool runInBackground { get; set; }
-		public static bool isPlaying { get { return true; } }
-		public static bool isEditor { get { return false; } }
-		public static bool isMobilePlatform { get { return false; } }
-		public static RuntimePlatform platform { get { return RuntimePlatform.Android; } }
-		public static string version { get; set; } = "1.0.0";
-		public static string bundleIdentifier { get; set; } = "";
-		public static string unityVersion { get { return "5.6.0"; } }
-		public static SystemLanguage systemLanguage { get { return SystemLanguage.Japanese; } }
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.ReachableViaLocalAreaNetwork;
 
 		/** The last URL the game asked to open; nothing is opened. */
@@ -43,11 +33,8 @@ namespace UnityEngine
 		public static string loadedLevelName { get { return StandInWorld.s_SceneName; } }
 
 		public static void LoadLevel(string name) { StandInWorld.RequestScene(name, false); }
-		public static void LoadLevel(int index) { StandInWorld.RequestScene(index.ToString(), false); }
 		public static AsyncOperation LoadLevelAsync(string name) { return StandInWorld.RequestScene(name, false); }
-		public static AsyncOperation LoadLevelAsync(int index) { return StandInWorld.RequestScene(index.ToString(), false); }
 		public static void LoadLevelAdditive(string name) { StandInWorld.RequestScene(name, true); }
 		public static void LoadLevelAdditive(int index) { StandInWorld.RequestScene(index.ToString(), true); }
-		public static AsyncOperation LoadLevelAdditiveAsync(string name) { return StandInWorld.RequestScene(name, true); }
 	}
 }

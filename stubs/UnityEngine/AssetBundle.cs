@@ -11,7 +11,6 @@ namespace UnityEngine
 	public class AssetBundle : Object
 	{
 		readonly Dictionary<string, Object> m_Assets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
-		readonly List<string> m_Names = new List<string>();
 
 		AssetBundle(byte[] data)
 		{
@@ -37,7 +36,6 @@ namespace UnityEngine
 						}
 						else asset = new TextAsset(name, bytes);
 						m_Assets[name] = asset;
-						m_Names.Add(e.FullName.ToLowerInvariant());
 					}
 			}
 			catch (InvalidDataException)
@@ -47,21 +45,8 @@ namespace UnityEngine
 
 		public Object mainAsset { get { foreach (Object o in m_Assets.Values) return o; return null; } }
 
-		public static AssetBundle LoadFromMemory(byte[] binary) { return new AssetBundle(binary); }
-		public static AssetBundle LoadFromFile(string path) { return File.Exists(path) ? new AssetBundle(File.ReadAllBytes(path)) : null; }
-		public static AssetBundle CreateFromFile(string path) { return LoadFromFile(path); }
-		public static AssetBundle CreateFromMemoryImmediate(byte[] binary) { return LoadFromMemory(binary); }
-
-		public static AssetBundleCreateRequest LoadFromMemoryAsync(byte[] binary)
-		{
-			return new AssetBundleCreateRequest { m_Bundle = LoadFromMemory(binary), m_Done = true };
-		}
-
-		public static AssetBundleCreateRequest CreateFromMemory(byte[] binary) { return LoadFromMemoryAsync(binary); }
-
-		public bool Contains(string name) { return m_Assets.ContainsKey(Path.GetFileNameWithoutExtension(name)); }
-
-		public string[] GetAllAssetNames() { return m_Names.ToArray(); }
+		/** The bundle in that file; null when there is no such file. */
+		public static AssetBundle CreateFromFile(string path) { return File.Exists(path) ? new AssetBundle(File.ReadAllBytes(path)) : null; }
 
 		public Object LoadAsset(string name) { return LoadAsset(name, typeof(Object)); }
 
@@ -72,20 +57,12 @@ namespace UnityEngine
 			return type.IsInstanceOfType(o) ? o : null;
 		}
 
-		public T LoadAsset<T>(string name) where T : Object { return (T)LoadAsset(name, typeof(T)); }
-		public Object Load(string name) { return LoadAsset(name); }
-		public Object Load(string name, Type type) { return LoadAsset(name, type); }
-
-		public Object[] LoadAllAssets() { return new List<Object>(m_Assets.Values).ToArray(); }
-
 		public AssetBundleRequest LoadAssetAsync(string name) { return LoadAssetAsync(name, typeof(Object)); }
 
 		public AssetBundleRequest LoadAssetAsync(string name, Type type)
 		{
 			return new AssetBundleRequest { m_Asset = LoadAsset(name, type), m_Done = true };
 		}
-
-		public AssetBundleRequest LoadAsync(string name, Type type) { return LoadAssetAsync(name, type); }
 
 		public void Unload(bool unloadAllLoadedObjects)
 		{

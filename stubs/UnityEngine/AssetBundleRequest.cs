@@ -6,6 +6,5 @@ namespace UnityEngine
 		internal Object m_Asset;
 
 		public Object asset { get { return isDone ? m_Asset : null; } }
-		public Object[] allAssets { get { return asset == null ? new Object[0] : new Object[] { asset }; } }
 	}
 }

@@ -10,8 +10,5 @@ namespace UnityEngine
 		internal bool m_Done;
 
 		public bool isDone { get { if (!m_Done && m_IsDone != null && m_IsDone()) m_Done = true; return m_Done; } }
-		public float progress { get { return isDone ? 1f : 0f; } }
-		public int priority { get; set; }
-		public bool allowSceneActivation { get; set; } = true;
 	}
 }

@@ -14,25 +14,19 @@ namespace UnityEngine
 		public float farClipPlane { get; set; } = 1000f;
 		public float depth { get; set; }
 		public int cullingMask { get; set; } = -1;
-		public CameraClearFlags clearFlags { get; set; } = CameraClearFlags.Skybox;
 		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0f);
 		public RenderTexture targetTexture { get; set; }
 		public Rect rect { get; set; } = new Rect(0f, 0f, 1f, 1f);
-		public bool useOcclusionCulling { get; set; } = true;
 
 		public int pixelWidth { get { return targetTexture != null ? targetTexture.width : (int)(Screen.width * rect.width); } }
 		public int pixelHeight { get { return targetTexture != null ? targetTexture.height : (int)(Screen.height * rect.height); } }
-		public Rect pixelRect { get { return new Rect(0f, 0f, pixelWidth, pixelHeight); } }
 		float m_Aspect = -1f;
 
-		/** The width over the height of its view, unless one was set (ResetAspect goes back). */
 		public float aspect
 		{
 			get { return m_Aspect > 0f ? m_Aspect : pixelHeight == 0 ? 1f : (float)pixelWidth / pixelHeight; }
 			set { m_Aspect = value; }
 		}
-
-		public void ResetAspect() { m_Aspect = -1f; }
 
 		static List<Camera> Enabled()
 		{
@@ -53,7 +47,6 @@ namespace UnityEngine
 			}
 		}
 
-		public static Camera current { get { return null; } }
 		public static Camera[] allCameras { get { return Enabled().ToArray(); } }
 		public static int allCamerasCount { get { return Enabled().Count; } }
 
@@ -79,16 +72,11 @@ namespace UnityEngine
 			return new Vector3((local.x / hw + 1f) / 2f * pixelWidth, (local.y / hh + 1f) / 2f * pixelHeight, local.z);
 		}
 
-		public Vector3 ViewportToWorldPoint(Vector3 p) { return ScreenToWorldPoint(new Vector3(p.x * pixelWidth, p.y * pixelHeight, p.z)); }
-
 		public Vector3 WorldToViewportPoint(Vector3 p)
 		{
 			Vector3 s = WorldToScreenPoint(p);
 			return new Vector3(s.x / Math.Max(1, pixelWidth), s.y / Math.Max(1, pixelHeight), s.z);
 		}
-
-		public Vector3 ScreenToViewportPoint(Vector3 p) { return new Vector3(p.x / Math.Max(1, pixelWidth), p.y / Math.Max(1, pixelHeight), p.z); }
-		public Vector3 ViewportToScreenPoint(Vector3 p) { return new Vector3(p.x * pixelWidth, p.y * pixelHeight, p.z); }
 
 		public Ray ScreenPointToRay(Vector3 p)
 		{

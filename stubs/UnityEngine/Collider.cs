@@ -4,7 +4,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled { get; set; } = true;
-		public bool isTrigger { get; set; }
 
 		/** The distance along the ray to this shape, or -1 when the ray misses it. */
 		internal virtual float Hit(Ray ray) { return -1f; }

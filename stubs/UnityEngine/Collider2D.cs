@@ -4,6 +4,5 @@ namespace UnityEngine
 	public class Collider2D : Behaviour
 	{
 		public Vector2 offset { get; set; }
-		public bool isTrigger { get; set; }
 	}
 }

@@ -7,7 +7,7 @@ namespace UnityEngine
 {
 	public sealed class Coroutine : YieldInstruction
 	{
-		internal enum eWait { Frame, Seconds, Realtime, EndOfFrame, Coroutine, Async }
+		internal enum eWait { Frame, Seconds, EndOfFrame, Coroutine, Async }
 
 		internal MonoBehaviour m_Owner;
 		internal IEnumerator m_Root;
@@ -32,7 +32,6 @@ namespace UnityEngine
 			}
 			if (Time.frameCount <= m_YieldFrame) return false;
 			if (m_Wait == eWait.Seconds) return Time.time >= m_Until;
-			if (m_Wait == eWait.Realtime) return Time.realtimeSinceStartup >= m_Until;
 			return true;
 		}
 	}

@@ -3,7 +3,6 @@ namespace UnityEngine
 {
 	public static class GUI
 	{
-		public static Color color { get; set; } = Color.white;
 		public static void Label(Rect position, string text) { }
 		public static void Label(Rect position, string text, GUIStyle style) { }
 		public static void Box(Rect position, string text) { }
@@ -13,7 +12,6 @@ namespace UnityEngine
 	public static class GUILayout
 	{
 		public static bool Button(string text, params GUILayoutOption[] options) { return false; }
-		public static void Label(string text, params GUILayoutOption[] options) { }
 	}
 
 	public sealed class GUILayoutOption

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's MonoBehaviour: the game's scripts. The frame loop of StandInHost calls
-// their messages by name; coroutines and Invoke run on its clock.
+// their messages by name; their coroutines run on its clock.
 using System.Collections;
 
 namespace UnityEngine
@@ -10,15 +10,13 @@ namespace UnityEngine
 		internal bool m_Started;
 		internal bool m_EnableCalled;
 
-		public bool useGUILayout { get; set; }
-
 		public Coroutine StartCoroutine(IEnumerator routine) { return StandInWorld.StartCoroutine(this, routine, null); }
 
 		public Coroutine StartCoroutine(string methodName) { return StartCoroutine(methodName, null); }
 
 		public Coroutine StartCoroutine(string methodName, object value)
 		{
-			object result = StandInWorld.Call(this, methodName, value, true);
+			object result = StandInWorld.Call(this, methodName, value);
 			IEnumerator routine = result as IEnumerator;
 			if (routine == null)
 			{
@@ -32,13 +30,5 @@ namespace UnityEngine
 		public void StopCoroutine(Coroutine routine) { StandInWorld.StopCoroutines(this, c => c == routine); }
 		public void StopCoroutine(string methodName) { StandInWorld.StopCoroutines(this, c => c.m_MethodName == methodName); }
 		public void StopAllCoroutines() { StandInWorld.StopCoroutines(this, c => true); }
-
-		public void Invoke(string methodName, float time) { StandInWorld.AddInvoke(this, methodName, time, -1f); }
-		public void InvokeRepeating(string methodName, float time, float repeatRate) { StandInWorld.AddInvoke(this, methodName, time, repeatRate); }
-		public void CancelInvoke() { StandInWorld.CancelInvoke(this, null); }
-		public void CancelInvoke(string methodName) { StandInWorld.CancelInvoke(this, methodName); }
-		public bool IsInvoking(string methodName) { return StandInWorld.IsInvoking(this, methodName); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 }

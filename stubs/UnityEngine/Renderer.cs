@@ -8,12 +8,6 @@ namespace UnityEngine
 		bool m_Own;
 
 		public bool enabled { get; set; } = true;
-		public bool isVisible { get { return enabled && gameObject != null && gameObject.activeInHierarchy; } }
-		public int sortingOrder { get; set; }
-		public string sortingLayerName { get; set; } = "Default";
-		public bool receiveShadows { get; set; } = true;
-		public bool castShadows { get; set; } = true;
-		public Bounds bounds { get { return new Bounds(transform.position, Vector3.zero); } }
 
 		public Material sharedMaterial
 		{

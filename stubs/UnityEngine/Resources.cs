@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's Resources: loads from the folder StandInHost.ResourcesPath ("A/B" is the
-// file A/B.<any extension>): images (.png, .jpg) as Texture2D, other files as TextAsset; null where nothing
+// file A/B.<any extension>, unless StandInHost.Prefabs holds that path): images (.png, .jpg) as Texture2D, other files as TextAsset; null where nothing
 // of the asked type is there. A loaded asset is kept, so loading it again gives the same object.
 using System;
 using System.Collections.Generic;
@@ -38,7 +38,7 @@ namespace UnityEngine
 		static IEnumerable<string> Candidates(string path)
 		{
 			if (path == null) yield break;
-			string full = Path.Combine(StandInHost.ResourcesPath, path.Replace('\\', '/'));
+			string full = Path.Combine(StandInHost.ResourcesPath, path.Replace('\\', '/').TrimStart('/'));
 			string dir = Path.GetDirectoryName(full), stem = Path.GetFileName(full);
 			if (!Directory.Exists(dir)) yield break;
 			foreach (string f in Directory.GetFiles(dir))
@@ -57,7 +57,12 @@ namespace UnityEngine
 		public static Object Load(string path, Type systemTypeInstance)
 		{
 			Object prefab;
-			if (path != null && StandInHost.Prefabs.TryGetValue(path, out prefab) && prefab != null && (systemTypeInstance == null || systemTypeInstance.IsInstanceOfType(prefab))) return prefab;
+			if (path != null && StandInHost.Prefabs.TryGetValue(path, out prefab) && prefab != null)
+			{
+				if (systemTypeInstance == null || systemTypeInstance.IsInstanceOfType(prefab)) return prefab;
+				if (prefab is GameObject && typeof(Component).IsAssignableFrom(systemTypeInstance)) return ((GameObject)prefab).GetComponent(systemTypeInstance);
+				return null;
+			}
 			foreach (string f in Candidates(path))
 				if (Fits(f, systemTypeInstance)) return LoadFile(f);
 			return null;
@@ -70,7 +75,7 @@ namespace UnityEngine
 		public static Object[] LoadAll(string path, Type systemTypeInstance)
 		{
 			List<Object> list = new List<Object>();
-			string dir = Path.Combine(StandInHost.ResourcesPath, (path ?? "").Replace('\\', '/'));
+			string dir = Path.Combine(StandInHost.ResourcesPath, (path ?? "").Replace('\\', '/').TrimStart('/'));
 			if (Directory.Exists(dir))
 			{
 				string[] files = Directory.GetFiles(dir, "*", SearchOption.AllDirectories);

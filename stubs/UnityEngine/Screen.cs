@@ -5,16 +5,12 @@ namespace UnityEngine
 	{
 		public static int width { get; set; } = 1136;
 		public static int height { get; set; } = 640;
-		public static float dpi { get; set; } = 326f;
-		public static bool fullScreen { get; set; } = true;
 		public static int sleepTimeout { get; set; } = SleepTimeout.SystemSetting;
-		public static ScreenOrientation orientation { get; set; } = ScreenOrientation.LandscapeLeft;
 
 		public static void SetResolution(int width, int height, bool fullscreen)
 		{
 			Screen.width = width;
 			Screen.height = height;
-			fullScreen = fullscreen;
 		}
 	}
 }

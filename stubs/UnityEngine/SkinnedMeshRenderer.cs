@@ -8,7 +8,6 @@ namespace UnityEngine
 		readonly Dictionary<int, float> m_Weights = new Dictionary<int, float>();
 
 		public Mesh sharedMesh { get; set; }
-		public Transform[] bones { get; set; } = new Transform[0];
 		public Transform rootBone { get; set; }
 		public SkinQuality quality { get; set; }
 		public bool updateWhenOffscreen { get; set; }

@@ -19,10 +19,12 @@ namespace UnityEngine
 		/** Host name -> "127.0.0.1:PORT" for WWW and UnityWebRequest; "*" maps every host that is not loopback. */
 		public static Dictionary<string, string> HostMap = new Dictionary<string, string>();
 
-		/** Assets the host builds (the prefabs a scene's file would name), by Resources path: Resources.Load returns them. */
+		/** Objects that Resources.Load gives for a path ("A/B") before it looks in ResourcesPath: the host's
+		 *  prefabs (a GameObject, also loadable as one of its components). Reset empties it. */
 		public static Dictionary<string, Object> Prefabs = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
 
-		/** One frame: Start for new behaviours, Update, coroutines, LateUpdate, end-of-frame coroutines, pending destroys. */
+		/** One frame: a scene load asked for, Start for new behaviours, Update, animations, coroutines, LateUpdate,
+		 *  OnGUI (which draws nothing), end-of-frame coroutines, pending destroys. */
 		public static void Step(float a_fDeltaTime = 1f / 60f) { StandInWorld.Step(a_fDeltaTime); }
 
 		public static void RunFrames(int n)
@@ -52,8 +54,13 @@ namespace UnityEngine
 			StandInWorld.SendToAll("OnApplicationFocus", !paused);
 		}
 
-		/** Destroys every object and clears time, the prefs cache and the scene state. */
-		public static void Reset() { StandInWorld.Reset(); QuitRequested = false; }
+		/** Destroys every object and clears time, the prefs and resources caches, input, the prefabs and the scene state. */
+		public static void Reset()
+		{
+			StandInWorld.Reset();
+			Prefabs.Clear();
+			QuitRequested = false;
+		}
 
 		static string FindResources()
 		{

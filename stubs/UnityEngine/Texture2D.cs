@@ -8,10 +8,6 @@ namespace UnityEngine
 	{
 		Color32[] m_Pixels;
 
-		public TextureFormat format { get; private set; }
-		public int mipmapCount { get { return 1; } }
-		public bool isReadable { get { return true; } }
-
 		public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height, format, mipmap, false) { }
 
@@ -19,20 +15,8 @@ namespace UnityEngine
 		{
 			m_Width = width;
 			m_Height = height;
-			this.format = format;
 			m_Pixels = new Color32[Math.Max(0, width * height)];
 		}
-
-		internal static Texture2D FromPixels(string name, int width, int height, Color32[] pixels)
-		{
-			Texture2D t = new Texture2D(width, height, TextureFormat.RGBA32, false);
-			t.name = name;
-			t.m_Pixels = pixels;
-			return t;
-		}
-
-		public override int width { get { return m_Width; } set { throw new NotSupportedException("Texture2D.width can not be set; use Resize."); } }
-		public override int height { get { return m_Height; } set { throw new NotSupportedException("Texture2D.height can not be set; use Resize."); } }
 
 		internal override Object CloneAsset()
 		{
@@ -55,30 +39,6 @@ namespace UnityEngine
 			m_Pixels[y * m_Width + x] = color;
 		}
 
-		public Color GetPixelBilinear(float u, float v) { return GetPixel((int)(u * m_Width), (int)(v * m_Height)); }
-
-		public Color[] GetPixels() { return GetPixels(0, 0, m_Width, m_Height); }
-
-		public Color[] GetPixels(int x, int y, int blockWidth, int blockHeight)
-		{
-			Color[] result = new Color[blockWidth * blockHeight];
-			for (int j = 0; j < blockHeight; j++)
-				for (int i = 0; i < blockWidth; i++) result[j * blockWidth + i] = GetPixel(x + i, y + j);
-			return result;
-		}
-
-		public void SetPixels(Color[] colors) { SetPixels(0, 0, m_Width, m_Height, colors); }
-
-		public void SetPixels(int x, int y, int blockWidth, int blockHeight, Color[] colors)
-		{
-			for (int j = 0; j < blockHeight; j++)
-				for (int i = 0; i < blockWidth; i++) SetPixel(x + i, y + j, colors[j * blockWidth + i]);
-		}
-
-		public Color32[] GetPixels32() { return (Color32[])m_Pixels.Clone(); }
-
-		public void SetPixels32(Color32[] colors) { Array.Copy(colors, m_Pixels, Math.Min(colors.Length, m_Pixels.Length)); }
-
 		/** The pixels as RGBA bytes, bottom row first. */
 		public byte[] GetRawTextureData()
 		{
@@ -91,22 +51,6 @@ namespace UnityEngine
 		}
 
 		public void Apply() { }
-		public void Apply(bool updateMipmaps) { }
-		public void Apply(bool updateMipmaps, bool makeNoLongerReadable) { }
-
-		public bool Resize(int width, int height)
-		{
-			m_Width = width;
-			m_Height = height;
-			m_Pixels = new Color32[width * height];
-			return true;
-		}
-
-		public bool Resize(int width, int height, TextureFormat format, bool hasMipMap)
-		{
-			this.format = format;
-			return Resize(width, height);
-		}
 
 		/** Copies pixels of RenderTexture.active (blank: nothing is drawn) into this texture at (destX, destY). */
 		public void ReadPixels(Rect source, int destX, int destY)
@@ -116,8 +60,6 @@ namespace UnityEngine
 				for (int i = 0; i < (int)source.width; i++)
 					SetPixel(destX + i, destY + j, rt != null ? rt.m_Color : Color.black);
 		}
-
-		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { ReadPixels(source, destX, destY); }
 
 		/** Reads PNG data into this texture (size and pixels); false, and nothing changed, for data it cannot read. */
 		public bool LoadImage(byte[] data)
@@ -131,20 +73,7 @@ namespace UnityEngine
 			return true;
 		}
 
-		public bool LoadImage(byte[] data, bool markNonReadable) { return LoadImage(data); }
-
 		public byte[] EncodeToPNG() { return PngCodec.Encode(m_Pixels, m_Width, m_Height); }
 		public byte[] EncodeToJPG() { return EncodeToPNG(); }
-		public byte[] EncodeToJPG(int quality) { return EncodeToPNG(); }
-
-		public static Texture2D whiteTexture { get { return Filled(Color.white); } }
-		public static Texture2D blackTexture { get { return Filled(Color.black); } }
-
-		static Texture2D Filled(Color c)
-		{
-			Texture2D t = new Texture2D(4, 4);
-			for (int i = 0; i < t.m_Pixels.Length; i++) t.m_Pixels[i] = c;
-			return t;
-		}
 	}
 }

@@ -5,19 +5,13 @@ namespace UnityEngine
 	{
 		static float s_DeltaTime, s_Time, s_Unscaled, s_UnscaledTime;
 		static int s_FrameCount;
-		internal static float s_LevelLoadTime;
 
 		public static float deltaTime { get { return s_DeltaTime; } }
 		public static float time { get { return s_Time; } }
 		public static float unscaledDeltaTime { get { return s_Unscaled; } }
-		public static float unscaledTime { get { return s_UnscaledTime; } }
 		public static float realtimeSinceStartup { get { return s_UnscaledTime; } }
-		public static float timeSinceLevelLoad { get { return s_Time - s_LevelLoadTime; } }
-		public static float smoothDeltaTime { get { return s_DeltaTime; } }
 		public static int frameCount { get { return s_FrameCount; } }
 		public static float timeScale { get; set; } = 1f;
-		public static float fixedDeltaTime { get; set; } = 0.02f;
-		public static float maximumDeltaTime { get; set; } = 0.3333333f;
 		public static int captureFramerate { get; set; }
 
 		internal static void BeginFrame(float dt)
@@ -32,7 +26,7 @@ namespace UnityEngine
 
 		internal static void Reset()
 		{
-			s_DeltaTime = s_Time = s_Unscaled = s_UnscaledTime = s_LevelLoadTime = 0f;
+			s_DeltaTime = s_Time = s_Unscaled = s_UnscaledTime = 0f;
 			s_FrameCount = 0;
 			timeScale = 1f;
 			captureFramerate = 0;

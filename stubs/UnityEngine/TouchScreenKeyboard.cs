@@ -7,7 +7,6 @@ namespace UnityEngine
 		static TouchScreenKeyboard s_Current;
 
 		public static bool isSupported { get; set; } = true;
-		public static bool hideInput { get; set; }
 		public static bool visible { get { return s_Current != null && s_Current.active && !s_Current.done && !s_Current.wasCanceled; } }
 
 		public string text { get; set; }

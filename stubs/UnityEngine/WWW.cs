@@ -9,12 +9,9 @@ namespace UnityEngine
 	public class WWW : CustomYieldInstruction, IDisposable
 	{
 		readonly StandInHttp m_Http;
-		Texture2D m_Texture;
-		AssetBundle m_Bundle;
 
 		public WWW(string url) : this(url, null, null) { }
 		public WWW(string url, WWWForm form) : this(url, form.data, form.headers) { }
-		public WWW(string url, byte[] postData) : this(url, postData, null) { }
 
 		public WWW(string url, byte[] postData, Dictionary<string, string> headers)
 		{
@@ -25,10 +22,7 @@ namespace UnityEngine
 		public string url { get; private set; }
 		public bool isDone { get { return m_Http.m_Done; } }
 		public float progress { get { return isDone ? 1f : 0f; } }
-		public float uploadProgress { get { return isDone ? 1f : 0f; } }
-		public int bytesDownloaded { get { return isDone ? m_Http.m_Bytes.Length : 0; } }
 		public override bool keepWaiting { get { return !isDone; } }
-		public ThreadPriority threadPriority { get; set; }
 
 		/** The error text ("404 Not Found", a connection failure...), null when all went well or while it runs. */
 		public string error { get { return isDone ? m_Http.m_Error : null; } }
@@ -47,46 +41,14 @@ namespace UnityEngine
 
 		public Dictionary<string, string> responseHeaders { get { return isDone ? new Dictionary<string, string>(m_Http.m_Headers) : new Dictionary<string, string>(); } }
 
-		/** The answer read as an image (blank 8x8 when it is not one). */
-		public Texture2D texture
-		{
-			get
-			{
-				if (m_Texture == null && isDone)
-				{
-					m_Texture = new Texture2D(8, 8);
-					m_Texture.LoadImage(m_Http.m_Bytes);
-				}
-				return m_Texture;
-			}
-		}
-
-		public Texture2D textureNonReadable { get { return texture; } }
-
-		public AssetBundle assetBundle
-		{
-			get
-			{
-				if (m_Bundle == null && isDone && m_Http.m_Error == null) m_Bundle = AssetBundle.LoadFromMemory(m_Http.m_Bytes);
-				return m_Bundle;
-			}
-		}
-
-		public void LoadImageIntoTexture(Texture2D tex) { if (isDone) tex.LoadImage(m_Http.m_Bytes); }
-
 		public void Dispose() { m_Http.Abort(); }
 
-		public static WWW LoadFromCacheOrDownload(string url, int version) { return new WWW(url); }
-		public static WWW LoadFromCacheOrDownload(string url, int version, uint crc) { return new WWW(url); }
-
-		public static string EscapeURL(string s) { return EscapeURL(s, Encoding.UTF8); }
-
-		/** Escapes as the engine does: unreserved characters stay, a space becomes '+', the rest %XX of the bytes. */
-		public static string EscapeURL(string s, Encoding e)
+		/** Escapes as the engine does: unreserved characters stay, a space becomes '+', the rest %xx of the UTF-8 bytes. */
+		public static string EscapeURL(string s)
 		{
 			if (s == null) return null;
 			StringBuilder sb = new StringBuilder();
-			foreach (byte b in e.GetBytes(s))
+			foreach (byte b in Encoding.UTF8.GetBytes(s))
 			{
 				char c = (char)b;
 				if ((c >= 'a' && c <= 'z') || (c >= 'A' && c <= 'Z') || (c >= '0' && c <= '9') || c == '-' || c == '_' || c == '.' || c == '*') sb.Append(c);
@@ -95,8 +57,5 @@ namespace UnityEngine
 			}
 			return sb.ToString();
 		}
-
-		public static string UnEscapeURL(string s) { return UnEscapeURL(s, Encoding.UTF8); }
-		public static string UnEscapeURL(string s, Encoding e) { return s == null ? null : Uri.UnescapeDataString(s.Replace('+', ' ')); }
 	}
 }

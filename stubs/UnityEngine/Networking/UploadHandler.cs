@@ -1,11 +1,8 @@
-// Stand-in for the Unity engine's UploadHandler: the body a UnityWebRequest sends and its content type.
+// Stand-in for the Unity engine's UploadHandler: the body a UnityWebRequest sends.
 namespace UnityEngine.Networking
 {
-	public class UploadHandler : System.IDisposable
+	public class UploadHandler
 	{
 		public byte[] data { get; protected set; }
-		public string contentType { get; set; }
-
-		public void Dispose() { }
 	}
 }

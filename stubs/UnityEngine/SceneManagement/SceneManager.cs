@@ -8,6 +8,5 @@ namespace UnityEngine.SceneManagement
 		public static void LoadScene(int sceneBuildIndex) { LoadScene(sceneBuildIndex.ToString(), LoadSceneMode.Single); }
 		public static AsyncOperation LoadSceneAsync(string sceneName) { return LoadSceneAsync(sceneName, LoadSceneMode.Single); }
 		public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) { return StandInWorld.RequestScene(sceneName, mode == LoadSceneMode.Additive); }
-		public static Scene GetActiveScene() { return new Scene(StandInWorld.s_SceneName); }
 	}
 }

@@ -1,0 +1,16 @@
+/// <summary>
+/// リソース一覧ツールの定義
+/// </summary>
+namespace LANDENEX
+{
+	/// <summary>
+	/// リソースのカテゴリ(初期化リストの行番号)
+	/// </summary>
+	public enum eCATEGORY
+	{
+		ATLAS_UI_VIEWER	= 2,		// UIアトラス
+		DDS_TEXTURE		= 6,		// テクスチャ
+		PREFAB_ITEM		= 10,		// アイテムのプレハブ
+		MATERIAL_PARAM	= 14,		// マテリアル設定
+	}
+}

@@ -1,0 +1,169 @@
+using System;
+using System.IO;
+using System.Text;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The core: save data through CSaveDataManager, a scene change through the scene manager, a table
+/// loaded by CTableManager through CResourceManager's file lists.
+/// </summary>
+public class CoreTests : IDisposable
+{
+	private readonly string m_Folder = Path.Combine( Path.GetTempPath(), "core-tests-" + Guid.NewGuid().ToString( "N" ) );
+
+	/// <summary>Reads the parameter that CSceneBase hands on to the next scene.</summary>
+	private class CreateParamProbe : CSceneBase
+	{
+		public static CCreateSceneParameter Current { get { return m_CreateParam; } }
+	}
+
+	public CoreTests()
+	{
+		StandInHost.Reset();
+		StandInHost.PersistentDataPath = Path.Combine( m_Folder, "persistent" );
+		StandInHost.TemporaryCachePath = Path.Combine( m_Folder, "cache" );
+		RegisterLoaderPrefab();
+	}
+
+	public void Dispose()
+	{
+		StandInHost.SceneLoader = null;
+		StandInHost.Reset();
+		try { Directory.Delete( m_Folder, true ); } catch ( IOException ) { }
+	}
+
+	/// <summary>The prefab that CHTLoadResourceManager.GetInstance loads, kept out of the scene.</summary>
+	private static void RegisterLoaderPrefab()
+	{
+		GameObject store = new GameObject( "(prefabs)" );
+		store.SetActive( false );
+		GameObject loader = new GameObject( "HTLoadResourceManager" );
+		loader.transform.SetParent( store.transform, false );
+		loader.AddComponent<CHTLoadResourceManager>();
+		StandInHost.Prefabs["HTAssets/HTLoadResourceManager"] = loader;
+	}
+
+	[Fact]
+	public void SaveDataWrittenByTheManagerIsReadBackByANewOne()
+	{
+		CSaveDataManager first = CMonoSingleton<CSaveDataManager>.Instance;
+		CUserParameter user = first.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+		user.playerID = "100000123";
+		user.musicVolume = 7;
+		first.Save( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+
+		StandInHost.Reset();
+		RegisterLoaderPrefab();
+		CSaveDataManager second = CMonoSingleton<CSaveDataManager>.Instance;
+		Assert.NotSame( first, second );
+		Assert.NotEqual( "100000123", second.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA ).playerID );
+
+		second.Load<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+
+		CUserParameter read = second.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+		Assert.Equal( "100000123", read.playerID );
+		Assert.Equal( 7, read.musicVolume );
+	}
+
+	[Fact]
+	public void SaveFileHoldsTheDataAsPlainUtf8Json()
+	{
+		CSaveDataManager manager = CMonoSingleton<CSaveDataManager>.Instance;
+		manager.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA ).playerID = "100000456";
+		manager.Save( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+
+		string[] files = Directory.GetFiles( manager.GetPersistentDataPath(), "*.enc" );
+		string text = Encoding.UTF8.GetString( File.ReadAllBytes( Assert.Single( files ) ) );
+		Assert.Contains( "\"100000456\"", text );
+	}
+
+	[Fact]
+	public void SceneChangeLandsInTheNextScenesMainClassWithItsParameter()
+	{
+		MakeSceneHost();
+		CRankingMain.CRankingMainCreateParam param = new CRankingMain.CRankingMainCreateParam();
+
+		CMonoSingleton<CSceneManager>.Instance.ChangeScene( (int)CSceneList.eSCENE.eRANKING, param );
+
+		Assert.True( StandInHost.RunUntil( () => CMonoSingleton<CSceneManager>.Instance.IsChangeSceneEnd(), 300 ) );
+		Assert.Equal( "Ranking", Application.loadedLevelName );
+		Assert.NotNull( UnityEngine.Object.FindObjectOfType<CRankingMain>() );
+		Assert.Same( param, CreateParamProbe.Current );
+		Assert.Equal( (int)CSceneList.eSCENE.eRANKING, CMonoSingleton<CSceneManager>.Instance.GetSceneID() );
+	}
+
+	[Fact]
+	public void ChangeToTheSameSceneRunsOnlyWhenAllowedOnce()
+	{
+		MakeSceneHost();
+		CSceneManager scenes = CMonoSingleton<CSceneManager>.Instance;
+		scenes.ChangeScene( (int)CSceneList.eSCENE.eRANKING, null, true );
+		Assert.True( StandInHost.RunUntil( scenes.IsChangeSceneEnd, 300 ) );
+		UnityEngine.Object before = UnityEngine.Object.FindObjectOfType<CRankingMain>();
+
+		scenes.ChangeScene( (int)CSceneList.eSCENE.eRANKING, null, true );
+		Assert.True( scenes.IsChangeSceneEnd() );
+
+		scenes.SetApplySameSceneOnce( true );
+		scenes.ChangeScene( (int)CSceneList.eSCENE.eRANKING, null, true );
+		Assert.False( scenes.IsChangeSceneEnd() );
+		Assert.True( StandInHost.RunUntil( scenes.IsChangeSceneEnd, 300 ) );
+		Assert.NotSame( before, UnityEngine.Object.FindObjectOfType<CRankingMain>() );
+	}
+
+	[Fact]
+	public void TableIsLoadedFromItsListedFileAndReadByID()
+	{
+		GameObject go = new GameObject( "ResourceManager" );
+		go.SetActive( false );
+		go.AddComponent<CResourceManager>().m_InitListPath = "Data/FileList/initlist";
+		go.SetActive( true );
+		CTableManager tables = CMonoSingleton<CTableManager>.Instance;
+		StandInHost.Step();
+
+		tables.LoadRequest( CTableManager.eTABLE_TYPE.eTIPS_LIST_CLIENT );
+
+		Assert.True( StandInHost.RunUntil( () => !tables.isLoad(), 300 ) );
+		CTipsList.CTipsData tip = Array.Find( tables.m_TipsListClient.TipsList, t => t.ID == 2 );
+		Assert.Equal( 1, tip.CategoryID );
+		Assert.StartsWith( "プレゼントボックス", tip.Text );
+	}
+
+	[Fact]
+	public void FileListRowsAreFoundByResourceNameAndMissingRowsAreEmpty()
+	{
+		byte[] list = Encoding.UTF8.GetBytes( "Data/Table/\n4\tsub/\ttips\t\n7\t\tother\tbundle_7\n" );
+
+		Assert.Equal( 8, CFileListData.GetDataNum( list ) );
+		Assert.Equal( "Data/Table/", CFileListData.GetCommonPath( list ) );
+		Assert.Equal( "sub/", CFileListData.GetDirectoryName( list, 4 ) );
+		Assert.Equal( "tips", CFileListData.GetResourceName( list, 4 ) );
+		Assert.Equal( string.Empty, CFileListData.GetAssetBundleName( list, 4 ) );
+		Assert.Equal( "bundle_7", CFileListData.GetAssetBundleName( list, 7 ) );
+		Assert.Equal( string.Empty, CFileListData.GetResourceName( list, 5 ) );
+	}
+
+	/// <summary>What a scene change needs around it: the timer and control mask that the DontDestroyManager holds, and a
+	/// loader that builds the scene's main class as CSceneList names it.</summary>
+	private static void MakeSceneHost()
+	{
+		StandInHost.SceneLoader = LoadMainClass;
+		new GameObject( "WWWTimer" ).AddComponent<WWWTimer>();
+		GameObject mask = new GameObject( "ControlMask" );
+		GameObject maskObj = new GameObject( "MaskObj" );
+		maskObj.transform.SetParent( mask.transform, false );
+		maskObj.AddComponent<BoxCollider2D>();
+		mask.AddComponent<CControlMask>().m_MaskObject = mask;
+		UnityEngine.Object.DontDestroyOnLoad( mask );
+	}
+
+	private static void LoadMainClass( string a_SceneName )
+	{
+		foreach ( CSceneList.stSceneInfo info in CSceneList.m_SceneInfo ) {
+			if ( info.m_sceneName == a_SceneName ) {
+				new GameObject( info.m_className ).AddComponent( typeof( CSceneList ).Assembly.GetType( info.m_className ) );
+			}
+		}
+	}
+}

@@ -1,0 +1,244 @@
+using System;
+using System.IO;
+using System.Reflection;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The screens' jobs through their own classes, against the game server stand-in on 127.0.0.1.
+/// </summary>
+public class ScreensTests : IDisposable
+{
+	private readonly GameServer.Server m_Server;
+	private readonly string m_sSaveDir;
+
+	public ScreensTests()
+	{
+		StandInHost.Reset();
+		GoogleIAB.StandInReset();
+		m_sSaveDir = Path.Combine( Path.GetTempPath(), "ScreensTests", Guid.NewGuid().ToString( "N" ) );
+		Directory.CreateDirectory( m_sSaveDir );
+		StandInHost.PersistentDataPath = m_sSaveDir;
+		m_Server = GameServer.Server.Start();
+		StandInHost.HostMap["*"] = "127.0.0.1:" + m_Server.Port;
+		// The input mask the screens raise while they work (a scene-file object).
+		GameObject mask = new GameObject( "ControlMask" );
+		GameObject maskObj = new GameObject( "MaskObj" );
+		maskObj.transform.parent = mask.transform;
+		maskObj.AddComponent<BoxCollider2D>();
+		CMonoSingleton<CControlMask>.Instance.m_MaskObject = mask;
+	}
+
+	public void Dispose()
+	{
+		StandInHost.HostMap.Clear();
+		StandInHost.Reset();
+		GoogleIAB.StandInReset();
+		m_Server.Stop();
+		try { Directory.Delete( m_sSaveDir, true ); } catch( IOException ) { }
+	}
+
+	[Fact]
+	public void PresentAcceptedThroughItsRequestLeavesTheListWithoutIt()
+	{
+		CPresentParam presents = CMonoSingleton<CParamManager>.Instance.m_PresentParam;
+		presents.AddPresentData( Present( "1" ) );
+		presents.AddPresentData( Present( "2" ) );
+		CMonoSingleton<CTableManager>.Instance.m_MstWear = WearTable( "1", 2 );
+		CPresentNetwork network = new GameObject( "Present" ).AddComponent<CPresentNetwork>();
+
+		network.SetCheckPresentBoxArg( new string[] { "2" } );
+		network.Request( (int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE );
+
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Contains( "PresentboxService.checkPresentBox", m_Server.Calls );
+		Assert.Empty( network.GetStatusCodes() );
+		Assert.Equal( 1, presents.GetPresentMax() );
+		Assert.Equal( "1", presents.GetPresentData( 0 ).usr_present_id );
+	}
+
+	[Fact]
+	public void StonePurchaseAnswersUnpaidAndEndsNotBought()
+	{
+		CPortableCrystalShop shop = CPortableCrystalShop.Open( null );
+
+		Assert.True( StandInHost.RunUntil( shop.IsReady, 5000 ) );
+		Assert.Equal( 1, CMonoSingleton<CParamManager>.Instance.m_ShopParam.GetStoneSaleListDataMax() );
+		shop.Buy( 0 );
+		Assert.False( shop.IsReady() );
+
+		Assert.True( StandInHost.RunUntil( shop.IsReady, 5000 ) );
+		Assert.False( shop.IsBought() );
+		Assert.Equal( CShopBilling.eERROR.eCANCEL, shop.GetError() );
+		Assert.Contains( "ShopService.checkBuyStone", m_Server.Calls );
+		Assert.DoesNotContain( "ShopService.buyStoneAndroid", m_Server.Calls );
+	}
+
+	[Fact]
+	public void ProfileNameEditSendsTheEnteredName()
+	{
+		CAsGetNowPlayerStatusAll status = new CAsGetNowPlayerStatusAll();
+		status.name = "Before";
+		CMonoSingleton<CParamManager>.Instance.m_PlayerParam.SetPlayerParam( status );
+		GameObject obj = new GameObject( "Profile" );
+		CMobileKeyboard keyboard = obj.AddComponent<CMobileKeyboard>();
+		CProfile profile = obj.AddComponent<CProfile>();
+		profile.m_Network = obj.AddComponent<CProfileNetwork>();
+		profile.m_UserName = obj.AddComponent<UILabel>();
+		StandInHost.Step();
+
+		profile.UserNameButtonClick();
+		Assert.True( StandInHost.RunUntil( () => KeyboardOf( keyboard ) != null && TouchScreenKeyboard.visible, 10 ) );
+		StandInHost.RunFrames( 2 );
+		KeyboardOf( keyboard ).text = "After";
+		KeyboardOf( keyboard ).done = true;
+
+		Assert.True( StandInHost.RunUntil( () => profile.m_UserName.text == "After", 5000 ) );
+		Assert.Contains( "AccountService.changeUserName", m_Server.Calls );
+		Assert.Equal( "After", CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetPlayerParam().name );
+	}
+
+	[Fact]
+	public void EmptyPlayerNameTakesTheNameCheckAndIsNotHandedOn()
+	{
+		GameObject obj = new GameObject( "NameInput" );
+		CPlayerNameInput input = obj.AddComponent<CPlayerNameInput>();
+		Blank.Fill( input );
+		input.Disp();
+		input.OnNameInputClick();
+		Assert.True( StandInHost.RunUntil( () => KeyboardOf( input.m_Keyboard ) != null && TouchScreenKeyboard.visible, 10 ) );
+		StandInHost.RunFrames( 2 );
+		KeyboardOf( input.m_Keyboard ).text = string.Empty;
+		KeyboardOf( input.m_Keyboard ).done = true;
+		Assert.True( StandInHost.RunUntil( input.m_Keyboard.isEnd, 10 ) );
+
+		input.OnInputWinButtonClick();
+
+		Assert.True( StandInHost.RunUntil( () => ( input.m_Popup.m_DispText.text ?? "" ).Contains( "名前が入力されていません" ), 100 ) );
+		Assert.False( input.m_bEnd );
+		Assert.Equal( string.Empty, input.GetEditName() );
+	}
+
+	[Fact]
+	public void SettingChangedIsSavedAndReadBack()
+	{
+		CTableManager tables = CMonoSingleton<CTableManager>.Instance;
+		tables.m_SettingJudgeSe = new CSettingJudgeSe();
+		tables.m_SettingJudgeSe.setting_judge_se = new CSettingJudgeSe.CSettingJudgeSeData[] { JudgeSe( "Off" ), JudgeSe( "Normal" ) };
+		tables.m_SettingEffectAmount = new CSettingEffectAmount();
+		tables.m_SettingEffectAmount.setting_effect_amount = new CSettingEffectAmount.CSettingEffectAmountData[] { Effect( "Low" ), Effect( "High" ) };
+		GameObject obj = new GameObject( "Setting" );
+		CSetting setting = obj.AddComponent<CSetting>();
+		Blank.Fill( setting );
+		CUserParameter user = CMonoSingleton<CSaveDataManager>.Instance.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+
+		setting.m_Volume.m_MusicVol = 3;
+		setting.m_LivePart.m_JudgeSeType = 1;
+		setting.m_Notice.m_bEventNotice = false;
+		obj.SendMessage( "Save" );
+		user.musicVolume = 10;
+		setting.m_Volume.m_MusicVol = 10;
+		setting.m_LivePart.m_JudgeSeType = 0;
+		setting.m_Notice.m_bEventNotice = true;
+		obj.SendMessage( "Load" );
+
+		Assert.Equal( 3, setting.m_Volume.m_MusicVol );
+		Assert.Equal( 1, setting.m_LivePart.m_JudgeSeType );
+		Assert.False( setting.m_Notice.m_bEventNotice );
+		Assert.Equal( 3, CMonoSingleton<CParamManager>.Instance.m_OptionParam.VolumeBGM );
+	}
+
+	[Fact]
+	public void FriendSearchCopiesThePlayerIdToTheClipboard()
+	{
+		CMonoSingleton<CParamManager>.Instance.m_LoginParam.PlayerID = "123456789";
+		CFriendSearch search = new GameObject( "FriendSearch" ).AddComponent<CFriendSearch>();
+
+		search.onCopyID();
+
+		Assert.Equal( "123456789", ClipboardObject.Text );
+	}
+
+	// ---- data the tests hand to the screens ----
+
+	private static CAsGetPresentBox Present( string a_sId )
+	{
+		CAsGetPresentBox present = new CAsGetPresentBox();
+		present.usr_present_id = a_sId;
+		present.name = "Present " + a_sId;
+		return present;
+	}
+
+	private static CMstWear WearTable( string a_sId, int a_iPart )
+	{
+		CMstWear table = new CMstWear();
+		CMstWear.CMstWearData wear = new CMstWear.CMstWearData();
+		wear.id = a_sId;
+		wear.mst_wear_part_id = a_iPart;
+		table.mst_wear = new CMstWear.CMstWearData[] { wear };
+		return table;
+	}
+
+	private static CSettingJudgeSe.CSettingJudgeSeData JudgeSe( string a_sName )
+	{
+		CSettingJudgeSe.CSettingJudgeSeData data = new CSettingJudgeSe.CSettingJudgeSeData();
+		data.Name = a_sName;
+		data.Se = new int[] { 1, 2, 3, 4 };
+		return data;
+	}
+
+	private static CSettingEffectAmount.CSettingEffectAmountData Effect( string a_sName )
+	{
+		CSettingEffectAmount.CSettingEffectAmountData data = new CSettingEffectAmount.CSettingEffectAmountData();
+		data.Name = a_sName;
+		return data;
+	}
+
+	/// <summary>The phone keyboard a CMobileKeyboard opened (null before Create).</summary>
+	private static TouchScreenKeyboard KeyboardOf( CMobileKeyboard a_Keyboard )
+	{
+		FieldInfo field = typeof( CMobileKeyboard ).GetField( "m_Keyboard", BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public );
+		return (TouchScreenKeyboard)field.GetValue( a_Keyboard );
+	}
+
+	/// <summary>
+	/// What a scene file would hold for a screen's fields: each empty serialized field of an engine or
+	/// UI type gets a blank object of that type, with an Animator beside it (its own fields filled the same way,
+	/// two levels deep).
+	/// </summary>
+	private static class Blank
+	{
+		public static void Fill( Component a_Target ) { Fill( a_Target, 0 ); }
+
+		private static void Fill( object a_Target, int a_iDepth )
+		{
+			for( Type t = a_Target.GetType(); t != null && t.Assembly != typeof( MonoBehaviour ).Assembly && t != typeof( object ); t = t.BaseType )
+			{
+				foreach( FieldInfo f in t.GetFields( BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly ) )
+				{
+					if( f.IsInitOnly || ( !f.IsPublic && !f.IsDefined( typeof( SerializeField ), true ) ) ) continue;
+					object current = f.GetValue( a_Target );
+					if( current is UnityEngine.Object ? (UnityEngine.Object)current != null : current != null ) continue;
+					object value = Make( f.FieldType, f.Name, a_iDepth );
+					if( value != null ) f.SetValue( a_Target, value );
+				}
+			}
+		}
+
+		private static object Make( Type a_Type, string a_sName, int a_iDepth )
+		{
+			if( a_Type == typeof( GameObject ) ) return new GameObject( a_sName );
+			if( typeof( Component ).IsAssignableFrom( a_Type ) && !a_Type.IsAbstract )
+			{
+				GameObject obj = new GameObject( a_sName );
+				if( a_Type == typeof( Transform ) ) return obj.transform;
+				// Windows and popups play their animations on an Animator of their own object.
+				if( a_Type != typeof( Animator ) ) obj.AddComponent<Animator>();
+				Component c = obj.AddComponent( a_Type );
+				if( a_iDepth < 2 ) Fill( c, a_iDepth + 1 );
+				return c;
+			}
+			return null;
+		}
+	}
+}
