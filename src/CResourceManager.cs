@@ -400,6 +400,10 @@ public class CResourceManager : CMonoSingleton<CResourceManager>
 
 		return Ret_Num;
 	}
+	/// <summary>
+	/// パス指定の通常読み込み（Resources下のパス、AssetBundleではない）
+	/// </summary>
+	public int Load(string a_Path)							{ return Load(a_Path,null,false); }
 
 
 	/// <summary>

@@ -231,7 +231,7 @@ public class CResultMain : CSceneBase
 					charasetup.m_iCategory = (int)CResourceList.eCATEGORY.MSTID;	// 必須カテゴリ
 					charasetup.m_iLipID = resRes.LipPack;
 					charasetup.m_iVoiceID = resRes.VoicePack;
-					Debug.Log("voice:" + charasetup.m_iVoiceID);
+					UnityEngine.Debug.Log("voice:" + charasetup.m_iVoiceID);
 					charasetup.m_iMstIdolID = my_character.mst_character_id;
 					// The class number is zero-based here, so a mst_class_id of 1 becomes 0.
 					charasetup.m_uiClassNum = (uint)(my_character.mst_class_id - 1);
@@ -319,7 +319,7 @@ public class CResultMain : CSceneBase
 					chara.SetActive(true);
 					m_Result2.m_ActorChara = chara;
 
-					Debug.Log("chara pos x:" + resRes.OffsetX + " y:" + resRes.OffsetY + " z:" + resRes.OffsetZ );
+					UnityEngine.Debug.Log("chara pos x:" + resRes.OffsetX + " y:" + resRes.OffsetY + " z:" + resRes.OffsetZ );
 
 					chara.GetMusicMotion().PlayMotion();
 

@@ -35,6 +35,11 @@ public class CSetting : CSceneBase
 				eDOWNLOAD_NONE, //音声データに更新なし
 				eMAX
 		}
+
+		// 遷移先のシーンID (CSceneList.eSCENE の値)
+		private const int SCENE_ID_PROFILE = (int)CSceneList.eSCENE.ePROFILE;
+		private const int SCENE_ID_IDOLSELECT = (int)CSceneList.eSCENE.eIDOL_SELECT;
+		private const int SCENE_ID_MUSIC_MAIN = (int)CSceneList.eSCENE.eMUSIC_REBOOT;	// テストプレイ(楽曲メイン)
 		#endregion
 
 		#region 生成パラム

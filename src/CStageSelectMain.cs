@@ -227,7 +227,7 @@ public class CStageSelectMain : CSceneBase
 				{
 					// The character is set up only after the fade is over, so it is never built
 					// behind a running fade.
-					m_character.Setup( CMonoSingleton<CParamManager>.Instance.m_IdolParam.GetSelectIdolParam().mst_idol_id, CDefine.IDOL_UI_FILE_NAME );
+					m_character.Setup( CMonoSingleton<CParamManager>.Instance.m_IdolParam.GetSelectIdolParam().mst_character_id, CDefine.IDOL_UI_FILE_NAME );
 
 					CMonoSingleton<CCommonStatus>.Instance.PlayAnimation( true );
 					CMonoSingleton<CBackButtonView>.Instance.PlayViewAnimation(true);

@@ -36,13 +36,6 @@ namespace UnityEngine
 		public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
 	}
 
-	public sealed class SpaceAttribute : PropertyAttribute
-	{
-		public readonly float height;
-		public SpaceAttribute() { height = 8f; }
-		public SpaceAttribute(float height) { this.height = height; }
-	}
-
 	[AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
 	public sealed class RequireComponent : Attribute
 	{
@@ -67,7 +60,4 @@ namespace UnityEngine
 	{
 		public ContextMenu(string itemName) { }
 	}
-
-	[AttributeUsage(AttributeTargets.Class)]
-	public sealed class DisallowMultipleComponent : Attribute { }
 }

@@ -39,6 +39,10 @@ namespace UnityEngine
 			m_Pixels[y * m_Width + x] = color;
 		}
 
+		public Color32[] GetPixels32() { return (Color32[])m_Pixels.Clone(); }
+
+		public void SetPixels32(Color32[] colors) { Array.Copy(colors, m_Pixels, Math.Min(colors.Length, m_Pixels.Length)); }
+
 		/** The pixels as RGBA bytes, bottom row first. */
 		public byte[] GetRawTextureData()
 		{
