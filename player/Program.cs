@@ -2,8 +2,10 @@
 // data folders, starts the game server stand-in and points the game's server names at it, builds what the
 // first scene's file would hold, loads the scene and runs frames while the engine stand-in prints the
 // game's log. When the game loads a scene, the scene's main class (as CSceneList names it) is built with
-// the components its code takes from its own object, and every empty serialized engine or UI field gets
-// a blank placeholder of its type.
+// the components its code takes from its own object, and every empty serialized field that holds an engine
+// or UI object (or one of the game's own scene scripts, a few levels deep) gets a blank placeholder of its
+// type, carrying the components that the code takes from it. --click sends a button's message to the
+// scene's main object at a given frame, as a tap would.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -13,16 +15,33 @@ using UnityEngine;
 static class Program
 {
 	static readonly BindingFlags kFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
+	/** How deep components added for a scene's code are themselves given what their code takes (a blank tree stays finite). */
+	const int kTakenDepth = 3;
+	/** The current scene's main object (the clicks of --click go to it). */
+	static GameObject s_SceneMain;
+	static readonly Dictionary<Type, Dictionary<string, List<Type>>> s_Taken = new Dictionary<Type, Dictionary<string, List<Type>>>();
 
 	static int Main(string[] args)
 	{
 		string scene = "Title";
 		int frames = 1200;
+		List<KeyValuePair<int, string>> clicks = new List<KeyValuePair<int, string>>();
 		for (int i = 0; i < args.Length; i++)
 		{
+			string[] click = (args[i] == "--click" && i + 1 < args.Length) ? args[i + 1].Split('@') : null;
+			int at;
 			if (args[i] == "--scene" && i + 1 < args.Length) scene = args[++i];
 			else if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
-			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N]"); return 2; }
+			else if (click != null && click.Length == 2 && int.TryParse(click[1], out at)) { clicks.Add(new KeyValuePair<int, string>(at, click[0])); i++; }
+			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N] [--click METHOD[:BUTTON]@FRAME ...]"); return 2; }
+		}
+		// The title screen waits for taps on its screen button (the first starts the logo, the second goes on) and, on a
+		// first start, for the terms window's "Yes".
+		if (clicks.Count == 0 && scene == "Title")
+		{
+			clicks.Add(new KeyValuePair<int, string>(300, "OnScreenClick"));
+			clicks.Add(new KeyValuePair<int, string>(420, "OnScreenClick"));
+			clicks.Add(new KeyValuePair<int, string>(540, "OnTermsButton:Yes"));
 		}
 
 		string root = Path.Combine(Path.GetTempPath(), "game-player");
@@ -38,9 +57,28 @@ static class Program
 		BuildPrefabs();
 		StandInHost.SceneLoader = LoadScene;
 		Application.LoadLevel(scene);
-		StandInHost.RunUntil(() => StandInHost.QuitRequested, frames);
+		for (int frame = 1; frame <= frames && !StandInHost.QuitRequested; frame++)
+		{
+			foreach (KeyValuePair<int, string> click in clicks)
+				if (click.Key == frame && s_SceneMain != null)
+				{
+					// METHOD or METHOD:BUTTON (the handler gets a button object of that name, as NGUI passes its button)
+					string[] call = click.Value.Split(':');
+					Console.WriteLine("[player] frame " + frame + ": " + click.Value + " on " + s_SceneMain.name);
+					s_SceneMain.SendMessage(call[0], call.Length > 1 ? new GameObject(call[1]) : null, SendMessageOptions.DontRequireReceiver);
+				}
+			StandInHost.Step();
+			System.Threading.Thread.Sleep(1);
+		}
 
 		Console.WriteLine("[player] stopped after " + Time.frameCount + " frames in scene " + Application.loadedLevelName);
+		Console.WriteLine("[player] server calls: " + string.Join(", ", server.Calls.ToArray()));
+		List<string> tables = new List<string>();
+		CTableManager tableManager = UnityEngine.Object.FindObjectOfType<CTableManager>();
+		if (tableManager != null)
+			foreach (FieldInfo f in typeof(CTableManager).GetFields(BindingFlags.Instance | BindingFlags.Public))
+				if (f.GetValue(tableManager) != null) tables.Add(f.FieldType.Name);
+		Console.WriteLine("[player] tables loaded: " + string.Join(", ", tables.ToArray()));
 		server.Stop();
 		return 0;
 	}
@@ -70,7 +108,7 @@ static class Program
 		GameObject mask = Child(dontDestroy, "ControlMask");
 		Child(mask, "MaskObj").AddComponent<BoxCollider2D>();
 		mask.AddComponent<CControlMask>().m_MaskObject = mask;
-		foreach (Type type in new Type[] { typeof(CNetworkManager), typeof(CNetworkErrorManager), typeof(CDownloadManagerMonitor), typeof(CNoticeWindowManager), typeof(CTipsManager) })
+		foreach (Type type in new Type[] { typeof(CTableManager), typeof(CNetworkManager), typeof(CNetworkErrorManager), typeof(CDownloadManagerMonitor), typeof(CNoticeWindowManager), typeof(CTipsManager) })
 		{
 			GameObject go = Child(dontDestroy, type.Name);
 			FillPlaceholders(go, go.AddComponent(type));
@@ -105,10 +143,12 @@ static class Program
 			if (info.m_sceneName == name) className = info.m_className;
 		Type main = FindGameType(className ?? name);
 		Console.WriteLine("[player] scene " + name + " -> " + (main != null ? main.Name : "(no main class)"));
-		if (name == CSceneList.m_SceneInfo[(int)CSceneList.eSCENE.eTITLE].m_sceneName) BuildTitleObjects();
+		// The managers come with Title, the first scene; a start in another scene gets them too.
+		if (name == CSceneList.m_SceneInfo[(int)CSceneList.eSCENE.eTITLE].m_sceneName || s_SceneMain == null) BuildTitleObjects();
 		if (main == null || !typeof(Component).IsAssignableFrom(main)) return;
 
 		GameObject go = new GameObject(main.Name);
+		s_SceneMain = go;
 		go.SetActive(false);
 		Component scene = go.AddComponent(main);
 		FillPlaceholders(go, scene);
@@ -125,7 +165,9 @@ static class Program
 	 *  object held in each of its fields (key: the field's name), read from the calls in its compiled code. */
 	static Dictionary<string, List<Type>> TakenComponents(Type main)
 	{
-		Dictionary<string, List<Type>> found = new Dictionary<string, List<Type>>();
+		Dictionary<string, List<Type>> found;
+		if (s_Taken.TryGetValue(main, out found)) return found;
+		s_Taken[main] = found = new Dictionary<string, List<Type>>();
 		for (Type t = main; t != null && t.Assembly == main.Assembly; t = t.BaseType)
 		{
 			List<MethodBase> methods = new List<MethodBase>();
@@ -186,38 +228,40 @@ static class Program
 	// ---- placeholders ----
 
 	/** Adds to c's object the components that c's code takes from it, and gives every empty serialized field of c
-	 *  that holds an engine or UI object a blank object of its type (under owner), with the components that c's
-	 *  code takes from that field's object. */
-	static void FillPlaceholders(GameObject owner, Component c)
+	 *  that holds an engine or UI object, or a game script (up to kTakenDepth), a blank object of its type (under
+	 *  owner), with the components that c's code takes from that field's object. */
+	static void FillPlaceholders(GameObject owner, Component c, int depth = 0)
 	{
-		Dictionary<string, List<Type>> taken = TakenComponents(c.GetType());
+		Dictionary<string, List<Type>> taken = depth < kTakenDepth ? TakenComponents(c.GetType()) : new Dictionary<string, List<Type>>();
 		List<Type> own;
 		if (taken.TryGetValue("", out own))
 			foreach (Type t in own)
-				if (c.gameObject.GetComponent(t) == null) FillPlaceholders(owner, c.gameObject.AddComponent(t));
+				if (c.gameObject.GetComponent(t) == null) FillPlaceholders(owner, c.gameObject.AddComponent(t), depth + 1);
 		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
 		{
 			foreach (FieldInfo f in t.GetFields(kFields))
 			{
-				if (f.IsInitOnly || f.IsNotSerialized) continue;
+				if (f.IsInitOnly || f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
 				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 				Type ft = f.FieldType;
 				object value = f.GetValue(c);
-				if (ft.IsArray && IsPlaceholderType(ft.GetElementType()))
+				if (ft.IsArray && (IsPlaceholderType(ft.GetElementType()) || IsSceneComponent(ft.GetElementType())))
 				{
 					if (value == null) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
 					continue;
 				}
-				if (!IsPlaceholderType(ft)) continue;
+				bool scenePart = IsSceneComponent(ft) && depth < kTakenDepth;
+				if (!IsPlaceholderType(ft) && !scenePart) continue;
 				if (value is UnityEngine.Object && (UnityEngine.Object)value != null) continue;
 				object blank = Blank(owner, f.Name, ft);
 				if (blank == null) continue;
 				f.SetValue(c, blank);
+				if (scenePart) FillPlaceholders(((Component)blank).gameObject, (Component)blank, depth + 1);
 				List<Type> wanted;
 				GameObject holder = blank is GameObject ? (GameObject)blank : blank is Component ? ((Component)blank).gameObject : null;
 				if (holder != null && taken.TryGetValue(f.Name, out wanted))
 					foreach (Type w in wanted)
-						if (holder.GetComponent(w) == null) holder.AddComponent(w);
+						if (holder.GetComponent(w) == null) FillPlaceholders(holder, holder.AddComponent(w), depth + 1);
 			}
 		}
 	}
@@ -229,6 +273,12 @@ static class Program
 		if (!typeof(Component).IsAssignableFrom(t)) return false;
 		// NGUI's stand-in types (UI*, Tween*), compiled into the game's assembly
 		return t.Namespace == null && (t.Name.StartsWith("UI") || t.Name.StartsWith("Tween"));
+	}
+
+	/** A component of the game's own (a scene object's script): blank too, as deep as kTakenDepth. */
+	static bool IsSceneComponent(Type t)
+	{
+		return typeof(MonoBehaviour).IsAssignableFrom(t) && !t.IsAbstract && !t.IsGenericTypeDefinition && t.Assembly == typeof(CSceneList).Assembly;
 	}
 
 	static object Blank(GameObject owner, string name, Type type)

@@ -7,6 +7,16 @@ using UnityEngine;
 /// </summary>
 public class CCharacter : CCharacterBase
 {
+    /// <summary>
+    /// 服のパーツ (CSetupParameter.m_iModelIDList の並び)
+    /// </summary>
+    public enum ePARTS_CLOTH { eHEAD, eTORSO, eUPPER, eLOWER, eFOOT, eACCESORY, eACCESORY2, eMAX }
+
+    /// <summary>
+    /// 色のパーツ (CSetupParameter.m_iColorIDList の並び)
+    /// </summary>
+    public enum ePARTS_COLOR { eHEAD, eTORSO, eUPPER, eLOWER, eFOOT, eACCESORY, eACCESORY2, eMAX }
+
     // EyeController
     public CEyeController m_EyeController = new CEyeController();
 
@@ -454,7 +464,7 @@ public class CCharacter : CCharacterBase
         }
 
         // スキンの品質を設定
-        SetSkinQuality(gameObject, SkinQuality.Bones4);
+        SetSkinQuality(gameObject, SkinQuality.Bone4);
 
         // The character is left inactive after setup, so the caller has to activate it.
         SetActive(false);

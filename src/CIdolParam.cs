@@ -99,6 +99,12 @@ public class CIdolParam
 		if ( idol != null ) {
 			idol.max_closet = a_Data.max_closet;
 		}
+		// 拡張に使った石の残り(CPlayerParam.SetExpandCommonClosetData と同じ)
+		CAsGetNowPlayerStatusAll player = CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetPlayerParam();
+		if ( player != null ) {
+			player.stone_num = a_Data.stone_num;
+			player.free_stone_num = a_Data.free_stone_num;
+		}
 	}
 
 	//--------------------------------------------------------------

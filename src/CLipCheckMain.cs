@@ -100,9 +100,8 @@ public class CLipCheckMain : MonoBehaviour
 		CCharacter.CSetupParameter param1 = new CCharacter.CSetupParameter();
 		param1.Create();
 		int[] partsID	= new int[]{ 12, 13, 11 , 0};//頭、身体、足などの量産に必要な情報
-		// This replaces the whole list with a four-element array, instead of writing into the list
-		// that Create built.
-		param1.m_iModelIDList		= partsID;
+		// Written into the list that Create built, so the slots after these four keep their defaults.
+		partsID.CopyTo( param1.m_iModelIDList, 0 );
 		param1.m_iCategory			= 1;
 		param1.m_iLipID				= 39;
 		param1.m_iVoiceID			= 14;

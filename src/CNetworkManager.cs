@@ -229,12 +229,12 @@ public class CNetworkManager : CMonoSingleton<CNetworkManager>
 			m_Current = null;
 			if( bTimeout )
 			{
-				a_Entry.m_Request.TimeOut( a_Entry.m_sTransactionId );
+				Call( () => a_Entry.m_Request.TimeOut( a_Entry.m_sTransactionId ) );
 				End( a_Entry, StatusCodes.kStatusNetworkError, null, null );
 			}
 			else
 			{
-				a_Entry.m_Request.Error( sError, a_Entry.m_sTransactionId );
+				Call( () => a_Entry.m_Request.Error( sError, a_Entry.m_sTransactionId ) );
 				End( a_Entry, StatusCodes.kStatusServerError, null, null );
 			}
 			return;
@@ -265,9 +265,22 @@ public class CNetworkManager : CMonoSingleton<CNetworkManager>
 			CMonoSingleton<CAppSetting>.Instance.setCurrentTime( result.time );
 		}
 		a_Entry.m_Request.SetResult( result.code, result.message, result.notification_list );
-		a_Entry.m_Request.Success( result, a_Entry.m_sTransactionId );
+		Call( () => a_Entry.m_Request.Success( result, a_Entry.m_sTransactionId ) );
 		a_Entry.m_Request.FinishRequest();
 		a_Entry.m_Request.EndCallBack( result.code, a_Entry.m_sTransactionId );
+	}
+
+	/** 受け取り側の例外はログに出し、リクエストは終わらせる */
+	private void Call( System.Action a_Callback )
+	{
+		try
+		{
+			a_Callback();
+		}
+		catch( System.Exception e )
+		{
+			UnityEngine.Debug.LogException( e );
+		}
 	}
 
 	/** 返信の無い終わり方: 結果コードを書いて終了を知らせる */

@@ -60,7 +60,7 @@ public class CStoryMain : CSceneBase
 		// The menus find the scene through m_StoryMain.
 		CStoryBase[] menus = new CStoryBase[] { m_StoryTop, m_StorySchool, m_StoryOther, m_StoryIdol, m_StoryEvent };
 		for( int i = 0; i < menus.Length; ++i ){
-			if( menus[ i ] != null && menus[ i ].m_StoryMain == null ){
+			if( menus[ i ] != null ){
 				menus[ i ].m_StoryMain = this;
 			}
 		}
@@ -71,10 +71,10 @@ public class CStoryMain : CSceneBase
 		switch( m_eState )
 		{
 		case eSTATE.eNET_START:
+			m_eState++;
 			m_StoryListRequest = new CGetStoryListRequest();
 			CMonoSingleton<CNetworkManager>.Instance.Request( m_StoryListRequest );
 			CMonoSingleton<CTableManager>.Instance.LoadRequest( CTableManager.eTABLE_TYPE.eMST_STORY );
-			m_eState++;
 			break;
 		case eSTATE.eNET_WAIT:
 			if( !CMonoSingleton<CNetworkManager>.Instance.isRequest() ){

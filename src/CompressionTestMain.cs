@@ -4,8 +4,8 @@ using ICSharpCode.SharpZipLib.Core;
 using CustomLitJson;
 
 /// <summary>
-/// The target folder and the extraction folder are the same directory, and the zip file is written
-/// inside the folder it is made from.
+/// The target folder and the extraction folder are the same directory; the zip file is written
+/// beside that folder, not inside the folder it is made from.
 /// </summary>
 public class CompressionTestMain : MonoBehaviour {
 
@@ -22,20 +22,19 @@ public class CompressionTestMain : MonoBehaviour {
         // 圧縮対象となるフォルダパス.
         kCmpTarget = Application.persistentDataPath + "/AssetBundle/Data/3D/chara/99_sample/";
         // 圧縮後の出力先zipファイルへのパス.
-        kCmpOutput = Application.persistentDataPath + "/AssetBundle/Data/3D/chara/99_sample/compressionFiles.zip";
+        kCmpOutput = Application.persistentDataPath + "/AssetBundle/Data/3D/chara/compressionFiles.zip";
         // zip後の出力先 パス.
         kDcmpOutput = Application.persistentDataPath + "/AssetBundle/Data/3D/chara/99_sample/";
 
 	}
 
     /// <summary>
-    /// 圧縮対象パスと出力先zipパスを指定して解凍処理を呼ぶ
+    /// 圧縮対象パスと出力先zipパスを指定して圧縮処理を呼ぶ
     /// </summary>
     public void OnClickButtonOne()
     {
-        // Passes the folder as the source and the zip path as the destination; the last argument
-        // is a caller tag string.
-        CHTLoadResourceManager.GetInstance().DecompressionZipToFile(kCmpTarget, kCmpOutput, "CompressionTestMain::OnClickButtonOne()");
+        // Passes the folder as the source and the zip path as the destination.
+        CZip.Compression(kCmpTarget, kCmpOutput);
     }
 
     /// <summary>

@@ -15,7 +15,7 @@ namespace UnityEngine
 
 	public enum RenderTextureFormat { ARGB32 = 0, Depth = 1, ARGBHalf = 2, Default = 7 }
 
-	public enum SkinQuality { Auto = 0, Bones1 = 1, Bones2 = 2, Bones4 = 4, Bone4 = 4 }
+	public enum SkinQuality { Auto = 0, Bone4 = 4 }
 
 	public enum TouchScreenKeyboardType { Default = 0, ASCIICapable = 1, NumbersAndPunctuation = 2, URL = 3, NumberPad = 4, PhonePad = 5, NamePhonePad = 6, EmailAddress = 7 }
 

@@ -127,6 +127,15 @@ namespace UnityEngine
 
 		public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
 
+		public T[] GetComponentsInParent<T>(bool includeInactive = false)
+		{
+			List<Component> list = new List<Component>();
+			for (Transform t = m_Transform; t != null; t = t.m_Parent)
+				if (includeInactive || t.m_GameObject.activeInHierarchy)
+					list.AddRange(t.m_GameObject.GetComponents(typeof(T)));
+			return Cast<T>(list.ToArray());
+		}
+
 		internal static T[] Cast<T>(Component[] all)
 		{
 			T[] result = new T[all.Length];

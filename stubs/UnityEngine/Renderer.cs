@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine's Renderer: its materials (material gives this renderer's own copy, as the
-// engine does), enabled flag and sorting values; draws nothing.
+// engine does) and its enabled flag; draws nothing.
 namespace UnityEngine
 {
 	public class Renderer : Component

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's SkinnedMeshRenderer: its mesh, bones, quality and blend-shape weights.
+// Stand-in for the Unity engine's SkinnedMeshRenderer: its mesh, root bone, quality and blend-shape weights.
 using System.Collections.Generic;
 
 namespace UnityEngine

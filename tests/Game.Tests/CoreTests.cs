@@ -67,15 +67,19 @@ public class CoreTests : IDisposable
 	}
 
 	[Fact]
-	public void SaveFileHoldsTheDataAsPlainUtf8Json()
+	public void UnreadableSaveFileLeavesTheLoadedDataAsItWas()
 	{
 		CSaveDataManager manager = CMonoSingleton<CSaveDataManager>.Instance;
-		manager.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA ).playerID = "100000456";
+		CUserParameter user = manager.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+		user.playerID = "100000789";
 		manager.Save( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+		string file = Assert.Single( Directory.GetFiles( manager.GetPersistentDataPath(), "*.enc" ) );
+		File.WriteAllText( file, "{ not json" );
 
-		string[] files = Directory.GetFiles( manager.GetPersistentDataPath(), "*.enc" );
-		string text = Encoding.UTF8.GetString( File.ReadAllBytes( Assert.Single( files ) ) );
-		Assert.Contains( "\"100000456\"", text );
+		manager.Load<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+
+		Assert.Same( user, manager.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA ) );
+		Assert.Equal( "100000789", user.playerID );
 	}
 
 	[Fact]
@@ -115,12 +119,7 @@ public class CoreTests : IDisposable
 	[Fact]
 	public void TableIsLoadedFromItsListedFileAndReadByID()
 	{
-		GameObject go = new GameObject( "ResourceManager" );
-		go.SetActive( false );
-		go.AddComponent<CResourceManager>().m_InitListPath = "Data/FileList/initlist";
-		go.SetActive( true );
-		CTableManager tables = CMonoSingleton<CTableManager>.Instance;
-		StandInHost.Step();
+		CTableManager tables = MakeTableManager();
 
 		tables.LoadRequest( CTableManager.eTABLE_TYPE.eTIPS_LIST_CLIENT );
 
@@ -131,17 +130,31 @@ public class CoreTests : IDisposable
 	}
 
 	[Fact]
-	public void FileListRowsAreFoundByResourceNameAndMissingRowsAreEmpty()
+	public void MasterTableIsReadFromItsDownloadedFileAndReadByKey()
 	{
-		byte[] list = Encoding.UTF8.GetBytes( "Data/Table/\n4\tsub/\ttips\t\n7\t\tother\tbundle_7\n" );
+		// A master table (category 12) is read from the downloaded file that its file list names.
+		string folder = Path.Combine( StandInHost.PersistentDataPath, "ExternalFile", "Data", "Table" );
+		Directory.CreateDirectory( folder );
+		File.WriteAllText( Path.Combine( folder, "mst_config.enc" ),
+			"{\"mst_config\":{\"STAMINA_HEAL_INTERVAL\":{\"config_key\":\"STAMINA_HEAL_INTERVAL\",\"int_value\":300}}}", new UTF8Encoding( false ) );
+		CTableManager tables = MakeTableManager();
 
-		Assert.Equal( 8, CFileListData.GetDataNum( list ) );
-		Assert.Equal( "Data/Table/", CFileListData.GetCommonPath( list ) );
-		Assert.Equal( "sub/", CFileListData.GetDirectoryName( list, 4 ) );
-		Assert.Equal( "tips", CFileListData.GetResourceName( list, 4 ) );
-		Assert.Equal( string.Empty, CFileListData.GetAssetBundleName( list, 4 ) );
-		Assert.Equal( "bundle_7", CFileListData.GetAssetBundleName( list, 7 ) );
-		Assert.Equal( string.Empty, CFileListData.GetResourceName( list, 5 ) );
+		tables.LoadRequest( CTableManager.eTABLE_TYPE.eMST_CONFIG );
+
+		Assert.True( StandInHost.RunUntil( () => !tables.isLoad(), 1000 ) );
+		Assert.Equal( 300, tables.m_MstConfig.mst_config.STAMINA_HEAL_INTERVAL.int_value );
+	}
+
+	/// <summary>The resource manager with the game's init list, and a started table manager.</summary>
+	private static CTableManager MakeTableManager()
+	{
+		GameObject go = new GameObject( "ResourceManager" );
+		go.SetActive( false );
+		go.AddComponent<CResourceManager>().m_InitListPath = "Data/FileList/initlist";
+		go.SetActive( true );
+		CTableManager tables = CMonoSingleton<CTableManager>.Instance;
+		StandInHost.Step();
+		return tables;
 	}
 
 	/// <summary>What a scene change needs around it: the timer and control mask that the DontDestroyManager holds, and a

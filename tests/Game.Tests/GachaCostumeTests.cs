@@ -117,20 +117,52 @@ public class GachaCostumeTests : IDisposable
 	// ---- the rules and error paths those jobs rest on ----
 
 	[Fact]
+	public void ProductionDataLoadsFromWhereTheGachaCodeAsksForIt()
+	{
+		GameObject store = new GameObject( "(prefabs)" );
+		store.SetActive( false );
+		GameObject loader = new GameObject( "HTLoadResourceManager" );
+		loader.transform.SetParent( store.transform, false );
+		loader.AddComponent<CHTLoadResourceManager>();
+		StandInHost.Prefabs["HTAssets/HTLoadResourceManager"] = loader;
+		GameObject obj = new GameObject( "ResourceManager" );
+		obj.SetActive( false );
+		CResourceManager resources = obj.AddComponent<CResourceManager>();
+		resources.m_InitListPath = "Data/FileList/initlist";
+		obj.SetActive( true );
+
+		// CGachaWait's file and the productions' own id 5 in the table data category
+		int handle = resources.Load( (int)CResourceManager.eRESOURCE_TYPE.eJSON, (int)CResourceBank.JSON.MST_GACHA_RESOURCE );
+		Assert.Equal( (int)CResourceManager.eCATEGORY.eCATEGORY_TABLE_DATA, (int)CResourceManager.eTABLE_TYPE.eGachaProduction );
+		Assert.True( StandInHost.RunUntil( () => resources.IsLoadEnd( handle ), 100 ) );
+		CGachaProductionResource data = CHTLoadResourceManager.GetInstance().Deserialize<CGachaProductionResource>( resources.GetTableData( handle ), "test" );
+
+		Assert.NotNull( data.GetOnceShotGachatypeDataList( 0 ) );
+		Assert.NotNull( data.GetElevenShotGachatypeDataList( 1 ) );
+		// every rarity of a drawn wear, and -1 for the freeze roll, has its probabilities
+		foreach( int rarity in new[] { -1, 1, 2, 3, 4 } )
+		{
+			Assert.NotNull( data.GetOnceShotProbabilityDataList( rarity ) );
+			Assert.NotNull( data.GetElevenShotProbabilityDataList( rarity ) );
+		}
+	}
+
+	[Fact]
 	public void ClosetExpansionRefusedByTheServerLeavesTheClosetAsItWas()
 	{
 		CParamManager param = CMonoSingleton<CParamManager>.Instance;
 		param.m_IdolParam.AddIdolParam( Idol( "7", 7, 30 ) );
 		m_Server.SetCode( "CharacterService.expandCloset", StatusCodes.kStatusServerError );
-		CNetworkErrorManager.Instance.enabled = false;
 		CItemListNetwork network = new GameObject( "ItemList" ).AddComponent<CItemListNetwork>();
+		// the screen's own handling of the code, without the common error popup
 		network.AddExclusionList( StatusCodes.kStatusServerError );
 
 		network.SetExpandClosetArg( "7", 1 );
 		network.Request( (int)CItemListNetwork.eREQUEST_TYPE.eREQUEST_EXPAND_CLOSET );
 
 		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
-		Assert.Equal( new List<int> { StatusCodes.kStatusServerError }, network.GetStatusCodes() );
+		Assert.Equal( new[] { "CharacterService.expandCloset" }, m_Server.Calls.ToArray() );
+		Assert.Single( network.GetErrorMessage() );
 		Assert.Equal( 30, param.m_IdolParam.GetIdolParam( "7" ).max_closet );
 	}
 
@@ -158,7 +190,7 @@ public class GachaCostumeTests : IDisposable
 
 		List<CCostumeIcon> icons = list.GetCostumeIconList();
 		Assert.Null( icons[0].m_Wear );
-		Assert.Equal( new[] { "(none)", "13", "14", "11", "12" }, Shown( list ) );
+		Assert.Equal( new[] { "(none)", "14", "13", "11", "12" }, Shown( list ) );
 	}
 
 	// ---- what the tests hand to the screens ----

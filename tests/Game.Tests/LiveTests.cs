@@ -9,6 +9,186 @@ public class LiveTests
 		return CMonoSingleton<CSaveDataManager>.Instance.GetData<CMusicParameter>( CSaveDataManager.eDATA_TYPE.eMUSIC_DATA );
 	}
 
+	/// <summary>A stand-in for a prefab: a root with an Animator and named children carrying the given component.</summary>
+	private static GameObject Ui<T>( string a_Name, params string[] a_Children ) where T : Component
+	{
+		GameObject root = new GameObject( a_Name );
+		root.AddComponent<Animator>();
+		foreach( string name in a_Children )
+		{
+			GameObject child = new GameObject( name );
+			child.transform.parent = root.transform;
+			child.AddComponent<T>();
+		}
+		return root;
+	}
+
+	private static GameObject Child( GameObject a_Parent, string a_Name )
+	{
+		GameObject child = new GameObject( a_Name );
+		child.transform.parent = a_Parent.transform;
+		return child;
+	}
+
+	/// <summary>The parts of a tap note prefab that CNoteButtonBase.Setup and CNoteTap.SetupTapNote look up.</summary>
+	private static GameObject TapNotePrefab( string a_Name )
+	{
+		GameObject root = new GameObject( a_Name );
+		root.AddComponent<Animator>();
+		Child( root, "HitObj" ).AddComponent<UISprite>();
+		Child( root, "CircleObj" ).AddComponent<Animator>();
+		Child( root, "BackIcon" ).AddComponent<UISprite>();
+		GameObject button = Child( root, "Button" );
+		button.AddComponent<BoxCollider2D>();
+		button.AddComponent<UIEventTrigger>();
+		UISprite judge = Child( root, "Judge" ).AddComponent<UISprite>();
+		judge.atlas = new GameObject( "JudgeAtlas" ).AddComponent<UIAtlas>();
+		foreach( string name in new string[] { "miss", "good", "great", "perfect" } )
+		{
+			UISpriteData data = new UISpriteData();
+			data.name = name;
+			judge.atlas.spriteList.Add( data );
+		}
+		return root;
+	}
+
+	private static void SetLiveTables()
+	{
+		CTableManager tables = CMonoSingleton<CTableManager>.Instance;
+		tables.m_MstInputKind = new CMstInputKind();
+		tables.m_MstInputKind.mst_input_kind = new CMstInputKind.CMstInputKindData[] { new CMstInputKind.CMstInputKindData() };
+		tables.m_MstInputKind.mst_input_kind[0].id = 1;
+		tables.m_MstInputKind.mst_input_kind[0].name = "タップ";
+
+		// Judge ids run PERFECT 1, GREAT 2, GOOD 3, MISS 4 (CMusicJudge.GetJudgeCoeff reads 4 - judge).
+		tables.m_MstJudgeCorrection = new CMstJudgeCorrection();
+		int[] correction = { 100, 80, 50, 0 };
+		tables.m_MstJudgeCorrection.mst_judge_correction = new CMstJudgeCorrection.CMstJudgeCorrectionData[4];
+		for( int i = 0; i < 4; i++ )
+		{
+			tables.m_MstJudgeCorrection.mst_judge_correction[i] = new CMstJudgeCorrection.CMstJudgeCorrectionData();
+			tables.m_MstJudgeCorrection.mst_judge_correction[i].mst_judge_id = i + 1;
+			tables.m_MstJudgeCorrection.mst_judge_correction[i].correction = correction[i];
+		}
+
+		tables.m_MstComboCorrection = new CMstComboCorrection();
+		tables.m_MstComboCorrection.mst_combo_correction = new CMstComboCorrection.CMstComboCorrectionData[] { new CMstComboCorrection.CMstComboCorrectionData() };
+		tables.m_MstComboCorrection.mst_combo_correction[0].combo_lower_limit = 1;
+		tables.m_MstComboCorrection.mst_combo_correction[0].combo_upper_limit = 9999;
+		tables.m_MstComboCorrection.mst_combo_correction[0].correction = 100;
+
+		tables.m_MstComboFanGaugeAdd = new CMstComboFanGaugeAdd();
+		tables.m_MstComboFanGaugeAdd.mst_combo_fan_gauge_add = new CMstComboFanGaugeAdd.CMstComboFanGaugeAddData[] { new CMstComboFanGaugeAdd.CMstComboFanGaugeAddData() };
+		CMstComboFanGaugeAdd.CMstComboFanGaugeAddData add = tables.m_MstComboFanGaugeAdd.mst_combo_fan_gauge_add[0];
+		add.mst_music_id = 1; add.mst_style_id = 1; add.mst_rhythm_difficulty_id = 1;
+		add.start_combo = 1; add.end_combo = 9999; add.add_value = 10;
+
+		tables.m_MstFanGaugeLevel = new CMstFanGaugeLevel();
+		tables.m_MstFanGaugeLevel.mst_fan_gauge_level = new CMstFanGaugeLevel.CMstFanGaugeLevelData[5];
+		for( int i = 0; i < 5; i++ )
+		{
+			CMstFanGaugeLevel.CMstFanGaugeLevelData level = new CMstFanGaugeLevel.CMstFanGaugeLevelData();
+			level.mst_music_id = 1; level.mst_style_id = 1; level.mst_rhythm_difficulty_id = 1;
+			level.level = i; level.low_fan_gauge_num = i * 100; level.up_fan_gauge_num = i * 100 + 99;
+			tables.m_MstFanGaugeLevel.mst_fan_gauge_level[i] = level;
+		}
+
+		tables.m_MstCalculationParameter = new CMstCalculationParameter();
+		tables.m_MstCalculationParameter.mst_calculation_parameter = new CMstCalculationParameter.CMstCalculationParameterData[0];
+		tables.m_MstSkillDetail = new CMstSkillDetail();
+		tables.m_MstSkillDetail.mst_skill_detail = new CMstSkillDetail.CMstSkillDetailData[0];
+	}
+
+	[Fact]
+	public void TapsOnTimeEarlyLateAndNeverAreJudgedByTheChartsWindowsAndScoreAndComboFollow()
+	{
+		StandInHost.Reset();
+		SetLiveTables();
+		CMusicParameter music = MusicData();
+		music.Clear();
+		music.mst_music_id = 1;
+		music.mst_style_id = 1;
+		music.mst_rhythm_difficulty_id = 1;
+		music.score_base = 1000;
+		CUserParameter user = CMonoSingleton<CSaveDataManager>.Instance.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+		user.judgeSeType = 0;
+		user.tapTiming = 0;
+
+		CMusicPartsManager parts = new CMusicPartsManager();
+		GameObject combo = Ui<UISprite>( "Combo", "One", "Two", "Three", "Four", "ComboEff", "skill_effect" );
+		parts.GetCombo.Setup( combo );
+		parts.GetScore.Setup( Ui<UISprite>( "Score", "one", "two", "three", "four", "five", "six", "seven", "eight", "nine", "ten" ) );
+		GameObject gauge = Ui<UISprite>( "Gauge", "Gauge_Main", "Gauge_MainWhite", "Gauge_Effect", "Thumb", "Level1", "Level2", "Level3", "Level4" );
+		gauge.AddComponent<UIProgressBar>();
+		Child( gauge.transform.Find( "Thumb" ).gameObject, "Lv" ).AddComponent<UILabel>();
+		CMusicGauge.stGaugeSetupParameter gaugeParam = new CMusicGauge.stGaugeSetupParameter();
+		gaugeParam.m_RootObj = gauge;
+		gaugeParam.m_MusicId = 1; gaugeParam.m_StyleId = 1; gaugeParam.m_DiffId = 1;
+		parts.GetGauge.Setup( gaugeParam );
+		CMusicSkillButton.stSkillButtonSetupParameter skillParam = new CMusicSkillButton.stSkillButtonSetupParameter();
+		skillParam.m_mst_character_id = -1;
+		skillParam.m_RootObj = Ui<UISprite>( "Special" );
+		parts.GetSpecialSkill.Setup( skillParam );
+		skillParam.m_RootObj = Ui<UISprite>( "Friend" );
+		parts.GetFriendSkill.Setup( skillParam );
+
+		CMusicSoundManager sound = new CMusicSoundManager();
+		CMusicCalcManager calc = new CMusicCalcManager();
+		CMusicCalcManager.stSetupParameter calcParam = new CMusicCalcManager.stSetupParameter();
+		calcParam.m_PartsMgr = parts;
+		calcParam.m_SkillParam = new CMusicSkill.stSetupParameter();
+		calcParam.m_Seed = 1;
+		calcParam.m_SoundMgr = sound;
+		calcParam.m_SkillEffectMgr = new CMusicSkillEffectManager();
+		calcParam.m_noteCount = 4;
+		calc.Setup( calcParam );
+
+		// The shipped chart, read as the live reads it.
+		CMusicNoteDataAnalayze chart = new CMusicNoteDataAnalayze();
+		chart.LoadData( File.ReadAllBytes( Path.Combine( StandInHost.ResourcesPath, "Note", "note_0001.bytes" ) ) );
+		MonoBehaviour live = new GameObject( "Live" ).AddComponent<CMusicMainReboot>();
+		CNoteTap[] notes = new CNoteTap[4];
+		for( int i = 0; i < notes.Length; i++ )
+		{
+			CMusicNoteData data = new CMusicNoteData();
+			chart.SetNoteData( ref data, i );
+			notes[i] = new CNoteTap();
+			notes[i].Setup( TapNotePrefab( data.m_NoteName ), calc.GetJudge, sound, calc );
+			notes[i].SetupTapNote( 0, data, live );
+		}
+
+		// A tap is on time at the just frame plus the judge offset, as auto play presses it; the
+		// press records what CNoteTap.OnTapPress records at that sound frame.
+		int offset = calc.GetJudge.m_OffsetFrame;
+		int[] tapFrame = { notes[0].m_NoteData.m_StartJustFrame + offset, notes[1].m_NoteData.m_StartJustFrame + offset - 4, notes[2].m_NoteData.m_StartJustFrame + offset + 7 };
+		for( int i = 0; i < tapFrame.Length; i++ )
+		{
+			notes[i].m_JudgeResult = calc.GetJudge.PressJudgeFrame( tapFrame[i], notes[i] );
+			notes[i].m_JudgeFrame = tapFrame[i];
+			notes[i].m_bSe = true;
+			notes[i].m_Press = true;
+			calc.AddJudgeList( notes[i] );
+		}
+		notes[3].OnMissJudge( notes[3] );
+		calc.Update();
+
+		Assert.Equal( (int)CMusicJudge.eJUDGE.ePERFECT, notes[0].m_JudgeResult );
+		Assert.Equal( (int)CMusicJudge.eJUDGE.eGREAT, notes[1].m_JudgeResult );
+		Assert.Equal( (int)CMusicJudge.eJUDGE.eGOOD, notes[2].m_JudgeResult );
+		Assert.Equal( (int)CMusicJudge.eJUDGE.eMISS, notes[3].m_JudgeResult );
+		Assert.Equal( new int[] { 1, 1, 1, 1 }, music.m_SendParameter.judge_count[0][0] );
+
+		// score_base x judge correction x combo correction: 1000 + 800 + 500, nothing for the miss.
+		Assert.Equal( 2300f, parts.GetScore.NowScore );
+		Assert.Equal( 2300f, music.score );
+		// The miss breaks the combo of three.
+		Assert.Equal( 0, parts.GetCombo.NowCombo );
+		Assert.Equal( 3, parts.GetCombo.MaxCombo );
+		Assert.Equal( 3, music.max_combo );
+		Assert.Equal( 4, music.m_SendParameter.input_data.Count );
+		Assert.Equal( 0, music.m_SendParameter.input_data[3].judge );
+	}
+
 	// PHP 7.1+: mt_srand(1); mt_rand() gives 895547922, 2141438069; mt_rand(0,9999) on the same
 	// draws gives 5845, 6139.
 	[Fact]

@@ -60,6 +60,7 @@ public class NetworkTests : IDisposable
 		errors.m_PopupBlack = new GameObject( "PopupBlack" );
 		errors.m_CtrlMask = new GameObject( "CtrlMask" );
 		m_Server.SetCode( "PlayerService.setComment", StatusCodes.kStatusServerError );
+		CMonoSingleton<CParamManager>.Instance.m_PlayerParam.SetPlayerParam( new CAsGetNowPlayerStatusAll() );
 		CProfileNetwork network = new GameObject( "Profile" ).AddComponent<CProfileNetwork>();
 
 		network.SetComment( "Hi" );
@@ -73,6 +74,7 @@ public class NetworkTests : IDisposable
 		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
 		Assert.Equal( 2, m_Server.Calls.Count );
 		Assert.Empty( network.GetStatusCodes() );
+		Assert.Equal( "Hi", CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetPlayerParam().comment );
 	}
 
 	[Fact]

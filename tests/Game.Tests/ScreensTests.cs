@@ -11,6 +11,7 @@ public class ScreensTests : IDisposable
 {
 	private readonly GameServer.Server m_Server;
 	private readonly string m_sSaveDir;
+	private readonly string m_sSavedPersistentPath = StandInHost.PersistentDataPath;
 
 	public ScreensTests()
 	{
@@ -27,6 +28,13 @@ public class ScreensTests : IDisposable
 		maskObj.transform.parent = mask.transform;
 		maskObj.AddComponent<BoxCollider2D>();
 		CMonoSingleton<CControlMask>.Instance.m_MaskObject = mask;
+		// The prefab CHTLoadResourceManager.GetInstance loads (the save data's file access), kept out of the scene.
+		GameObject store = new GameObject( "(prefabs)" );
+		store.SetActive( false );
+		GameObject loader = new GameObject( "HTLoadResourceManager" );
+		loader.transform.SetParent( store.transform, false );
+		loader.AddComponent<CHTLoadResourceManager>();
+		StandInHost.Prefabs["HTAssets/HTLoadResourceManager"] = loader;
 	}
 
 	public void Dispose()
@@ -34,6 +42,7 @@ public class ScreensTests : IDisposable
 		StandInHost.HostMap.Clear();
 		StandInHost.Reset();
 		GoogleIAB.StandInReset();
+		StandInHost.PersistentDataPath = m_sSavedPersistentPath;
 		m_Server.Stop();
 		try { Directory.Delete( m_sSaveDir, true ); } catch( IOException ) { }
 	}
@@ -41,6 +50,7 @@ public class ScreensTests : IDisposable
 	[Fact]
 	public void PresentAcceptedThroughItsRequestLeavesTheListWithoutIt()
 	{
+		CMonoSingleton<CParamManager>.Instance.m_PlayerParam.SetPlayerParam( new CAsGetNowPlayerStatusAll() );
 		CPresentParam presents = CMonoSingleton<CParamManager>.Instance.m_PresentParam;
 		presents.AddPresentData( Present( "1" ) );
 		presents.AddPresentData( Present( "2" ) );

@@ -4,8 +4,30 @@ using System.Text;
 using UnityEngine;
 using Xunit;
 
-public class StoryTests
+public class StoryTests : System.IDisposable
 {
+	private GameServer.Server m_Server;
+
+	public StoryTests()
+	{
+		StandInHost.Reset();
+	}
+
+	public void Dispose()
+	{
+		StandInHost.HostMap.Clear();
+		StandInHost.Reset();
+		if( m_Server != null ){
+			m_Server.Stop();
+		}
+	}
+
+	private void StartServer()
+	{
+		m_Server = GameServer.Server.Start();
+		StandInHost.HostMap[ "*" ] = "127.0.0.1:" + m_Server.Port;
+	}
+
 	/// <summary>Writes scripts in the form CScriptBuffer reads: header, command records, text chunk.</summary>
 	private class ScriptWriter
 	{
@@ -156,5 +178,36 @@ public class StoryTests
 		Assert.True( engine.IsEnd() );
 		Assert.Equal( 1, engine.GetIntVar( 0 ) );
 		Assert.Equal( 0, engine.GetIntVar( 1 ) );
+	}
+
+	[Fact]
+	public void AdventureRunsTheChosenStorysScriptToItsEndAndReportsItRead()
+	{
+		StartServer();
+		CMonoSingleton<CParamManager>.Instance.m_StoryParam.m_SelectedStoryMstID = 1;
+		CAdventure.CAdventureCreateParam param = new CAdventure.CAdventureCreateParam();
+		param.m_iScriptID = 1;
+		param.m_iWordsID = 1;
+		CSceneBase.LoadSceneWithParam( param, string.Empty );
+		CAdventure adventure = new GameObject( "Adventure" ).AddComponent<CAdventure>();
+
+		Assert.True( StandInHost.RunUntil( () => CMonoSingleton<CParamManager>.Instance.m_StoryParam.m_SelectedStoryMstID == -1, 5000 ) );
+
+		Assert.True( adventure.IsScriptEnd() );
+		Assert.False( adventure.m_ScriptEngine != null && adventure.m_ScriptEngine.IsError() );
+		Assert.Contains( "StoryService.endStory", m_Server.Calls );
+	}
+
+	[Fact]
+	public void StorySceneFetchesTheStoryListAndCountsUnread()
+	{
+		StartServer();
+		CStoryMain story = new GameObject( "Story" ).AddComponent<CStoryMain>();
+
+		Assert.True( StandInHost.RunUntil( () => CMonoSingleton<CParamManager>.Instance.m_StoryParam.GetAsStoryArray().Count > 0, 5000 ) );
+
+		Assert.Contains( "InformationService.getStoryList", m_Server.Calls );
+		Assert.Equal( 1, story.GetUnreadNum( 1, 0, string.Empty, string.Empty ) );
+		Assert.Equal( 0, story.GetUnreadNum( 4, 0, string.Empty, string.Empty ) );
 	}
 }

@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Text;
+using ICSharpCode.SharpZipLib.Zip;
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The tool scenes: the compression test's round trip through CZip and SharpZipLib, and the download
+/// test fetching its files from the game server stand-in into the save folders.
+/// </summary>
+public class ToolsTests : IDisposable
+{
+	private readonly string m_Folder = Path.Combine( Path.GetTempPath(), "tools-tests-" + Guid.NewGuid().ToString( "N" ) );
+	private GameServer.Server m_Server;
+
+	public ToolsTests()
+	{
+		StandInHost.Reset();
+		StandInHost.PersistentDataPath = Path.Combine( m_Folder, "persistent" );
+		StandInHost.TemporaryCachePath = Path.Combine( m_Folder, "cache" );
+		Directory.CreateDirectory( StandInHost.PersistentDataPath );
+		Directory.CreateDirectory( StandInHost.TemporaryCachePath );
+		GameObject store = new GameObject( "(prefabs)" );
+		store.SetActive( false );
+		GameObject loader = new GameObject( "HTLoadResourceManager" );
+		loader.transform.SetParent( store.transform, false );
+		loader.AddComponent<CHTLoadResourceManager>();
+		StandInHost.Prefabs["HTAssets/HTLoadResourceManager"] = loader;
+	}
+
+	public void Dispose()
+	{
+		StandInHost.HostMap.Clear();
+		StandInHost.Reset();
+		if( m_Server != null ) m_Server.Stop();
+		try { Directory.Delete( m_Folder, true ); } catch ( IOException ) { }
+	}
+
+	private static string SampleFolder()
+	{
+		return Path.Combine( StandInHost.PersistentDataPath, "AssetBundle", "Data", "3D", "chara", "99_sample" );
+	}
+
+	[Fact]
+	public void CompressionTestZipsTheSampleFolderAndUnpacksItBack()
+	{
+		string folder = SampleFolder();
+		Directory.CreateDirectory( Path.Combine( folder, "motion" ) );
+		File.WriteAllText( Path.Combine( folder, "model.txt" ), "head body hip" );
+		File.WriteAllBytes( Path.Combine( folder, "motion", "idle.bin" ), new byte[] { 1, 2, 3, 250 } );
+		CompressionTestMain main = new GameObject( "CompressionTestMain" ).AddComponent<CompressionTestMain>();
+		StandInHost.Step();
+
+		main.OnClickButtonOne();
+		File.Delete( Path.Combine( folder, "model.txt" ) );
+		Directory.Delete( Path.Combine( folder, "motion" ), true );
+		main.OnClickButtonTwo();
+
+		Assert.True( File.Exists( Path.Combine( Path.GetDirectoryName( folder ), "compressionFiles.zip" ) ) );
+		Assert.Equal( "head body hip", File.ReadAllText( Path.Combine( folder, "model.txt" ) ) );
+		Assert.Equal( new byte[] { 1, 2, 3, 250 }, File.ReadAllBytes( Path.Combine( folder, "motion", "idle.bin" ) ) );
+	}
+
+	[Fact]
+	public void UnpackingSkipsAnEntryThatPointsOutsideTheFolder()
+	{
+		string target = Path.Combine( m_Folder, "out" );
+		MemoryStream zip = new MemoryStream();
+		using( ZipOutputStream stream = new ZipOutputStream( zip ) )
+		{
+			stream.IsStreamOwner = false;
+			foreach( string name in new string[] { "../escaped.txt", "kept.txt" } )
+			{
+				stream.PutNextEntry( new ZipEntry( name ) );
+				byte[] text = Encoding.UTF8.GetBytes( name );
+				stream.Write( text, 0, text.Length );
+			}
+		}
+
+		CZip.Decompression( zip.ToArray(), target );
+
+		Assert.True( File.Exists( Path.Combine( target, "kept.txt" ) ) );
+		Assert.False( File.Exists( Path.Combine( m_Folder, "escaped.txt" ) ) );
+	}
+
+	[Fact]
+	public void DownloadTestBringsTheServersVoiceFileIntoTheVoiceFolder()
+	{
+		m_Server = GameServer.Server.Start();
+		StandInHost.HostMap["*"] = "127.0.0.1:" + m_Server.Port;
+		string voice = Path.Combine( StandInHost.PersistentDataPath, "ExternalFile", "Sound", "External", "Voice", "standin_voice.acb" );
+		new GameObject( "DownloadTestMain" ).AddComponent<DownloadTestMain>();
+
+		Assert.True( StandInHost.RunUntil( () => File.Exists( voice ) && m_Server.Calls.Contains( "ResourceService.getFile" ), 5000 ) );
+
+		Assert.Equal( "stand-in voice file\n", File.ReadAllText( voice ) );
+		Assert.Equal( "ResourceService.getVoiceList", m_Server.Calls[m_Server.Calls.IndexOf( "ResourceService.getFile" ) - 1] );
+	}
+	[Fact]
+	public void SoundPlayerRegistersTheChosenFilesCueSheetWithCriAndShowsItPlaying()
+	{
+		GameObject manager = new GameObject( "SoundPlayerSoundManager" );
+		manager.SetActive( false );
+		GameObject cri = new GameObject( "CRIWARE" );
+		cri.transform.SetParent( manager.transform, false );
+		CriAtom atom = cri.AddComponent<CriAtom>();
+		new GameObject( "Sound" ).transform.SetParent( manager.transform, false );
+		manager.AddComponent<CSoundPlayerSoundManager>().m_SoundPrefab = new GameObject( "SoundPrefab" );
+		manager.SetActive( true );
+
+		GameObject scene = new GameObject( "SoundPlayer" );
+		scene.SetActive( false );
+		CSoundPlayerMain main = scene.AddComponent<CSoundPlayerMain>();
+		for( int i = 0; i < main.m_UIInfo.Length; i++ )
+		{
+			CSelectLabel select = new GameObject( "Select" + i ).AddComponent<CSelectLabel>();
+			GameObject entry = new GameObject( "Entry" + i );
+			entry.SetActive( false );
+			entry.AddComponent<CFileNameListOriginal>().m_SelectLabel = select;
+			main.m_UIInfo[i].m_SelectLabel = select;
+			main.m_UIInfo[i].m_CueIDLabel = new GameObject( "Cue" + i ).AddComponent<UILabel>();
+			main.m_UIInfo[i].m_CueIDLabel.text = "3";
+			main.m_UIInfo[i].m_Grid = new GameObject( "Grid" + i ).AddComponent<UIGrid>();
+			main.m_UIInfo[i].m_FileNameListOriginalObj = entry;
+		}
+		main.m_StatusObj = new GameObject[] { new GameObject( "Playing" ), new GameObject( "Stopped" ) };
+		scene.SetActive( true );
+		StandInHost.Step();
+
+		CFileNameListOriginal[] entries = main.m_UIInfo[0].m_Grid.GetComponentsInChildren<CFileNameListOriginal>( true );
+		Assert.Equal( new CSoundPlayerSoundList().m_soundList.Length + 1, entries.Length );
+		entries[2].OnClick();
+		main.OnPlay();
+
+		CriAtomCueSheet sheet = Assert.Single( atom.cueSheets );
+		Assert.Equal( "Sound/livebgm0001_44kHz", sheet.name );
+		Assert.Equal( "Sound/livebgm0001_44kHz.acb", sheet.acbFile );
+		Assert.True( main.m_StatusObj[0].activeSelf );
+		main.OnStop();
+		Assert.True( main.m_StatusObj[1].activeSelf );
+		Assert.False( main.m_StatusObj[0].activeSelf );
+	}
+}
