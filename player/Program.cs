@@ -5,7 +5,7 @@
 // the components its code takes from its own object, and every empty serialized field that holds an engine
 // or UI object (or one of the game's own scene scripts, a few levels deep) gets a blank placeholder of its
 // type, carrying the components that the code takes from it. --click sends a button's message to the
-// scene's main object at a given frame, as a tap would.
+// scene's main object and the objects under it at a given frame, as a tap would.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -17,8 +17,10 @@ static class Program
 	static readonly BindingFlags kFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 	/** How deep components added for a scene's code are themselves given what their code takes (a blank tree stays finite). */
 	const int kTakenDepth = 3;
-	/** The current scene's main object (the clicks of --click go to it). */
+	/** The current scene's main object (the clicks of --click go to it and the objects under it). */
 	static GameObject s_SceneMain;
+	/** Set once the first scene is loaded. */
+	static bool s_bStarted;
 	static readonly Dictionary<Type, Dictionary<string, List<Type>>> s_Taken = new Dictionary<Type, Dictionary<string, List<Type>>>();
 
 	static int Main(string[] args)
@@ -63,9 +65,10 @@ static class Program
 				if (click.Key == frame && s_SceneMain != null)
 				{
 					// METHOD or METHOD:BUTTON (the handler gets a button object of that name, as NGUI passes its button)
+					// goes to every script of the scene's main object and its children that has the method.
 					string[] call = click.Value.Split(':');
 					Console.WriteLine("[player] frame " + frame + ": " + click.Value + " on " + s_SceneMain.name);
-					s_SceneMain.SendMessage(call[0], call.Length > 1 ? new GameObject(call[1]) : null, SendMessageOptions.DontRequireReceiver);
+					s_SceneMain.BroadcastMessage(call[0], call.Length > 1 ? new GameObject(call[1]) : null, SendMessageOptions.DontRequireReceiver);
 				}
 			StandInHost.Step();
 			System.Threading.Thread.Sleep(1);
@@ -144,7 +147,8 @@ static class Program
 		Type main = FindGameType(className ?? name);
 		Console.WriteLine("[player] scene " + name + " -> " + (main != null ? main.Name : "(no main class)"));
 		// The managers come with Title, the first scene; a start in another scene gets them too.
-		if (name == CSceneList.m_SceneInfo[(int)CSceneList.eSCENE.eTITLE].m_sceneName || s_SceneMain == null) BuildTitleObjects();
+		if (name == CSceneList.m_SceneInfo[(int)CSceneList.eSCENE.eTITLE].m_sceneName || !s_bStarted) BuildTitleObjects();
+		s_bStarted = true;
 		if (main == null || !typeof(Component).IsAssignableFrom(main)) return;
 
 		GameObject go = new GameObject(main.Name);

@@ -643,7 +643,7 @@ public class CMusicMainReboot : CSceneBase
         m_SkillSetupParam.m_FriendSkillId = friendSkillId;
         m_SkillSetupParam.m_FriendSkillLevel = friendSkillLevel;
         m_SkillSetupParam.m_FriendSkillType = friendSkillType;
-        m_SkillSetupParam.m_bAssistFriendFlag = !param.m_bAssistFriendFlag;
+        m_SkillSetupParam.m_bAssistFriendFlag = param.m_bAssistFriendFlag;
 
         // 譜面 (マスタに譜面がある曲だけ)
         CMstMusicNote.CMstMusicNoteData noteData = CMonoSingleton<CTableManager>.Instance.m_MstMusicNote.GetNoteData(param_music.m_MusicID, param_music.m_Style, param_music.m_Difficulty);

@@ -11,11 +11,11 @@ public class CMusicPartsManager
 	/// </summary>
 	public enum eSKILL_FLAG
 	{
-		SKILLFLAG_LIMIT_TAP		= 0x01,
-		SKILLFLAG_LIMIT_FLICK	= 0x02,
-		SKILLFLAG_LIMIT_HOLD	= 0x04,
-		SKILLFLAG_LIMIT_SLIDE	= 0x08,
-		SKILLFLAG_HEAL			= (int)CCheerSkill.eSKILL_TYPE_BIT.STAMINA_UP,
+		SKILLFLAG_HEAL			= (int)CCheerSkill.eSKILL_TYPE_BIT.STAMINA_UP,	// CCheerSkill.SkillType のスタミナ回復
+		SKILLFLAG_LIMIT_TAP		= 0x20,		// 以下はノート種別の制限 (CCheerSkill のビットの後)
+		SKILLFLAG_LIMIT_FLICK	= 0x40,
+		SKILLFLAG_LIMIT_HOLD	= 0x80,
+		SKILLFLAG_LIMIT_SLIDE	= 0x100,
 	}
 
 	/// <summary>

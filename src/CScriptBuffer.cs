@@ -139,6 +139,14 @@ public class CScriptBuffer {
     }
 
     /// <summary>
+    /// 単語数 (0 before WordsAnalyze)
+    /// </summary>
+    public int GetWordsNum()
+    {
+        return m_stWordsData.m_sWordsTable != null ? m_stWordsData.m_sWordsTable.Length : 0;
+    }
+
+    /// <summary>
     /// 単語リクエスト
     /// </summary>
     public string GetWords(int a_iID)

@@ -87,8 +87,6 @@ public class CScriptEngine
 	private bool			m_bLoad;
 	private bool			m_bEnd;
 	private bool			m_bError;
-	private string[]		m_sSpeakerName = new string[0];
-	private int[]			m_iSpeakerCharaID = new int[0];
 
 	//=================================================
 	/**
@@ -153,17 +151,6 @@ public class CScriptEngine
 		m_bLoad = true;
 		m_bEnd = false;
 		m_bError = false;
-	}
-
-	//=================================================
-	/**
-	* @brief		話者テーブルの設定. msg の話者番号で引く.
-	*/
-	//=================================================
-	public void SetSpeakerList( string[] a_sName, int[] a_iCharaID )
-	{
-		m_sSpeakerName = a_sName ?? new string[0];
-		m_iSpeakerCharaID = a_iCharaID ?? new int[0];
 	}
 
 	//=================================================
@@ -332,19 +319,31 @@ public class CScriptEngine
 
 	//=================================================
 	//@ 話者.
+	//  A speaker ID is a word of the running script's words data; the speaker's character is
+	//  the one of the character master whose name is that word.
 	//=================================================
 	public string GetSpeakerName( int a_iSpeakerID )
 	{
-		if( a_iSpeakerID >= 0 && a_iSpeakerID < m_sSpeakerName.Length && m_sSpeakerName[ a_iSpeakerID ] != null ){
-			return m_sSpeakerName[ a_iSpeakerID ];
+		CScriptBuffer buff = GetNowScriptBuffer();
+		if( a_iSpeakerID >= 0 && a_iSpeakerID < buff.GetWordsNum() ){
+			return buff.GetWords( a_iSpeakerID );
 		}
 		return string.Empty;
 	}
 
+	/// <summary>-1 when the speaker is no character.</summary>
 	public int GetCharaID( int a_iSpeakerID )
 	{
-		if( a_iSpeakerID >= 0 && a_iSpeakerID < m_iSpeakerCharaID.Length ){
-			return m_iSpeakerCharaID[ a_iSpeakerID ];
+		string sName = GetSpeakerName( a_iSpeakerID );
+		CMstCharacter mst = CMonoSingleton<CTableManager>.Instance.m_MstCharacter;
+		if( sName.Length == 0 || mst == null || mst.mst_character == null ){
+			return -1;
+		}
+		for( int i = 0; i < mst.mst_character.Length; ++i ){
+			CMstCharacter.CMstCharacterData data = mst.mst_character[ i ];
+			if( sName == data.first_name || sName == data.last_name + data.first_name ){
+				return data.id;
+			}
 		}
 		return -1;
 	}

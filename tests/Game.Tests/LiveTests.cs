@@ -259,6 +259,30 @@ public class LiveTests
 		Assert.Equal( 50, result2.CharaGetExp );
 	}
 
+	[Fact]
+	public void PlayRankFollowsThePlayersPlaceAndARareDrop()
+	{
+		StandInHost.Reset();
+		CParamManager param = CMonoSingleton<CParamManager>.Instance;
+		param.m_LoginParam.PlayerID = "222";
+		CAsEndCheer end = new CAsEndCheer();
+		end.stage_ranking_data = new CAsEndCheerRankingData[] { Rank( "222", 900, 1 ), Rank( "111", 700, 0 ) };
+		CAsEndCheerDropItemData rare = new CAsEndCheerDropItemData();
+		rare.box_color = 99;
+		end.drop_item_data = new CAsEndCheerDropItemData[] { rare };
+		param.m_CheerParam.SetParam( end );
+		CResultMain result = new GameObject( "Result" ).AddComponent<CResultMain>();
+
+		Assert.Equal( 1, result.GetPlayRank() );
+		rare.box_color = 1;
+		Assert.Equal( 2, result.GetPlayRank() );
+		end.stage_ranking_data = new CAsEndCheerRankingData[] { Rank( "111", 900, 1 ), Rank( "222", 700, 0 ) };
+		Assert.InRange( result.GetPlayRank(), 3, 4 );
+		// Not on the ranking at all.
+		param.m_LoginParam.PlayerID = "999";
+		Assert.Equal( 6, result.GetPlayRank() );
+	}
+
 	private static CAsEndCheerRankingData Rank( string a_Id, int a_Score, int a_Mvp )
 	{
 		CAsEndCheerRankingData data = new CAsEndCheerRankingData();

@@ -185,10 +185,7 @@ public class StoryTests : System.IDisposable
 	{
 		StartServer();
 		CMonoSingleton<CParamManager>.Instance.m_StoryParam.m_SelectedStoryMstID = 1;
-		CAdventure.CAdventureCreateParam param = new CAdventure.CAdventureCreateParam();
-		param.m_iScriptID = 1;
-		param.m_iWordsID = 1;
-		CSceneBase.LoadSceneWithParam( param, string.Empty );
+		// Without a create parameter the adventure runs script 1 and stays when it ends.
 		CAdventure adventure = new GameObject( "Adventure" ).AddComponent<CAdventure>();
 
 		Assert.True( StandInHost.RunUntil( () => CMonoSingleton<CParamManager>.Instance.m_StoryParam.m_SelectedStoryMstID == -1, 5000 ) );
@@ -209,5 +206,101 @@ public class StoryTests : System.IDisposable
 		Assert.Contains( "InformationService.getStoryList", m_Server.Calls );
 		Assert.Equal( 1, story.GetUnreadNum( 1, 0, string.Empty, string.Empty ) );
 		Assert.Equal( 0, story.GetUnreadNum( 4, 0, string.Empty, string.Empty ) );
+	}
+
+	private static GameObject Child( GameObject a_Parent, string a_sName )
+	{
+		GameObject obj = new GameObject( a_sName );
+		obj.transform.parent = a_Parent.transform;
+		return obj;
+	}
+
+	[Fact]
+	public void MessageShowsSpeakerAndLineThenWaitsForTheKey()
+	{
+		// The text window's content as the adventure scene holds it.
+		GameObject root = new GameObject( "TextWindow" );
+		root.AddComponent<Animator>();
+		Child( root, "NowMsgNum" ).AddComponent<UILabel>();
+		Child( root, "MaxMsgNum" ).AddComponent<UILabel>();
+		GameObject icon = Child( Child( root, "Window" ), "EscapeIcon" );
+		icon.AddComponent<UISprite>();
+		icon.AddComponent<TweenScale>();
+		icon.AddComponent<TweenAlpha>();
+		GameObject grid = Child( root, "TextGrid" );
+		grid.AddComponent<UIGrid>();
+		UILabel line = Child( grid, "TextLine0" ).AddComponent<UILabel>();
+		Child( grid, "TextLine1" ).AddComponent<UILabel>();
+		UILabel speaker = Child( root, "SpeakerName" ).AddComponent<UILabel>();
+		CTextWindow window = new CTextWindow();
+		window.Create( 2, 24, 28, root );
+		window.SetSpeakerTextName( "SpeakerName" );
+		window.SetAnimTextName( "TextGrid" );
+
+		byte[] words;
+		{
+			MemoryStream w = new MemoryStream();
+			w.Write( Encoding.UTF8.GetBytes( "WRDS" ) );
+			w.Write( System.BitConverter.GetBytes( (ushort)3 ) );
+			w.Write( System.BitConverter.GetBytes( (ushort)3 ) );
+			w.Write( new byte[ 16 ] );
+			foreach( string word in new string[] { "SYS", "Rin", "Good morning" } ){
+				byte[] b = Encoding.UTF8.GetBytes( word );
+				w.Write( System.BitConverter.GetBytes( (ushort)b.Length ) );
+				w.Write( b );
+			}
+			words = w.ToArray();
+		}
+		ScriptWriter script = new ScriptWriter()
+			.Cmd( 0, 4, 0, 0, 0 )				// placeholder so that the types below line up
+			.Cmd( 0, 0 );
+		// msg takes an int16 speaker: written by hand below.
+		MemoryStream msg = new MemoryStream();
+		msg.Write( System.BitConverter.GetBytes( 10 + 3 + 2 + 4 + 4 ) );
+		msg.Write( System.BitConverter.GetBytes( (ushort)3 ) );
+		msg.Write( System.BitConverter.GetBytes( (ushort)0 ) );
+		msg.Write( System.BitConverter.GetBytes( (ushort)4 ) );
+		msg.Write( new byte[ 3 ] );
+		msg.Write( System.BitConverter.GetBytes( (short)1 ) );		// speaker: word 1
+		msg.Write( System.BitConverter.GetBytes( 2 ) );				// line: word 2
+		msg.Write( System.BitConverter.GetBytes( -1 ) );			// no voice
+		script = null;
+		MemoryStream all = new MemoryStream();
+		all.Write( Encoding.UTF8.GetBytes( "SCRP" ) );
+		all.Write( System.BitConverter.GetBytes( (short)4 ) );
+		all.Write( new byte[ 16 ] );
+		all.Write( new ScriptWriter().Cmd( 0, 23, 1 ).Bytes(), 22, 15 );	// set_text_window_visible(true)
+		all.Write( msg.ToArray() );
+		all.Write( new ScriptWriter().Cmd( 0, 7 ).Bytes(), 22, 10 );		// _msg_end
+		all.Write( new ScriptWriter().Cmd( 0, 0 ).Bytes(), 22, 10 );		// script_end
+
+		CCmdTable table = new CCmdTable();
+		table.Create();
+		CScriptEngine.stEngineCreateParam param = new CScriptEngine.stEngineCreateParam();
+		param.m_iBuffMax = 2;
+		param.m_iIntVarMax = 20;
+		param.m_iFloatVarMax = 10;
+		param.m_iStringVarMax = 10;
+		param.m_TextWindow = window;
+		param.m_CmdTable = table;
+		param.m_ScriptParam = new CScriptParam();
+		CScriptEngine engine = new CScriptEngine();
+		engine.Create( param );
+		engine.SetScriptData( all.ToArray(), words );
+
+		for( int i = 0; i < 60; ++i ){
+			engine.Update( 0.1f );
+			window.Update( 0.1f );
+		}
+
+		Assert.Equal( "Rin", speaker.text );
+		Assert.Equal( "Good morning", line.text );
+		Assert.True( window.KeyWaitFlag );
+		Assert.False( engine.IsEnd() );
+
+		window.KeyWaitFlag = false;				// the player's touch
+		engine.Update( 0.1f );
+		engine.Update( 0.1f );
+		Assert.True( engine.IsEnd() );
 	}
 }

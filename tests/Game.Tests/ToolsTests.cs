@@ -92,10 +92,11 @@ public class ToolsTests : IDisposable
 		string voice = Path.Combine( StandInHost.PersistentDataPath, "ExternalFile", "Sound", "External", "Voice", "standin_voice.acb" );
 		new GameObject( "DownloadTestMain" ).AddComponent<DownloadTestMain>();
 
-		Assert.True( StandInHost.RunUntil( () => File.Exists( voice ) && m_Server.Calls.Contains( "ResourceService.getFile" ), 5000 ) );
+		Assert.True( StandInHost.RunUntil( () => File.Exists( voice ) && new FileInfo( voice ).Length == 20, 5000 ) );
 
 		Assert.Equal( "stand-in voice file\n", File.ReadAllText( voice ) );
-		Assert.Equal( "ResourceService.getVoiceList", m_Server.Calls[m_Server.Calls.IndexOf( "ResourceService.getFile" ) - 1] );
+		Assert.Equal( new[] { "SystemService.getServerStatus", "AccountService.existingUserLogin", "ResourceService.getResourceList", "ResourceService.getVoiceList" },
+			m_Server.Calls.FindAll( c => c != "ResourceService.getFile" ).ToArray() );
 	}
 	[Fact]
 	public void SoundPlayerRegistersTheChosenFilesCueSheetWithCriAndShowsItPlaying()
