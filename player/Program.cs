@@ -251,7 +251,12 @@ static class Program
 				object value = f.GetValue(c);
 				if (ft.IsArray && (IsPlaceholderType(ft.GetElementType()) || IsSceneComponent(ft.GetElementType())))
 				{
-					if (value == null) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					// An array the code sized keeps its size, its empty engine or UI entries get blanks.
+					Array items = (Array)value;
+					if (items == null) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (IsPlaceholderType(ft.GetElementType()))
+						for (int i = 0; i < items.Length; i++)
+							if (items.GetValue(i) == null || !(UnityEngine.Object)items.GetValue(i)) items.SetValue(Blank(owner, f.Name + i, ft.GetElementType()), i);
 					continue;
 				}
 				bool scenePart = IsSceneComponent(ft) && depth < kTakenDepth;

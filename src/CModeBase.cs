@@ -189,6 +189,10 @@ public class CModeBase
 			// one count.
 			this.m_NoteList[i].Update(a_NowFrame, ref this.m_MarkerChangeCount);
 		}
+		if (a_bAutoPlay)
+		{
+			this.AutoPlay(a_NowFrame, a_OffsetFrame);
+		}
 	}
 	
 	/// <summary>

@@ -548,6 +548,8 @@ public class CMusicMainReboot : CSceneBase
             m_bRecovery = param.m_isRecovery;
             m_bNetwork = param.m_isNetwork;
             m_bSetting = param.m_isSettingCheck;
+            // 設定確認のライブはオートプレイ (判定SEの確認用)
+            m_bAutoPlay = m_bSetting;
         }
         CMonoSingleton<CSoundManager>.Instance.Stop(CSoundManager.eSoundType.eST_BGM, 0);
         CMonoSingleton<CSoundManager>.Instance.Stop(CSoundManager.eSoundType.eST_BGM, 1);

@@ -45,6 +45,8 @@ public class StoryTests : System.IDisposable
 			MemoryStream data = new MemoryStream();
 			foreach( object arg in a_Args ){
 				if( arg is int i ){ data.Write( System.BitConverter.GetBytes( i ) ); }
+				else if( arg is short h ){ data.Write( System.BitConverter.GetBytes( h ) ); }
+				else if( arg is bool b ){ data.WriteByte( b ? (byte)1 : (byte)0 ); }
 				else if( arg is float f ){ data.Write( System.BitConverter.GetBytes( f ) ); }
 				else{
 					byte[] str = Encoding.UTF8.GetBytes( (string)arg );
@@ -76,7 +78,7 @@ public class StoryTests : System.IDisposable
 		}
 	}
 
-	private static CScriptEngine Engine()
+	private static CScriptEngine Engine( CScriptWindow a_TextWindow = null )
 	{
 		CCmdTable table = new CCmdTable();
 		table.Create();
@@ -85,6 +87,7 @@ public class StoryTests : System.IDisposable
 		param.m_iIntVarMax = 20;
 		param.m_iFloatVarMax = 10;
 		param.m_iStringVarMax = 10;
+		param.m_TextWindow = a_TextWindow;
 		param.m_CmdTable = table;
 		param.m_ScriptParam = new CScriptParam();
 		CScriptEngine engine = new CScriptEngine();
@@ -232,6 +235,8 @@ public class StoryTests : System.IDisposable
 		UILabel line = Child( grid, "TextLine0" ).AddComponent<UILabel>();
 		Child( grid, "TextLine1" ).AddComponent<UILabel>();
 		UILabel speaker = Child( root, "SpeakerName" ).AddComponent<UILabel>();
+		CMonoSingleton<CActorManager>.Instance.name = "ActorManager";	// made and started, as the game's managers are
+		StandInHost.Step();
 		CTextWindow window = new CTextWindow();
 		window.Create( 2, 24, 28, root );
 		window.SetSpeakerTextName( "SpeakerName" );
@@ -252,41 +257,13 @@ public class StoryTests : System.IDisposable
 			words = w.ToArray();
 		}
 		ScriptWriter script = new ScriptWriter()
-			.Cmd( 0, 4, 0, 0, 0 )				// placeholder so that the types below line up
-			.Cmd( 0, 0 );
-		// msg takes an int16 speaker: written by hand below.
-		MemoryStream msg = new MemoryStream();
-		msg.Write( System.BitConverter.GetBytes( 10 + 3 + 2 + 4 + 4 ) );
-		msg.Write( System.BitConverter.GetBytes( (ushort)3 ) );
-		msg.Write( System.BitConverter.GetBytes( (ushort)0 ) );
-		msg.Write( System.BitConverter.GetBytes( (ushort)4 ) );
-		msg.Write( new byte[ 3 ] );
-		msg.Write( System.BitConverter.GetBytes( (short)1 ) );		// speaker: word 1
-		msg.Write( System.BitConverter.GetBytes( 2 ) );				// line: word 2
-		msg.Write( System.BitConverter.GetBytes( -1 ) );			// no voice
-		script = null;
-		MemoryStream all = new MemoryStream();
-		all.Write( Encoding.UTF8.GetBytes( "SCRP" ) );
-		all.Write( System.BitConverter.GetBytes( (short)4 ) );
-		all.Write( new byte[ 16 ] );
-		all.Write( new ScriptWriter().Cmd( 0, 23, 1 ).Bytes(), 22, 15 );	// set_text_window_visible(true)
-		all.Write( msg.ToArray() );
-		all.Write( new ScriptWriter().Cmd( 0, 7 ).Bytes(), 22, 10 );		// _msg_end
-		all.Write( new ScriptWriter().Cmd( 0, 0 ).Bytes(), 22, 10 );		// script_end
+			.Cmd( 0, 23, true )				// set_text_window_visible(true)
+			.Cmd( 0, 4, (short)1, 2, -1 )	// msg(speaker word 1, line word 2, no voice)
+			.Cmd( 0, 7 )					// _msg_end
+			.Cmd( 0, 0 );					// script_end
 
-		CCmdTable table = new CCmdTable();
-		table.Create();
-		CScriptEngine.stEngineCreateParam param = new CScriptEngine.stEngineCreateParam();
-		param.m_iBuffMax = 2;
-		param.m_iIntVarMax = 20;
-		param.m_iFloatVarMax = 10;
-		param.m_iStringVarMax = 10;
-		param.m_TextWindow = window;
-		param.m_CmdTable = table;
-		param.m_ScriptParam = new CScriptParam();
-		CScriptEngine engine = new CScriptEngine();
-		engine.Create( param );
-		engine.SetScriptData( all.ToArray(), words );
+		CScriptEngine engine = Engine( window );
+		engine.SetScriptData( script.Bytes(), words );
 
 		for( int i = 0; i < 60; ++i ){
 			engine.Update( 0.1f );
