@@ -87,9 +87,8 @@ public class CSceneNetworkBase : MonoBehaviour
 								break;
 							}
 						}
-						// Codes in the exclusion list are not sent for retry and their status is
-						// not recorded, but their message still goes into m_Message, so m_Status
-						// and m_Message can differ in length.
+						// Codes in the exclusion list are not sent for retry, but their status and
+						// message are still recorded for the caller to handle.
 						if( !bExclusion )
 						{
 							m_Status.Add( Request.GetStatusCode() );
@@ -100,6 +99,7 @@ public class CSceneNetworkBase : MonoBehaviour
 						}
 						else
 						{
+							m_Status.Add( Request.GetStatusCode() );
 							m_Message.Add( Request.GetErrorMessage() );
 						}
 					}
