@@ -4,8 +4,11 @@
 // game's log. When the game loads a scene, the scene's main class (as CSceneList names it) is built with
 // the components its code takes from its own object, and every empty serialized field that holds an engine
 // or UI object (or one of the game's own scene scripts, a few levels deep) gets a blank placeholder of its
-// type, carrying the components that the code takes from it. --click sends a button's message to the
-// scene's main object and the objects under it at a given frame, as a tap would.
+// type, carrying the components that the code takes from it; a field typed as the scene's main class points at
+// it, and arrays and lists are empty, as the engine's serialization gives for missing content. --click taps a
+// button at a given frame: the button object's OnClick runs its UIButton's onClick, which points at the scene
+// script that has the handler, as NGUI does for a user's tap. --type gives the text a user types on the on-screen
+// keyboard.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,26 +31,36 @@ static class Program
 		string scene = "Title";
 		int frames = 1200;
 		List<KeyValuePair<int, string>> clicks = new List<KeyValuePair<int, string>>();
+		string root = Path.Combine(Path.GetTempPath(), "game-player");
+		StandInHost.PersistentDataPath = Path.Combine(root, "persistent");
+		bool fresh = !Directory.Exists(StandInHost.PersistentDataPath) || Directory.GetFileSystemEntries(StandInHost.PersistentDataPath).Length == 0;
 		for (int i = 0; i < args.Length; i++)
 		{
 			string[] click = (args[i] == "--click" && i + 1 < args.Length) ? args[i + 1].Split('@') : null;
 			int at;
 			if (args[i] == "--scene" && i + 1 < args.Length) scene = args[++i];
 			else if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
+			else if (args[i] == "--type" && i + 1 < args.Length) StandInHost.Typing.Enqueue(args[++i]);
 			else if (click != null && click.Length == 2 && int.TryParse(click[1], out at)) { clicks.Add(new KeyValuePair<int, string>(at, click[0])); i++; }
-			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N] [--click METHOD[:BUTTON]@FRAME ...]"); return 2; }
+			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N] [--click METHOD[:BUTTON]@FRAME ...] [--type TEXT ...]"); return 2; }
 		}
 		// The title screen waits for taps on its screen button (the first starts the logo, the second goes on) and, on a
-		// first start, for the terms window's "Yes".
-		if (clicks.Count == 0 && scene == "Title")
+		// first start, for the terms window's "Yes", then for a player name: a tap on the name field opens the keyboard,
+		// the name is typed, the panel's OK button closes it. Each popup shown is answered Yes/OK (answer).
+		bool answer = clicks.Count == 0 && scene == "Title";
+		if (answer)
 		{
 			clicks.Add(new KeyValuePair<int, string>(300, "OnScreenClick"));
 			clicks.Add(new KeyValuePair<int, string>(420, "OnScreenClick"));
 			clicks.Add(new KeyValuePair<int, string>(540, "OnTermsButton:Yes"));
+			if (fresh)
+			{
+				clicks.Add(new KeyValuePair<int, string>(660, "OnNameInputClick"));
+				clicks.Add(new KeyValuePair<int, string>(720, "OnInputWinButtonClick"));
+				if (StandInHost.Typing.Count == 0) StandInHost.Typing.Enqueue("Player");
+			}
 		}
 
-		string root = Path.Combine(Path.GetTempPath(), "game-player");
-		StandInHost.PersistentDataPath = Path.Combine(root, "persistent");
 		StandInHost.TemporaryCachePath = Path.Combine(root, "cache");
 		Directory.CreateDirectory(StandInHost.PersistentDataPath);
 		Directory.CreateDirectory(StandInHost.TemporaryCachePath);
@@ -64,12 +77,26 @@ static class Program
 			foreach (KeyValuePair<int, string> click in clicks)
 				if (click.Key == frame && s_SceneMain != null)
 				{
-					// METHOD or METHOD:BUTTON (the handler gets a button object of that name, as NGUI passes its button)
-					// goes to every script of the scene's main object and its children that has the method.
+					// METHOD or METHOD:BUTTON: the button (named BUTTON, else METHOD) of the first active script of the scene
+					// that has the method; the button is passed to a handler that takes one.
 					string[] call = click.Value.Split(':');
-					Console.WriteLine("[player] frame " + frame + ": " + click.Value + " on " + s_SceneMain.name);
-					s_SceneMain.BroadcastMessage(call[0], call.Length > 1 ? new GameObject(call[1]) : null, SendMessageOptions.DontRequireReceiver);
+					MonoBehaviour handler = Array.Find(s_SceneMain.GetComponentsInChildren<MonoBehaviour>(), mb => FindMethod(mb.GetType(), call[0]));
+					Console.WriteLine("[player] frame " + frame + ": " + click.Value + " on " + (handler != null ? handler.GetType().Name : "(nothing)"));
+					if (handler == null) continue;
+					Transform button = handler.transform.Find(call[call.Length - 1]);
+					Tap(handler, call[0], button != null ? button.gameObject : Child(handler.gameObject, call[call.Length - 1]));
 				}
+			// A popup shown (its "in" animation over, no button pushed yet) gets its Yes or OK button tapped; the scene
+			// names these buttons YesButton and OKButton, which CPopup.ButtonClick tells apart.
+			if (answer)
+				foreach (CPopup popup in UnityEngine.Object.FindObjectsOfType<CPopup>())
+					if (popup.m_bVisible && popup.GetPushButton() == CPopup.ePOPUP_BUTTON_RET.BUTTON_RET_NONE && popup.IsPlayingAnimation())
+					{
+						GameObject button = popup.m_YesButton.activeSelf ? popup.m_YesButton : popup.m_OKButton;
+						button.name = button == popup.m_YesButton ? "YesButton" : "OKButton";
+						Console.WriteLine("[player] frame " + frame + ": " + button.name + " of " + popup.name);
+						Tap(popup, "ButtonClick", button);
+					}
 			StandInHost.Step();
 			System.Threading.Thread.Sleep(1);
 		}
@@ -111,7 +138,7 @@ static class Program
 		GameObject mask = Child(dontDestroy, "ControlMask");
 		Child(mask, "MaskObj").AddComponent<BoxCollider2D>();
 		mask.AddComponent<CControlMask>().m_MaskObject = mask;
-		foreach (Type type in new Type[] { typeof(CTableManager), typeof(CNetworkManager), typeof(CNetworkErrorManager), typeof(CDownloadManagerMonitor), typeof(CNoticeWindowManager), typeof(CTipsManager) })
+		foreach (Type type in new Type[] { typeof(CTableManager), typeof(CNetworkManager), typeof(CNetworkErrorManager), typeof(CDownloadManagerMonitor), typeof(CNoticeWindowManager), typeof(CTipsManager), typeof(CActorManager) })
 		{
 			GameObject go = Child(dontDestroy, type.Name);
 			FillPlaceholders(go, go.AddComponent(type));
@@ -134,7 +161,8 @@ static class Program
 			}
 			manager.SetActive(true);
 		}
-		new GameObject("BaseInitializer").AddComponent<BaseInitializer>();
+		// The DontDestroyManager (ControlMask and the other managers) is there before the scene's scripts wake.
+		new GameObject("BaseInitializer").AddComponent<BaseInitializer>().CreateDontDestroyManager();
 	}
 
 	// ---- scenes ----
@@ -156,6 +184,16 @@ static class Program
 		go.SetActive(false);
 		Component scene = go.AddComponent(main);
 		FillPlaceholders(go, scene);
+		// The common UI (status bar, menu, back button) that the scene's scripts use is part of the scene, filled as its main class.
+		foreach (Type common in new Type[] { typeof(CCommonStatus), typeof(CCommonMenu), typeof(CBackButtonView) })
+			if (Array.Exists(go.GetComponentsInChildren<MonoBehaviour>(true), mb => TakenComponents(mb.GetType()).ContainsKey("Instance:" + common.FullName))
+				&& go.GetComponentInChildren(common, true) == null && UnityEngine.Object.FindObjectOfType(common) == null)
+			{
+				GameObject ui = new GameObject(common.Name);
+				ui.SetActive(false);
+				FillPlaceholders(ui, ui.AddComponent(common));
+				ui.SetActive(true);
+			}
 		go.SetActive(true);
 	}
 
@@ -166,7 +204,8 @@ static class Program
 	}
 
 	/** The component types that a class's code takes with GetComponent<T>() from its own object (key ""), and from the
-	 *  object held in each of its fields (key: the field's name), read from the calls in its compiled code. */
+	 *  object held in each of its fields (key: the field's name), read from the calls in its compiled code; and each
+	 *  T whose CMonoSingleton<T> it calls (key: T's full name). */
 	static Dictionary<string, List<Type>> TakenComponents(Type main)
 	{
 		Dictionary<string, List<Type>> found;
@@ -187,10 +226,11 @@ static class Program
 				for (int i = 1; i + 4 < il.Length; i++)
 				{
 					if (il[i] != 0x28 && il[i] != 0x6F) continue;
-					string holder = Receiver(il, i, m.Module);
-					if (holder == null) continue;
 					MethodInfo callee = Resolve(m.Module, il, i + 1) as MethodInfo;
-					if (callee == null || callee.Name != "GetComponent" || !callee.IsGenericMethod) continue;
+					Type single = callee == null ? null : callee.DeclaringType;
+					if (single != null && single.IsConstructedGenericType && single.GetGenericTypeDefinition() == typeof(CMonoSingleton<>)) found["Instance:" + single.GetGenericArguments()[0].FullName] = null;
+					string holder = Receiver(il, i, m.Module);
+					if (holder == null || callee == null || callee.Name != "GetComponent" || !callee.IsGenericMethod) continue;
 					Type want = callee.GetGenericArguments()[0];
 					if (!typeof(Component).IsAssignableFrom(want) || want.IsAbstract) continue;
 					List<Type> list;
@@ -221,6 +261,7 @@ static class Program
 
 	static MethodBase Resolve(Module module, byte[] il, int at)
 	{
+		if (il[at + 3] != 0x06 && il[at + 3] != 0x0A && il[at + 3] != 0x2B) return null;	// not a method's token
 		try { return module.ResolveMethod(BitConverter.ToInt32(il, at)); } catch (Exception) { return null; }
 	}
 
@@ -234,13 +275,13 @@ static class Program
 	/** Adds to c's object the components that c's code takes from it, and gives every empty serialized field of c
 	 *  that holds an engine or UI object, or a game script (up to kTakenDepth), a blank object of its type (under
 	 *  owner), with the components that c's code takes from that field's object. */
-	static void FillPlaceholders(GameObject owner, Component c, int depth = 0)
+	static void FillPlaceholders(GameObject owner, object c, int depth = 0)
 	{
-		Dictionary<string, List<Type>> taken = depth < kTakenDepth ? TakenComponents(c.GetType()) : new Dictionary<string, List<Type>>();
+		Dictionary<string, List<Type>> taken = depth < kTakenDepth && c is Component ? TakenComponents(c.GetType()) : new Dictionary<string, List<Type>>();
 		List<Type> own;
 		if (taken.TryGetValue("", out own))
 			foreach (Type t in own)
-				if (c.gameObject.GetComponent(t) == null) FillPlaceholders(owner, c.gameObject.AddComponent(t), depth + 1);
+				if (((Component)c).gameObject.GetComponent(t) == null) FillPlaceholders(owner, ((Component)c).gameObject.AddComponent(t), depth + 1);
 		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
 		{
 			foreach (FieldInfo f in t.GetFields(kFields))
@@ -249,19 +290,35 @@ static class Program
 				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 				Type ft = f.FieldType;
 				object value = f.GetValue(c);
-				if (ft.IsArray && (IsPlaceholderType(ft.GetElementType()) || IsSceneComponent(ft.GetElementType())))
+				if (value == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsSerialized(ft.GetGenericArguments()[0])) f.SetValue(c, Activator.CreateInstance(ft));
+				if (ft.IsArray && ft.GetArrayRank() == 1 && IsSerialized(ft.GetElementType()))
 				{
-					// An array the code sized keeps its size, its empty engine or UI entries get blanks.
+					// An array the code sized keeps its size, its empty engine or UI entries get blanks, and so do the fields
+					// of its entries that are the game's serializable structs or classes; a missing array is empty.
+					Type et = ft.GetElementType();
 					Array items = (Array)value;
-					if (items == null) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
-					else if (IsPlaceholderType(ft.GetElementType()))
+					if (items == null) f.SetValue(c, Array.CreateInstance(et, 0));
+					else if (IsPlaceholderType(et))
+					{
 						for (int i = 0; i < items.Length; i++)
-							if (items.GetValue(i) == null || !(UnityEngine.Object)items.GetValue(i)) items.SetValue(Blank(owner, f.Name + i, ft.GetElementType()), i);
+							if (items.GetValue(i) == null || !(UnityEngine.Object)items.GetValue(i)) items.SetValue(Blank(owner, f.Name + i, et), i);
+					}
+					else if (et.Assembly == typeof(CSceneList).Assembly && et.IsDefined(typeof(SerializableAttribute), false) && !et.IsEnum
+						&& (et.IsValueType || et.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null))
+						for (int i = 0; i < items.Length; i++)
+						{
+							object entry = items.GetValue(i) ?? Activator.CreateInstance(et, true);
+							FillPlaceholders(owner, entry, depth + 1);
+							items.SetValue(entry, i);
+						}
 					continue;
 				}
 				bool scenePart = IsSceneComponent(ft) && depth < kTakenDepth;
 				if (!IsPlaceholderType(ft) && !scenePart) continue;
 				if (value is UnityEngine.Object && (UnityEngine.Object)value != null) continue;
+				// A back-reference to the scene's main class is that object, as in the scene's file.
+				Component main = scenePart && s_SceneMain != null ? s_SceneMain.GetComponent(ft) : null;
+				if (main != null) { f.SetValue(c, main); continue; }
 				object blank = Blank(owner, f.Name, ft);
 				if (blank == null) continue;
 				f.SetValue(c, blank);
@@ -273,6 +330,12 @@ static class Program
 						if (holder.GetComponent(w) == null) FillPlaceholders(holder, holder.AddComponent(w), depth + 1);
 			}
 		}
+	}
+
+	/** A type whose values the engine serializes (in an array or list field). */
+	static bool IsSerialized(Type t)
+	{
+		return t.IsValueType || t == typeof(string) || typeof(UnityEngine.Object).IsAssignableFrom(t) || t.IsDefined(typeof(SerializableAttribute), false);
 	}
 
 	static bool IsPlaceholderType(Type t)
@@ -300,6 +363,30 @@ static class Program
 		UnityEngine.Object blank = (UnityEngine.Object)Activator.CreateInstance(type);
 		blank.name = name;
 		return blank;
+	}
+
+	// ---- taps ----
+
+	/** A user's tap on a button, as NGUI gives it: the button object gets OnClick and its UIButton runs its onClick list,
+	 *  which (as the scene's file would have it) calls the handler's method, with the button when the method takes one. */
+	static void Tap(MonoBehaviour handler, string method, GameObject button)
+	{
+		UIButton ui = button.GetComponent<UIButton>() ?? button.AddComponent<UIButton>();
+		if (ui.onClick.Count == 0)
+		{
+			EventDelegate call = new EventDelegate();
+			call.Set(handler, method);
+			if (call.parameters != null) call.parameters[0].obj = button;
+			ui.onClick.Add(call);
+		}
+		button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+	}
+
+	static bool FindMethod(Type type, string name)
+	{
+		for (Type t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
+			if (Array.Exists(t.GetMethods(kFields), m => m.Name == name)) return true;
+		return false;
 	}
 
 	// ---- helpers ----

@@ -9,7 +9,7 @@ public class CResourceBank
 	public enum JSON
 	{
 		MST_GACHA_WAIT_MSG		= 3,	//ガチャ待機メッセージ
-		MST_GACHA_WAITRESOURCE	= 4,	//ガチャ待機演出リソース
+		MST_GACHA_WAITRESOURCE	= 2,	//ガチャ待機演出リソース
 		MST_GACHA_RESOURCE		= 5,	//ガチャ演出リソース
 	}
 }

@@ -91,16 +91,16 @@ public class CResourceManager : CMonoSingleton<CResourceManager>
 		CATEGORY_ID_RESOURCE	= eCATEGORY.eCATEGORY_TABLE_DATA,
 	}
 
-	/// <summary>設定リソースのデータID</summary>
+	/// <summary>設定リソースのデータID (1 はキャラリソース、4 はホームのアクションリスト)</summary>
 	public enum CONTENT_ID
 	{
-		CONTENT_ID_PRESENT_SETTING	= 1,
+		CONTENT_ID_PRESENT_SETTING	= 58,
 	}
 
-	/// <summary>その他のJSONのデータID</summary>
+	/// <summary>その他のJSONのデータID (CStageSelectCharacter が同じリストを 4 で読む)</summary>
 	public enum REFERENCE_TABLE_OTHER_JSON_INDEX
 	{
-		ROTJI_ACTION_LIST		= 1,
+		ROTJI_ACTION_LIST		= 4,
 	}
 
 	// ==================================================
@@ -1110,7 +1110,8 @@ public class CResourceManager : CMonoSingleton<CResourceManager>
 	{
 		string filePath = GetFilePathFileList(a_CategoryID);
 		filePath = ReplaceAssetBundlePath(filePath);
-		if(!CHTLoadResourceManager.GetInstance().FileExists(filePath,"CResourceManager::IsFileExists()"))
+		// A list shipped in Resources (no bundle name in the init list) is checked by loading it below.
+		if(IsAssetBundleDataFileList(a_CategoryID) && !CHTLoadResourceManager.GetInstance().FileExists(filePath,"CResourceManager::IsFileExists()"))
 		{
 			// The category file list must be present before its data entry can be checked.
 			Debug.Log("[isFileExists] CategoryList null::"+filePath);
@@ -1123,7 +1124,13 @@ public class CResourceManager : CMonoSingleton<CResourceManager>
 		}
 		string assetPath = GetFilePath(a_CategoryID,a_DataID);
 		Debug.Log("[isFileExists] Original FilePath::"+assetPath);
-		assetPath = ReplaceAssetBundlePath(assetPath);
+		// Bundles and tables are files under the persistent folder, looked for where AssetLoadAsync
+		// reads them; other data is in Resources.
+		if(!IsAssetBundleData(a_CategoryID,a_DataID) && a_CategoryID != (int)EF_CATEGORY_LIST.ID_PLACE_DATA)
+		{
+			return CHTLoadResourceManager.GetInstance().ResourcesLoad(assetPath,"CResourceManager::IsFileExists()") != null;
+		}
+		assetPath = IsAssetBundleData(a_CategoryID,a_DataID) ? ReplaceAssetBundlePath(assetPath) : ReplaceTableDataPath(assetPath);
 		if(!CHTLoadResourceManager.GetInstance().FileExists(assetPath,"CResourceManager::IsFileExists()"))
 		{
 			Debug.Log("[isFileExists] File not found::"+assetPath);

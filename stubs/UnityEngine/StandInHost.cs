@@ -44,6 +44,9 @@ namespace UnityEngine
 			return cond();
 		}
 
+		/** What a user types on the on-screen keyboard: each TouchScreenKeyboard opened takes the next text. */
+		public static Queue<string> Typing = new Queue<string>();
+
 		/** Set once the game called Application.Quit (after OnApplicationQuit went out). */
 		public static bool QuitRequested;
 
@@ -59,6 +62,7 @@ namespace UnityEngine
 		{
 			StandInWorld.Reset();
 			Prefabs.Clear();
+			Typing.Clear();
 			QuitRequested = false;
 		}
 
