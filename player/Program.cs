@@ -92,7 +92,8 @@ static class Program
 				foreach (CPopup popup in UnityEngine.Object.FindObjectsOfType<CPopup>())
 					if (popup.m_bVisible && popup.GetPushButton() == CPopup.ePOPUP_BUTTON_RET.BUTTON_RET_NONE && popup.IsPlayingAnimation())
 					{
-						GameObject button = popup.m_YesButton.activeSelf ? popup.m_YesButton : popup.m_OKButton;
+						GameObject button = popup.m_YesButton != null && popup.m_YesButton.activeSelf ? popup.m_YesButton : popup.m_OKButton;
+						if (button == null) continue;
 						button.name = button == popup.m_YesButton ? "YesButton" : "OKButton";
 						Console.WriteLine("[player] frame " + frame + ": " + button.name + " of " + popup.name);
 						Tap(popup, "ButtonClick", button);
@@ -205,7 +206,7 @@ static class Program
 
 	/** The component types that a class's code takes with GetComponent<T>() from its own object (key ""), and from the
 	 *  object held in each of its fields (key: the field's name), read from the calls in its compiled code; and each
-	 *  T whose CMonoSingleton<T> it calls (key: T's full name). */
+	 *  T whose CMonoSingleton<T> it calls (key: "Instance:" and T's full name). */
 	static Dictionary<string, List<Type>> TakenComponents(Type main)
 	{
 		Dictionary<string, List<Type>> found;

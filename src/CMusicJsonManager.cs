@@ -24,6 +24,9 @@ public class CMusicJsonManager
 		CTableManager.eTABLE_TYPE.eMST_COMBO_CORRECTION,
 		CTableManager.eTABLE_TYPE.eMST_JUDGE_CORRECTION,
 		CTableManager.eTABLE_TYPE.eMST_CALCULATION_PARAMETER,
+		CTableManager.eTABLE_TYPE.eSETTING_JUDGE_SE,		// CMusicJudge (判定SE)
+		CTableManager.eTABLE_TYPE.eVOICE_RESOURCE,			// CMusicSkillButtonEffect (スキルボイス)
+		CTableManager.eTABLE_TYPE.eGO_VOICE_RESOURCE,		// CMusicSkillButton / CMusicScoreCalc (カットインボイス)
 	};
 
 	private bool m_bLoadEnd = false;

@@ -145,6 +145,33 @@ public class CoreTests : IDisposable
 		Assert.Equal( 300, tables.m_MstConfig.mst_config.STAMINA_HEAL_INTERVAL.int_value );
 	}
 
+	[Fact]
+	public void MasterTableMissingOnDiskIsDownloadedFromTheServerAndReadByKey()
+	{
+		// As in AfterTitle: the resource list is fetched and saved, then a table that is not on disk is
+		// fetched from the server stand-in by the resource manager before the table manager reads it.
+		GameServer.Server server = GameServer.Server.Start();
+		StandInHost.HostMap["*"] = "127.0.0.1:" + server.Port;
+		try
+		{
+			CTableManager tables = MakeTableManager();
+			CDownloadManager download = CMonoSingleton<CDownloadManager>.Instance;
+			download.DownloadResourceListAndSave( CDownloadManager.eDownload_Mode.eDM_NORMAL );
+			Assert.True( StandInHost.RunUntil( download.IsEnd, 3000 ) );
+
+			tables.LoadRequest( CTableManager.eTABLE_TYPE.eMST_CHARACTER );
+
+			Assert.True( StandInHost.RunUntil( () => !tables.isLoad(), 3000 ) );
+			Assert.Equal( "ひかり", tables.m_MstCharacter.GetMstCharacter( 1 ).first_name );
+			Assert.True( File.Exists( Path.Combine( StandInHost.PersistentDataPath, "ExternalFile", "Data", "Table", "mst_character.enc" ) ) );
+		}
+		finally
+		{
+			StandInHost.HostMap.Clear();
+			server.Stop();
+		}
+	}
+
 	/// <summary>The resource manager with the game's init list, and a started table manager.</summary>
 	private static CTableManager MakeTableManager()
 	{

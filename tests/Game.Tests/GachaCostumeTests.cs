@@ -48,7 +48,7 @@ public class GachaCostumeTests : IDisposable
 		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
 		Assert.Equal( new[] { "GachaService.gacharu" }, m_Server.Calls.ToArray() );
 		Assert.Empty( network.GetStatusCodes() );
-		Assert.Equal( "Sample", Assert.Single( gacha.m_EjectListArray ).name );
+		Assert.Equal( "ワンピース", Assert.Single( gacha.m_EjectListArray ).name );
 		// the drawn wear is what the production shows
 		Assert.Equal( 1, Assert.Single( gacha.m_EjectWearListArray ).mst_wear_id );
 		Assert.Equal( 1, gacha.m_GachaItem.stone_num );

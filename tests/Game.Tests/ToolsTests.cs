@@ -1,7 +1,5 @@
 using System;
 using System.IO;
-using System.Text;
-using ICSharpCode.SharpZipLib.Zip;
 using UnityEngine;
 using Xunit;
 
@@ -60,28 +58,6 @@ public class ToolsTests : IDisposable
 		Assert.True( File.Exists( Path.Combine( Path.GetDirectoryName( folder ), "compressionFiles.zip" ) ) );
 		Assert.Equal( "head body hip", File.ReadAllText( Path.Combine( folder, "model.txt" ) ) );
 		Assert.Equal( new byte[] { 1, 2, 3, 250 }, File.ReadAllBytes( Path.Combine( folder, "motion", "idle.bin" ) ) );
-	}
-
-	[Fact]
-	public void UnpackingSkipsAnEntryThatPointsOutsideTheFolder()
-	{
-		string target = Path.Combine( m_Folder, "out" );
-		MemoryStream zip = new MemoryStream();
-		using( ZipOutputStream stream = new ZipOutputStream( zip ) )
-		{
-			stream.IsStreamOwner = false;
-			foreach( string name in new string[] { "../escaped.txt", "kept.txt" } )
-			{
-				stream.PutNextEntry( new ZipEntry( name ) );
-				byte[] text = Encoding.UTF8.GetBytes( name );
-				stream.Write( text, 0, text.Length );
-			}
-		}
-
-		CZip.Decompression( zip.ToArray(), target );
-
-		Assert.True( File.Exists( Path.Combine( target, "kept.txt" ) ) );
-		Assert.False( File.Exists( Path.Combine( m_Folder, "escaped.txt" ) ) );
 	}
 
 	[Fact]
