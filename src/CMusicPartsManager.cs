@@ -83,6 +83,7 @@ public class CMusicPartsManager
 	private CMusicSkipButton m_SkipButton = new CMusicSkipButton();
 
 	private stLoadParameter m_LoadParam;
+	private stSetupParam m_SetupParam;
 
 	public CMusicCombo GetCombo { get { return m_Combo; } }
 	public CMusicGauge GetGauge { get { return m_Gauge; } }
@@ -132,6 +133,7 @@ public class CMusicPartsManager
 	/// </summary>
 	public void Setup( stSetupParam a_param )
 	{
+		m_SetupParam = a_param;
 		CCheerParam cheerParam = CMonoSingleton<CParamManager>.Instance.m_CheerParam;
 
 		m_Combo.Setup( a_param.m_ComboRoot );
@@ -260,14 +262,16 @@ public class CMusicPartsManager
 	}
 
 	/// <summary>
-	/// 全パーツの表示切替 (設定確認のライブでは消す)
+	/// 全パーツの表示切替 (設定確認のライブでは消す)。タイムライン・ゲージ類は ng を持たないので Setup で受けたルートを切り替える
 	/// </summary>
 	public void SetActive( bool a_bActive )
 	{
-		CMusicPartsBase[] parts = AllParts;
-		for( int i = 0; i < parts.Length; i++ )
+		stSetupParam p = m_SetupParam;
+		GameObject[] roots = { p.m_ComboRoot, p.m_FriendRoot, p.m_GaugeRoot, p.m_PauseRoot, p.m_ScoreRoot, p.m_SpecialRoot, p.m_LiveFailRoot, p.m_LiveClearRoot,
+			p.m_ScoreCalcRoot, p.m_TimeLineRoot, p.m_TermInfoRoot, p.m_PlayerGaugeRoot, p.m_IdolSkillRoot, p.m_VoltageGaugeRoot, p.m_SkipButtonRoot, };
+		for( int i = 0; i < roots.Length; i++ )
 		{
-			parts[i].SetActive( a_bActive );
+			roots[i].SetActive( a_bActive );
 		}
 	}
 

@@ -69,7 +69,7 @@ public class CSceneManager : CMonoSingleton<CSceneManager>
 	public enum eSceneCategories
 	{
 		eSC_TITLE		= CSceneList.eSCENE.eTITLE,
-		eSC_PROLOGUE	= CSceneList.eSCENE.eADVENTURE,
+		eSC_PROLOGUE	= CSceneList.eSCENE.eAFTER_TITLE,	// プロローグは CAfterTitle が再生する
 	}
 
 	private int		m_iSceneID = -1;				// 現在のシーンID
