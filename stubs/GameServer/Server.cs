@@ -23,6 +23,8 @@ namespace GameServer
 		public const int kCodeServerError = 30001;
 		/** Resource files are sent in parts of this size, as the download code joins them. */
 		public const int kPartSize = 1048576;
+		/** A stone purchase hands on a store receipt that no store here can verify: it is always refused. */
+		public const string kStoreReceiptService = "ShopService.buyStoneAndroid";
 
 		public int Port { get; private set; }
 		public string BaseUrl { get { return "http://127.0.0.1:" + Port + "/"; } }
@@ -135,6 +137,7 @@ namespace GameServer
 			{
 				code = kCodeNormal;
 				if (service == "ResourceService.getFile") value = FilePart(args);
+				else if (service == kStoreReceiptService) { code = kCodeServerError; message = "no store receipt can be verified here"; }
 				else if (service == "ResourceService.getResourceList" || service == "ResourceService.getVoiceList") value = ResourceList(service);
 				else
 				{
