@@ -145,6 +145,14 @@ static class Program
 			FillPlaceholders(go, go.AddComponent(type));
 		}
 		StandInHost.Prefabs["HTAssets/Manager/DontDestroyManager"] = dontDestroy;
+
+		// The art that the first start's idol pick loads (Data/FileList/filelist_2 and filelist_13), blank: an idol's
+		// thumbnail atlas (its sprites named, without pixels) and the rotating background.
+		UIAtlas thumbs = Child(store, "so_att_add_thumb_001").AddComponent<UIAtlas>();
+		for (int i = 0; i < 8; i++) thumbs.spriteList.Add(new UISpriteData { name = "thumb_" + i });
+		StandInHost.Prefabs["Data/2D/so_att_add_thumb_001"] = thumbs.gameObject;
+		StandInHost.Prefabs["Data/3D/bg/bg_rotate_common"] = Child(store, "bg_rotate_common");
+		StandInHost.Prefabs["Data/3D/chara/chara_model_001"] = Child(store, "chara_model_001");
 	}
 
 	/** The Title scene's own objects: the managers under "HTManager" (kept across scenes) and the BaseInitializer. */
@@ -195,6 +203,18 @@ static class Program
 				FillPlaceholders(ui, ui.AddComponent(common));
 				ui.SetActive(true);
 			}
+		// The idol pick's icon list holds a thumbnail (named by the idol's master id) for each idol.
+		CAddIdolSelect addIdol = scene as CAddIdolSelect;
+		if (addIdol != null)
+			for (int id = 1; id <= 13; id++)
+			{
+				GameObject icon = Child(addIdol.m_IconList, id.ToString());
+				icon.AddComponent<BoxCollider2D>();
+				Child(icon, "Thumbnail").AddComponent<UISprite>();
+			}
+		// and its left half turns the three classes of the picked idol, each on a spot under the turning root.
+		if (addIdol != null)
+			for (int i = 0; i < 3; i++) addIdol.m_AddIdolSelectLeft.m_CharaLoc.Add(Child(addIdol.m_AddIdolSelectLeft.m_CharaRotRoot, "CharaRot_Loc_" + i));
 		go.SetActive(true);
 	}
 
@@ -244,14 +264,16 @@ static class Program
 	}
 
 	/** Whose object the call at il[i] works on: "" for this (ldarg.0, this.gameObject, a coroutine's or lambda's
-	 *  captured this), a field's name for this.field, null for anything else. */
+	 *  captured this), a field's name for this.field and this.field.gameObject, null for anything else. */
 	static string Receiver(byte[] il, int i, Module module)
 	{
 		if (il[i - 1] == 0x02) return "";
-		if (i >= 6 && (il[i - 5] == 0x28 || il[i - 5] == 0x6F) && il[i - 6] == 0x02)
+		if (i >= 6 && (il[i - 5] == 0x28 || il[i - 5] == 0x6F))
 		{
 			MethodBase getter = Resolve(module, il, i - 4);
-			return getter != null && getter.Name == "get_gameObject" ? "" : null;
+			if (getter == null || getter.Name != "get_gameObject") return null;
+			if (il[i - 6] == 0x02) return "";
+			i -= 5;
 		}
 		if (i < 6 || il[i - 5] != 0x7B) return null;
 		string field = FieldName(module, il, i - 4);

@@ -39,7 +39,7 @@ public class CSceneManager : CMonoSingleton<CSceneManager>
 		SID_GACHA_SELECT		= CSceneList.eSCENE.eGACHA,
 		SID_GACHA_PRODUCTION	= CSceneList.eSCENE.eGACHA_PRODUCTION,
 		LiveSongSelect			= CSceneList.eSCENE.eMUSIC_SELECT,
-		MyRoom					= CSceneList.eSCENE.eHOME,
+		MyRoom					= CSceneList.eSCENE.eMUSIC_RESULT,	// クリアしたライブの結果画面
 		ContinueReset			= CSceneList.eSCENE.eHOME,
 	}
 

@@ -1,4 +1,5 @@
 using System.IO;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -99,8 +100,8 @@ public class LiveTests
 		tables.m_MstSkillDetail.mst_skill_detail = new CMstSkillDetail.CMstSkillDetailData[0];
 	}
 
-	[Fact]
-	public void TapsOnTimeEarlyLateAndNeverAreJudgedByTheChartsWindowsAndScoreAndComboFollow()
+	/// <summary>A live's song (music 1, style 1, difficulty 1) and the UI parts, sound and calc managers that judge its notes.</summary>
+	private static CMusicCalcManager SetupLive( int a_NoteCount, out CMusicPartsManager parts, out CMusicSoundManager sound )
 	{
 		StandInHost.Reset();
 		SetLiveTables();
@@ -114,7 +115,7 @@ public class LiveTests
 		user.judgeSeType = 0;
 		user.tapTiming = 0;
 
-		CMusicPartsManager parts = new CMusicPartsManager();
+		parts = new CMusicPartsManager();
 		GameObject combo = Ui<UISprite>( "Combo", "One", "Two", "Three", "Four", "ComboEff", "skill_effect" );
 		parts.GetCombo.Setup( combo );
 		parts.GetScore.Setup( Ui<UISprite>( "Score", "one", "two", "three", "four", "five", "six", "seven", "eight", "nine", "ten" ) );
@@ -132,7 +133,7 @@ public class LiveTests
 		skillParam.m_RootObj = Ui<UISprite>( "Friend" );
 		parts.GetFriendSkill.Setup( skillParam );
 
-		CMusicSoundManager sound = new CMusicSoundManager();
+		sound = new CMusicSoundManager();
 		CMusicCalcManager calc = new CMusicCalcManager();
 		CMusicCalcManager.stSetupParameter calcParam = new CMusicCalcManager.stSetupParameter();
 		calcParam.m_PartsMgr = parts;
@@ -140,8 +141,18 @@ public class LiveTests
 		calcParam.m_Seed = 1;
 		calcParam.m_SoundMgr = sound;
 		calcParam.m_SkillEffectMgr = new CMusicSkillEffectManager();
-		calcParam.m_noteCount = 4;
+		calcParam.m_noteCount = a_NoteCount;
 		calc.Setup( calcParam );
+		return calc;
+	}
+
+	[Fact]
+	public void TapsOnTimeEarlyLateAndNeverAreJudgedByTheChartsWindowsAndScoreAndComboFollow()
+	{
+		CMusicPartsManager parts;
+		CMusicSoundManager sound;
+		CMusicCalcManager calc = SetupLive( 4, out parts, out sound );
+		CMusicParameter music = MusicData();
 
 		// The shipped chart, read as the live reads it.
 		CMusicNoteDataAnalayze chart = new CMusicNoteDataAnalayze();
@@ -187,6 +198,71 @@ public class LiveTests
 		Assert.Equal( 3, music.max_combo );
 		Assert.Equal( 4, music.m_SendParameter.input_data.Count );
 		Assert.Equal( 0, music.m_SendParameter.input_data[3].judge );
+	}
+
+	/// <summary>A note mode over given notes, as CDDMode keeps the notes it builds from the chart.</summary>
+	private class ChartMode : CModeBase
+	{
+		public void Use( CNoteButtonBase[] a_Notes, CModeBase.stSetupParam a_Param )
+		{
+			Setup( a_Param );
+			m_NoteList = a_Notes;
+		}
+	}
+
+	[Fact]
+	public void SettingsPreviewAutoPlayTapsEveryNoteOfTheShippedChartOnTime()
+	{
+		CMusicPartsManager parts;
+		CMusicSoundManager sound;
+		CMusicCalcManager calc = SetupLive( 8, out parts, out sound );
+		CMusicListParam.CMusicData song = new CMusicListParam.CMusicData();
+		song.m_MusicID = 1; song.m_Style = 1; song.m_Difficulty = 1;
+		CMonoSingleton<CParamManager>.Instance.m_MusicListParam.SetData( 1, song );
+
+		// The live's notes as its note manager holds them: the shipped chart's eight taps, each tap
+		// handed to the live's OnPress.
+		GameObject liveObj = new GameObject( "Live" );
+		liveObj.SetActive( false );
+		CMusicMainReboot live = liveObj.AddComponent<CMusicMainReboot>();
+		CMusicNoteDataAnalayze chart = new CMusicNoteDataAnalayze();
+		chart.LoadData( File.ReadAllBytes( Path.Combine( StandInHost.ResourcesPath, "Note", "note_0001.bytes" ) ) );
+		CNoteTap[] notes = new CNoteTap[chart.m_Header.m_NoteNum];
+		for( int i = 0; i < notes.Length; i++ )
+		{
+			CMusicNoteData data = new CMusicNoteData();
+			chart.SetNoteData( ref data, i );
+			notes[i] = new CNoteTap();
+			notes[i].Setup( TapNotePrefab( data.m_NoteName ), calc.GetJudge, sound, calc );
+			notes[i].SetupTapNote( 0, data, live );
+		}
+		CModeBase.stSetupParam modeParam = new CModeBase.stSetupParam();
+		modeParam.m_MonoObj = live;
+		modeParam.m_bAutoPlay = true;
+		ChartMode mode = new ChartMode();
+		mode.Use( notes, modeParam );
+		BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
+		object noteManager = typeof( CMusicMainReboot ).GetField( "m_MusicNoteManager", field ).GetValue( live );
+		typeof( CMusicNoteManager ).GetField( "m_Mode", field ).SetValue( noteManager, mode );
+
+		// Play as PlayGameFunc does, frame by frame of the BGM (whose clock the test sets).
+		FieldInfo bgmFrame = typeof( CMusicSoundManager ).GetField( "m_Frame", field );
+		for( int frame = 0; frame <= notes[notes.Length - 1].m_NoteData.m_EndJustFrame + 30; frame++ )
+		{
+			bgmFrame.SetValue( sound, frame );
+			mode.Update( frame, calc.GetJudge.m_OffsetFrame, true );
+			calc.Update();
+		}
+
+		Assert.Equal( 8, notes.Length );
+		foreach( CNoteTap note in notes )
+		{
+			Assert.Equal( (int)CMusicJudge.eJUDGE.ePERFECT, note.m_JudgeResult );
+		}
+		CMusicParameter music = MusicData();
+		Assert.Equal( 8, music.m_SendParameter.input_data.Count );
+		Assert.Equal( 8, music.max_combo );
+		Assert.Equal( 8000f, music.score );
 	}
 
 	// PHP 7.1+: mt_srand(1); mt_rand() gives 895547922, 2141438069; mt_rand(0,9999) on the same
