@@ -12,6 +12,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using UnityEngine;
 
@@ -22,6 +23,14 @@ static class Program
 	const int kTakenDepth = 3;
 	/** The current scene's main object (the clicks of --click go to it and the objects under it). */
 	static GameObject s_SceneMain;
+	/** The scene asked for with --scene (or Title), and the frame it was first loaded at (-1 until then). */
+	static string s_Target;
+	static int s_TargetFrame = -1;
+	/** How many frames the start may take to reach the scene asked for. */
+	const int kPathFrames = 6000;
+	/** The current scene's name and the frame it was loaded at (the default run's taps count from it). */
+	static string s_SceneName;
+	static int s_SceneFrame;
 	/** Set once the first scene is loaded. */
 	static bool s_bStarted;
 	static readonly Dictionary<Type, Dictionary<string, List<Type>>> s_Taken = new Dictionary<Type, Dictionary<string, List<Type>>>();
@@ -29,11 +38,12 @@ static class Program
 	static int Main(string[] args)
 	{
 		string scene = "Title";
-		int frames = 1200;
+		int frames = 2400;
 		List<KeyValuePair<int, string>> clicks = new List<KeyValuePair<int, string>>();
+		// The server stand-in starts empty each run, so the game starts with an empty data folder too: a first start.
 		string root = Path.Combine(Path.GetTempPath(), "game-player");
+		if (Directory.Exists(root)) Directory.Delete(root, true);
 		StandInHost.PersistentDataPath = Path.Combine(root, "persistent");
-		bool fresh = !Directory.Exists(StandInHost.PersistentDataPath) || Directory.GetFileSystemEntries(StandInHost.PersistentDataPath).Length == 0;
 		for (int i = 0; i < args.Length; i++)
 		{
 			string[] click = (args[i] == "--click" && i + 1 < args.Length) ? args[i + 1].Split('@') : null;
@@ -44,21 +54,32 @@ static class Program
 			else if (click != null && click.Length == 2 && int.TryParse(click[1], out at)) { clicks.Add(new KeyValuePair<int, string>(at, click[0])); i++; }
 			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N] [--click METHOD[:BUTTON]@FRAME ...] [--type TEXT ...]"); return 2; }
 		}
+		// A game scene (one that CSceneList names) other than Title is reached as a user reaches it, so that it has the
+		// login, the player's data and the resident tables: the start runs Title -> ... -> Home and Home changes to it
+		// through CSceneManager, as a menu button would (unless the start path passes through it first). --frames and
+		// --click count from the frame that scene is loaded at. A tool scene (no CSceneList entry) is loaded directly.
+		string target = scene;
+		int targetID = Array.FindIndex(CSceneList.m_SceneInfo, info => info.m_sceneName == scene);
+		bool viaStart = targetID >= 0 && targetID != (int)CSceneList.eSCENE.eTITLE;
+		if (viaStart) scene = CSceneList.m_SceneInfo[(int)CSceneList.eSCENE.eTITLE].m_sceneName;
+		s_Target = target;
 		// The title screen waits for taps on its screen button (the first starts the logo, the second goes on) and, on a
 		// first start, for the terms window's "Yes", then for a player name: a tap on the name field opens the keyboard,
-		// the name is typed, the panel's OK button closes it. Each popup shown is answered Yes/OK (answer).
-		bool answer = clicks.Count == 0 && scene == "Title";
+		// the name is typed (before the texts of --type, which are for the scene asked for), the panel's OK button closes it. Each popup shown is answered Yes/OK (answer).
+		// On the first start's idol pick the idol shown first (the first new idol) is taken with the Enter button, a
+		// while after the scene loads (scene, frames after its load, tap).
+		bool answer = viaStart || (clicks.Count == 0 && scene == "Title");
+		List<KeyValuePair<int, string>> path = new List<KeyValuePair<int, string>>();
+		List<KeyValuePair<string, KeyValuePair<int, string>>> sceneTaps = new List<KeyValuePair<string, KeyValuePair<int, string>>>();
 		if (answer)
 		{
-			clicks.Add(new KeyValuePair<int, string>(300, "OnScreenClick"));
-			clicks.Add(new KeyValuePair<int, string>(420, "OnScreenClick"));
-			clicks.Add(new KeyValuePair<int, string>(540, "OnTermsButton:Yes"));
-			if (fresh)
-			{
-				clicks.Add(new KeyValuePair<int, string>(660, "OnNameInputClick"));
-				clicks.Add(new KeyValuePair<int, string>(720, "OnInputWinButtonClick"));
-				if (StandInHost.Typing.Count == 0) StandInHost.Typing.Enqueue("Player");
-			}
+			sceneTaps.Add(new KeyValuePair<string, KeyValuePair<int, string>>("AddIdolSelect", new KeyValuePair<int, string>(300, "OnEnterButtonClick")));
+			path.Add(new KeyValuePair<int, string>(300, "OnScreenClick"));
+			path.Add(new KeyValuePair<int, string>(420, "OnScreenClick"));
+			path.Add(new KeyValuePair<int, string>(540, "OnTermsButton:Yes"));
+			path.Add(new KeyValuePair<int, string>(660, "OnNameInputClick"));
+			path.Add(new KeyValuePair<int, string>(720, "OnInputWinButtonClick"));
+			if (StandInHost.Typing.Count == 0 || viaStart) StandInHost.Typing = new Queue<string>(new string[] { "Player" }.Concat(StandInHost.Typing));
 		}
 
 		StandInHost.TemporaryCachePath = Path.Combine(root, "cache");
@@ -72,20 +93,22 @@ static class Program
 		BuildPrefabs();
 		StandInHost.SceneLoader = LoadScene;
 		Application.LoadLevel(scene);
-		for (int frame = 1; frame <= frames && !StandInHost.QuitRequested; frame++)
+		for (int frame = 1; !StandInHost.QuitRequested; frame++)
 		{
+			if (s_TargetFrame >= 0 ? frame > (viaStart ? s_TargetFrame : 0) + frames : frame > kPathFrames) break;
+			foreach (KeyValuePair<int, string> click in path)
+				if (click.Key == frame && s_SceneMain != null) Click(frame, click.Value);
 			foreach (KeyValuePair<int, string> click in clicks)
-				if (click.Key == frame && s_SceneMain != null)
-				{
-					// METHOD or METHOD:BUTTON: the button (named BUTTON, else METHOD) of the first active script of the scene
-					// that has the method; the button is passed to a handler that takes one.
-					string[] call = click.Value.Split(':');
-					MonoBehaviour handler = Array.Find(s_SceneMain.GetComponentsInChildren<MonoBehaviour>(), mb => FindMethod(mb.GetType(), call[0]));
-					Console.WriteLine("[player] frame " + frame + ": " + click.Value + " on " + (handler != null ? handler.GetType().Name : "(nothing)"));
-					if (handler == null) continue;
-					Transform button = handler.transform.Find(call[call.Length - 1]);
-					Tap(handler, call[0], button != null ? button.gameObject : Child(handler.gameObject, call[call.Length - 1]));
-				}
+				if (s_TargetFrame >= 0 && click.Key + (viaStart ? s_TargetFrame : 0) == frame && s_SceneMain != null) Click(frame, click.Value);
+			if (viaStart && s_TargetFrame < 0 && s_SceneName == "Home" && frame == s_SceneFrame + 300)
+			{
+				Console.WriteLine("[player] frame " + frame + ": Home changes to " + target + " through CSceneManager");
+				CMonoSingleton<CSceneManager>.Instance.ChangeScene(targetID);
+			}
+			// A scene started with --scene answers its own popups no more once it is reached.
+			answer = answer && !(viaStart && s_TargetFrame >= 0);
+			foreach (KeyValuePair<string, KeyValuePair<int, string>> tap in sceneTaps)
+				if (tap.Key == s_SceneName && frame == s_SceneFrame + tap.Value.Key && s_SceneMain != null) Click(frame, tap.Value.Value);
 			// A popup shown (its "in" animation over, no button pushed yet) gets its Yes or OK button tapped; the scene
 			// names these buttons YesButton and OKButton, which CPopup.ButtonClick tells apart.
 			if (answer)
@@ -102,6 +125,7 @@ static class Program
 			System.Threading.Thread.Sleep(1);
 		}
 
+		if (s_TargetFrame < 0) Console.WriteLine("[player] scene " + target + " not reached in " + kPathFrames + " frames");
 		Console.WriteLine("[player] stopped after " + Time.frameCount + " frames in scene " + Application.loadedLevelName);
 		Console.WriteLine("[player] server calls: " + string.Join(", ", server.Calls.ToArray()));
 		List<string> tables = new List<string>();
@@ -112,6 +136,18 @@ static class Program
 		Console.WriteLine("[player] tables loaded: " + string.Join(", ", tables.ToArray()));
 		server.Stop();
 		return 0;
+	}
+
+	/** A tap on METHOD or METHOD:BUTTON: the button (named BUTTON, else METHOD) of the first active script of the scene
+	 *  that has the method; the button is passed to a handler that takes one. */
+	static void Click(int frame, string what)
+	{
+		string[] call = what.Split(':');
+		MonoBehaviour handler = Array.Find(s_SceneMain.GetComponentsInChildren<MonoBehaviour>(), mb => FindMethod(mb.GetType(), call[0]));
+		Console.WriteLine("[player] frame " + frame + ": " + what + " on " + (handler != null ? handler.GetType().Name : "(nothing)"));
+		if (handler == null) return;
+		Transform button = handler.transform.Find(call[call.Length - 1]);
+		Tap(handler, call[0], button != null ? button.gameObject : Child(handler.gameObject, call[call.Length - 1]));
 	}
 
 	// ---- what the first scene's file names ----
@@ -139,7 +175,7 @@ static class Program
 		GameObject mask = Child(dontDestroy, "ControlMask");
 		Child(mask, "MaskObj").AddComponent<BoxCollider2D>();
 		mask.AddComponent<CControlMask>().m_MaskObject = mask;
-		foreach (Type type in new Type[] { typeof(CTableManager), typeof(CNetworkManager), typeof(CNetworkErrorManager), typeof(CDownloadManagerMonitor), typeof(CNoticeWindowManager), typeof(CTipsManager), typeof(CActorManager) })
+		foreach (Type type in new Type[] { typeof(CTableManager), typeof(CNetworkManager), typeof(CNetworkErrorManager), typeof(CDownloadManagerMonitor), typeof(CNoticeWindowManager), typeof(CTipsManager), typeof(CActorManager), typeof(CTutorialMain) })
 		{
 			GameObject go = Child(dontDestroy, type.Name);
 			FillPlaceholders(go, go.AddComponent(type));
@@ -147,12 +183,12 @@ static class Program
 		StandInHost.Prefabs["HTAssets/Manager/DontDestroyManager"] = dontDestroy;
 
 		// The art that the first start's idol pick loads (Data/FileList/filelist_2 and filelist_13), blank: an idol's
-		// thumbnail atlas (its sprites named, without pixels) and the rotating background.
+		// thumbnail atlas (its sprites named, without pixels), the rotating background and an idol's model (its animator).
 		UIAtlas thumbs = Child(store, "so_att_add_thumb_001").AddComponent<UIAtlas>();
-		for (int i = 0; i < 8; i++) thumbs.spriteList.Add(new UISpriteData { name = "thumb_" + i });
+		for (int i = 0; i < 16; i++) thumbs.spriteList.Add(new UISpriteData { name = "thumb_" + i });
 		StandInHost.Prefabs["Data/2D/so_att_add_thumb_001"] = thumbs.gameObject;
 		StandInHost.Prefabs["Data/3D/bg/bg_rotate_common"] = Child(store, "bg_rotate_common");
-		StandInHost.Prefabs["Data/3D/chara/chara_model_001"] = Child(store, "chara_model_001");
+		for (int i = 1; i <= 3; i++) StandInHost.Prefabs["Data/3D/chara/chara_model_00" + i] = Child(store, "chara_model_00" + i).AddComponent<Animator>().gameObject;
 	}
 
 	/** The Title scene's own objects: the managers under "HTManager" (kept across scenes) and the BaseInitializer. */
@@ -190,6 +226,9 @@ static class Program
 
 		GameObject go = new GameObject(main.Name);
 		s_SceneMain = go;
+		s_SceneName = name;
+		s_SceneFrame = Time.frameCount;
+		if (name == s_Target && s_TargetFrame < 0) s_TargetFrame = Time.frameCount;
 		go.SetActive(false);
 		Component scene = go.AddComponent(main);
 		FillPlaceholders(go, scene);
@@ -213,8 +252,21 @@ static class Program
 				Child(icon, "Thumbnail").AddComponent<UISprite>();
 			}
 		// and its left half turns the three classes of the picked idol, each on a spot under the turning root.
+		// and its right half shows the idol's blood type, birthday and favourite things on three labels.
 		if (addIdol != null)
+		{
 			for (int i = 0; i < 3; i++) addIdol.m_AddIdolSelectLeft.m_CharaLoc.Add(Child(addIdol.m_AddIdolSelectLeft.m_CharaRotRoot, "CharaRot_Loc_" + i));
+			addIdol.m_AddIdolSelectRight.m_StatusStar = new UILabel[3];
+			for (int i = 0; i < 3; i++) addIdol.m_AddIdolSelectRight.m_StatusStar[i] = Child(addIdol.m_AddIdolSelectRight.gameObject, "Status" + i).AddComponent<UILabel>();
+		}
+		// An information banner holds its scroll view with the banners' grid, and the grid of page lamps.
+		foreach (CInformation info in go.GetComponentsInChildren<CInformation>(true))
+		{
+			GameObject view = Child(info.gameObject, "Scroll View");
+			view.AddComponent<UIScrollView>();
+			Child(view, "Grid").AddComponent<UICenterOnChild>();
+			Child(info.gameObject, "LampGrid");
+		}
 		go.SetActive(true);
 	}
 
