@@ -40,9 +40,7 @@ static class Program
 		string scene = "Title";
 		int frames = 2400;
 		List<KeyValuePair<int, string>> clicks = new List<KeyValuePair<int, string>>();
-		// The server stand-in starts empty each run, so the game starts with an empty data folder too: a first start.
 		string root = Path.Combine(Path.GetTempPath(), "game-player");
-		if (Directory.Exists(root)) Directory.Delete(root, true);
 		StandInHost.PersistentDataPath = Path.Combine(root, "persistent");
 		for (int i = 0; i < args.Length; i++)
 		{
@@ -62,10 +60,14 @@ static class Program
 		int targetID = Array.FindIndex(CSceneList.m_SceneInfo, info => info.m_sceneName == scene);
 		bool viaStart = targetID >= 0 && targetID != (int)CSceneList.eSCENE.eTITLE;
 		if (viaStart) scene = CSceneList.m_SceneInfo[(int)CSceneList.eSCENE.eTITLE].m_sceneName;
+		// The server stand-in starts empty each run, so a start from Title starts with an empty data folder too: a
+		// first start. A tool scene keeps the folder (its files are the user's).
+		if (scene == "Title" && Directory.Exists(root)) Directory.Delete(root, true);
 		s_Target = target;
 		// The title screen waits for taps on its screen button (the first starts the logo, the second goes on) and, on a
 		// first start, for the terms window's "Yes", then for a player name: a tap on the name field opens the keyboard,
-		// the name is typed (before the texts of --type, which are for the scene asked for), the panel's OK button closes it. Each popup shown is answered Yes/OK (answer).
+		// the name is typed (before the texts of --type, which are for the scene asked for), the panel's OK button
+		// closes it. Each popup shown on the way is answered Yes/OK (answer).
 		// On the first start's idol pick the idol shown first (the first new idol) is taken with the Enter button, a
 		// while after the scene loads (scene, frames after its load, tap).
 		bool answer = viaStart || (clicks.Count == 0 && scene == "Title");
@@ -182,7 +184,7 @@ static class Program
 		}
 		StandInHost.Prefabs["HTAssets/Manager/DontDestroyManager"] = dontDestroy;
 
-		// The art that the first start's idol pick loads (Data/FileList/filelist_2 and filelist_13), blank: an idol's
+		// The art that the first start's idol pick loads (Data/FileList/filelist_2, 13 and 1), blank: an idol's
 		// thumbnail atlas (its sprites named, without pixels), the rotating background and an idol's model (its animator).
 		UIAtlas thumbs = Child(store, "so_att_add_thumb_001").AddComponent<UIAtlas>();
 		for (int i = 0; i < 16; i++) thumbs.spriteList.Add(new UISpriteData { name = "thumb_" + i });
@@ -242,19 +244,18 @@ static class Program
 				FillPlaceholders(ui, ui.AddComponent(common));
 				ui.SetActive(true);
 			}
-		// The idol pick's icon list holds a thumbnail (named by the idol's master id) for each idol.
+		// The idol pick's icon list holds a thumbnail (named by the idol's master id) for each idol, its left half turns
+		// the three classes of the picked idol, each on a spot under the turning root, and its right half shows the
+		// idol's blood type, birthday and favourite things on three labels.
 		CAddIdolSelect addIdol = scene as CAddIdolSelect;
 		if (addIdol != null)
+		{
 			for (int id = 1; id <= 13; id++)
 			{
 				GameObject icon = Child(addIdol.m_IconList, id.ToString());
 				icon.AddComponent<BoxCollider2D>();
 				Child(icon, "Thumbnail").AddComponent<UISprite>();
 			}
-		// and its left half turns the three classes of the picked idol, each on a spot under the turning root.
-		// and its right half shows the idol's blood type, birthday and favourite things on three labels.
-		if (addIdol != null)
-		{
 			for (int i = 0; i < 3; i++) addIdol.m_AddIdolSelectLeft.m_CharaLoc.Add(Child(addIdol.m_AddIdolSelectLeft.m_CharaRotRoot, "CharaRot_Loc_" + i));
 			addIdol.m_AddIdolSelectRight.m_StatusStar = new UILabel[3];
 			for (int i = 0; i < 3; i++) addIdol.m_AddIdolSelectRight.m_StatusStar[i] = Child(addIdol.m_AddIdolSelectRight.gameObject, "Status" + i).AddComponent<UILabel>();
