@@ -389,6 +389,15 @@ static class Program
 						}
 					continue;
 				}
+				if (ft.IsClass && !ft.IsAbstract && ft.Assembly == typeof(CSceneList).Assembly && !typeof(UnityEngine.Object).IsAssignableFrom(ft)
+					&& ft.IsDefined(typeof(SerializableAttribute), false) && depth < kTakenDepth
+					&& ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
+				{
+					// The engine's serializer always makes a field of a serializable class; its empty fields get blanks too.
+					if (value == null) { value = Activator.CreateInstance(ft, true); f.SetValue(c, value); }
+					FillPlaceholders(owner, value, depth + 1);
+					continue;
+				}
 				bool scenePart = IsSceneComponent(ft) && depth < kTakenDepth;
 				if (!IsPlaceholderType(ft) && !scenePart) continue;
 				if (value is UnityEngine.Object && (UnityEngine.Object)value != null) continue;
