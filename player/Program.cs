@@ -277,7 +277,8 @@ static class Program
 		return typeof(CSceneList).Assembly.GetType(name);
 	}
 
-	/** The component types that a class's code takes with GetComponent<T>() from its own object (key ""), and from the
+	/** The component types that a class's code takes with GetComponent<T>() or GetComponentInChildren<T>() (the scene holds
+	 *  them on the object itself) from its own object (key ""), and from the
 	 *  object held in each of its fields (key: the field's name), read from the calls in its compiled code; and each
 	 *  T whose CMonoSingleton<T> it calls (key: "Instance:" and T's full name). */
 	static Dictionary<string, List<Type>> TakenComponents(Type main)
@@ -304,7 +305,7 @@ static class Program
 					Type single = callee == null ? null : callee.DeclaringType;
 					if (single != null && single.IsConstructedGenericType && single.GetGenericTypeDefinition() == typeof(CMonoSingleton<>)) found["Instance:" + single.GetGenericArguments()[0].FullName] = null;
 					string holder = Receiver(il, i, m.Module);
-					if (holder == null || callee == null || callee.Name != "GetComponent" || !callee.IsGenericMethod) continue;
+					if (holder == null || callee == null || (callee.Name != "GetComponent" && callee.Name != "GetComponentInChildren") || !callee.IsGenericMethod) continue;
 					Type want = callee.GetGenericArguments()[0];
 					if (!typeof(Component).IsAssignableFrom(want) || want.IsAbstract) continue;
 					List<Type> list;

@@ -130,7 +130,7 @@ public class CSoundBase
 		if ( chip == null || !chip.m_bPlay ) {
 			return 0;
 		}
-		return chip.m_StartOffset + (long)( ( Time.time - chip.m_fStartTime ) * 1000.0f );
+		return chip.m_StartOffset + ( chip.m_bPause ? 0 : (long)( ( Time.time - chip.m_fStartTime ) * 1000.0f ) );
 	}
 
 	/// <summary>
@@ -164,6 +164,9 @@ public class CSoundBase
 	{
 		CChip chip = GetChip( a_Handle );
 		if ( chip != null && chip.m_bPlay ) {
+			// 再生位置はポーズ中は進まない
+			chip.m_StartOffset = GetTime( a_Handle );
+			chip.m_fStartTime = Time.time;
 			chip.m_bPause = a_bPause;
 		}
 	}
