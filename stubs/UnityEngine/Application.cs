@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		public static string persistentDataPath { get { return Folder(StandInHost.PersistentDataPath); } }
 		public static string temporaryCachePath { get { return Folder(StandInHost.TemporaryCachePath); } }
-		public static string dataPath { get { return StandInHost.DataPath; } }
 
 		static string Folder(string path)
 		{
@@ -33,7 +32,6 @@ namespace UnityEngine
 		public static string loadedLevelName { get { return StandInWorld.s_SceneName; } }
 
 		public static void LoadLevel(string name) { StandInWorld.RequestScene(name, false); }
-		public static AsyncOperation LoadLevelAsync(string name) { return StandInWorld.RequestScene(name, false); }
 		public static void LoadLevelAdditive(string name) { StandInWorld.RequestScene(name, true); }
 		public static void LoadLevelAdditive(int index) { StandInWorld.RequestScene(index.ToString(), true); }
 	}

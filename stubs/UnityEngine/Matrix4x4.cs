@@ -67,13 +67,5 @@ namespace UnityEngine
 				}
 			return r;
 		}
-
-		public Vector3 MultiplyPoint(Vector3 p)
-		{
-			float x = m00 * p.x + m01 * p.y + m02 * p.z + m03, y = m10 * p.x + m11 * p.y + m12 * p.z + m13;
-			float z = m20 * p.x + m21 * p.y + m22 * p.z + m23, w = m30 * p.x + m31 * p.y + m32 * p.z + m33;
-			if (w == 0f) w = 1f;
-			return new Vector3(x / w, y / w, z / w);
-		}
 	}
 }

@@ -8,15 +8,14 @@ namespace UnityEngine
 {
 	public static class StandInHost
 	{
-		/** Called with the scene's name when Application.LoadLevel(Async) / SceneManager.LoadScene(Async) load one. */
+		/** Called with the scene's name when Application.LoadLevel loads one. */
 		public static Action<string> SceneLoader;
 
 		public static string PersistentDataPath = Path.Combine(Path.GetTempPath(), "StandInHost", "persistent");
 		public static string TemporaryCachePath = Path.Combine(Path.GetTempPath(), "StandInHost", "cache");
-		public static string DataPath = AppContext.BaseDirectory;
 		public static string ResourcesPath = FindResources();
 
-		/** Host name -> "127.0.0.1:PORT" for WWW and UnityWebRequest; "*" maps every host that is not loopback. */
+		/** Host name -> "127.0.0.1:PORT" for WWW; "*" maps every host that is not loopback. */
 		public static Dictionary<string, string> HostMap = new Dictionary<string, string>();
 
 		/** Objects that Resources.Load gives for a path ("A/B") before it looks in ResourcesPath: the host's

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's web transport: real HTTP through HttpClient for WWW and UnityWebRequest,
+// Stand-in for the Unity engine's web transport: real HTTP through HttpClient for WWW,
 // with host names rewritten by StandInHost.HostMap; file:// URLs read the file.
 using System;
 using System.Collections.Generic;

@@ -3,32 +3,26 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		static float s_DeltaTime, s_Time, s_Unscaled, s_UnscaledTime;
+		static float s_DeltaTime, s_Time;
 		static int s_FrameCount;
 
 		public static float deltaTime { get { return s_DeltaTime; } }
 		public static float time { get { return s_Time; } }
-		public static float unscaledDeltaTime { get { return s_Unscaled; } }
-		public static float realtimeSinceStartup { get { return s_UnscaledTime; } }
 		public static int frameCount { get { return s_FrameCount; } }
-		public static float timeScale { get; set; } = 1f;
 		public static int captureFramerate { get; set; }
 
 		internal static void BeginFrame(float dt)
 		{
 			if (captureFramerate > 0) dt = 1f / captureFramerate;
 			s_FrameCount++;
-			s_Unscaled = dt;
-			s_UnscaledTime += dt;
-			s_DeltaTime = dt * timeScale;
+			s_DeltaTime = dt;
 			s_Time += s_DeltaTime;
 		}
 
 		internal static void Reset()
 		{
-			s_DeltaTime = s_Time = s_Unscaled = s_UnscaledTime = 0f;
+			s_DeltaTime = s_Time = 0f;
 			s_FrameCount = 0;
-			timeScale = 1f;
 			captureFramerate = 0;
 		}
 	}
