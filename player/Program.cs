@@ -40,17 +40,18 @@ static class Program
 		string scene = "Title";
 		int frames = 2400;
 		List<KeyValuePair<int, string>> clicks = new List<KeyValuePair<int, string>>();
+		List<KeyValuePair<int, string>> webTaps = new List<KeyValuePair<int, string>>();
 		string root = Path.Combine(Path.GetTempPath(), "game-player");
 		StandInHost.PersistentDataPath = Path.Combine(root, "persistent");
 		for (int i = 0; i < args.Length; i++)
 		{
-			string[] click = (args[i] == "--click" && i + 1 < args.Length) ? args[i + 1].Split('@') : null;
+			string[] click = ((args[i] == "--click" || args[i] == "--web") && i + 1 < args.Length) ? args[i + 1].Split('@') : null;
 			int at;
 			if (args[i] == "--scene" && i + 1 < args.Length) scene = args[++i];
 			else if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
 			else if (args[i] == "--type" && i + 1 < args.Length) StandInHost.Typing.Enqueue(args[++i]);
-			else if (click != null && click.Length == 2 && int.TryParse(click[1], out at)) { clicks.Add(new KeyValuePair<int, string>(at, click[0])); i++; }
-			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N] [--click METHOD[:BUTTON]@FRAME ...] [--type TEXT ...]"); return 2; }
+			else if (click != null && click.Length == 2 && int.TryParse(click[1], out at)) { (args[i] == "--web" ? webTaps : clicks).Add(new KeyValuePair<int, string>(at, click[0])); i++; }
+			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N] [--click METHOD[:BUTTON]@FRAME ...] [--web MESSAGE@FRAME ...] [--type TEXT ...]"); return 2; }
 		}
 		// A game scene (one that CSceneList names) other than Title is reached as a user reaches it, so that it has the
 		// login, the player's data and the resident tables: the start runs Title -> ... -> Home and Home changes to it
@@ -102,6 +103,11 @@ static class Program
 				if (click.Key == frame && s_SceneMain != null) Click(frame, click.Value);
 			foreach (KeyValuePair<int, string> click in clicks)
 				if (s_TargetFrame >= 0 && click.Key + (viaStart ? s_TargetFrame : 0) == frame && s_SceneMain != null) Click(frame, click.Value);
+			// --web: a tap in the page a shown web view holds, which the page hands to the game as its message.
+			foreach (KeyValuePair<int, string> tap in webTaps)
+				if (s_TargetFrame >= 0 && tap.Key + (viaStart ? s_TargetFrame : 0) == frame)
+					foreach (WebViewObject web in UnityEngine.Object.FindObjectsOfType<WebViewObject>())
+						if (web.visibility) { Console.WriteLine("[player] frame " + frame + ": web page of " + web.url + " sends " + tap.Value); web.CallFromJS(tap.Value); }
 			if (viaStart && s_TargetFrame < 0 && s_SceneName == "Home" && frame == s_SceneFrame + 300)
 			{
 				Console.WriteLine("[player] frame " + frame + ": Home changes to " + target + " through CSceneManager");
@@ -149,6 +155,9 @@ static class Program
 		Console.WriteLine("[player] frame " + frame + ": " + what + " on " + (handler != null ? handler.GetType().Name : "(nothing)"));
 		if (handler == null) return;
 		Transform button = handler.transform.Find(call[call.Length - 1]);
+		// A button of that name made for another handler (area "0" and stage "0") is not this one.
+		UIButton made = button != null ? button.GetComponent<UIButton>() : null;
+		if (made != null && made.onClick.Count > 0 && made.onClick[0].methodName != call[0]) button = null;
 		Tap(handler, call[0], button != null ? button.gameObject : Child(handler.gameObject, call[call.Length - 1]));
 	}
 
@@ -191,6 +200,9 @@ static class Program
 		StandInHost.Prefabs["Data/2D/so_att_add_thumb_001"] = thumbs.gameObject;
 		StandInHost.Prefabs["Data/3D/bg/bg_rotate_common"] = Child(store, "bg_rotate_common");
 		for (int i = 1; i <= 3; i++) StandInHost.Prefabs["Data/3D/chara/chara_model_00" + i] = Child(store, "chara_model_00" + i).AddComponent<Animator>().gameObject;
+		// The live's skill button effects (Data/FileList/filelist_4), blank.
+		foreach (string effect in new string[] { "effect_skill_special", "effect_skill_friend", "effect_skill_marker" })
+			StandInHost.Prefabs["Data/3D/effect/" + effect] = Child(store, effect).AddComponent<Animator>().gameObject;
 	}
 
 	/** The Title scene's own objects: the managers under "HTManager" (kept across scenes) and the BaseInitializer. */
@@ -260,6 +272,9 @@ static class Program
 			addIdol.m_AddIdolSelectRight.m_StatusStar = new UILabel[3];
 			for (int i = 0; i < 3; i++) addIdol.m_AddIdolSelectRight.m_StatusStar[i] = Child(addIdol.m_AddIdolSelectRight.gameObject, "Status" + i).AddComponent<UILabel>();
 		}
+		// A coordinate card window's card (which it clones for each set) is a coordinate card.
+		foreach (CCostumeNewCodeCardWindow cards in go.GetComponentsInChildren<CCostumeNewCodeCardWindow>(true))
+			FillPlaceholders(cards.m_CardBase, cards.m_CardBase.AddComponent<CCostumeNewCodeCard>());
 		// An information banner holds its scroll view with the banners' grid, and the grid of page lamps.
 		foreach (CInformation info in go.GetComponentsInChildren<CInformation>(true))
 		{

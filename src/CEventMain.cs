@@ -285,7 +285,7 @@ public class CEventMain : CSceneBase
                     case CSceneList.eSCENE.eMUSIC_SELECT:
                     {
                         // シーン遷移パラメータの作成
-                        CMusicSelectMain.CMusicSelectMainCreateParam param = new CMusicSelectMain.CMusicSelectMainCreateParam();
+                        CStageSelectMain.CMusicSelectMainCreateParam param = new CStageSelectMain.CMusicSelectMainCreateParam();
                         // Flags music select to open in event mode for the selected event.
                         param.m_bEvent = true;
 

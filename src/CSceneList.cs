@@ -116,7 +116,7 @@ public class CSceneList
 		new stSceneInfo("DataChange",	"CDataChange",			ESceneLargeAttribute.Home,		true ), //データの引き継ぎ
 		new stSceneInfo("Activity",		"CActivityMain",		ESceneLargeAttribute.Other,	    true ), //アクティビティ
 		new stSceneInfo("StreetLive",	"CStreetLive",			ESceneLargeAttribute.Other,	    true ), //ライブシーン
-		new stSceneInfo("MusicSelect",	"CMusicSelectMain",		ESceneLargeAttribute.Other,	    true ), //選曲
+		new stSceneInfo("MusicSelect",	"CStageSelectMain",		ESceneLargeAttribute.Other,	    true ), //選曲
 		new stSceneInfo("Gacha",		"CGachaMain",			ESceneLargeAttribute.Other,	    true ), //ガチャ
 		new stSceneInfo("CostumeIdolStatus", "CCostumeIdolStatusMain",	ESceneLargeAttribute.Home,	true ),//衣装かアイドルの強化
 		new stSceneInfo("CostumeList",		 "CCostumeListMain",		ESceneLargeAttribute.Home,	true ),	//衣装一覧

@@ -686,6 +686,7 @@ public class CStageSelectMain : CSceneBase
 			yield return 0;
 		}
 
+		m_MusicFriendSelect.StartWebView();
 		m_Mode = eMODE.eFRIEND_SELECT;
 
 		m_isButtonDown = false;
@@ -698,6 +699,7 @@ public class CStageSelectMain : CSceneBase
 	{
 		m_Mode = eMODE.eANIMATION;
 
+		m_MusicFriendSelect.EndWebView();
 		m_MusicFriendSelect.PlayToCodeAnim();
 		CMonoSingleton<CCommonStatus>.Instance.PlayAnimation( true );
 		yield return 0;
@@ -746,6 +748,7 @@ public class CStageSelectMain : CSceneBase
 	{
 		m_Mode = eMODE.eANIMATION;
 
+		m_MusicFriendSelect.EndWebView();
 		m_MusicFriendSelect.PlayToMusicSelectAnim();
 		CMonoSingleton<CCommonStatus>.Instance.PlayAnimation( true );
 		yield return 0;
@@ -814,6 +817,7 @@ public class CStageSelectMain : CSceneBase
 			yield return 0;
 		}
 
+		m_MusicFriendSelect.StartWebView();
 		//end
 
 		m_Mode = eMODE.eFRIEND_SELECT;
