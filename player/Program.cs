@@ -200,6 +200,23 @@ static class Program
 		StandInHost.Prefabs["Data/2D/so_att_add_thumb_001"] = thumbs.gameObject;
 		StandInHost.Prefabs["Data/3D/bg/bg_rotate_common"] = Child(store, "bg_rotate_common");
 		for (int i = 1; i <= 3; i++) StandInHost.Prefabs["Data/3D/chara/chara_model_00" + i] = Child(store, "chara_model_00" + i).AddComponent<Animator>().gameObject;
+		// The live's tap note (Data/FileList/filelist_7): the parts that CNoteButtonBase and CNoteTap look up, each on its
+		// own panel (CModeBase orders their depths), the judge sprite's atlas holding the judgement sprites' names.
+		GameObject tap = Child(store, "note_tap");
+		tap.AddComponent<Animator>();
+		Child(tap, "HitObj").AddComponent<UISprite>();
+		Child(tap, "CircleObj").AddComponent<Animator>();
+		Child(tap, "BackIcon").AddComponent<UISprite>();
+		GameObject press = Child(tap, "Button");
+		press.AddComponent<BoxCollider2D>();
+		press.AddComponent<UIEventTrigger>();
+		UISprite judge = Child(tap, "Judge").AddComponent<UISprite>();
+		judge.atlas = Child(store, "JudgeAtlas").AddComponent<UIAtlas>();
+		foreach (string name in new string[] { "miss", "good", "great", "perfect" }) judge.atlas.spriteList.Add(new UISpriteData { name = name });
+		foreach (Transform part in tap.transform) part.gameObject.AddComponent<UIPanel>();
+		StandInHost.Prefabs["Note/note_tap"] = tap;
+		foreach (string prefab in kLivePrefabs)
+			StandInHost.Prefabs[prefab.Split(';')[0]] = Hold(Child(store, Path.GetFileName(prefab.Split(';')[0])), prefab);
 		// The live's skill button effects (Data/FileList/filelist_4), blank.
 		foreach (string effect in new string[] { "effect_skill_special", "effect_skill_friend", "effect_skill_marker" })
 			StandInHost.Prefabs["Data/3D/effect/" + effect] = Child(store, effect).AddComponent<Animator>().gameObject;
@@ -275,6 +292,11 @@ static class Program
 		// A coordinate card window's card (which it clones for each set) is a coordinate card.
 		foreach (CCostumeNewCodeCardWindow cards in go.GetComponentsInChildren<CCostumeNewCodeCardWindow>(true))
 			FillPlaceholders(cards.m_CardBase, cards.m_CardBase.AddComponent<CCostumeNewCodeCard>());
+		// The live's HUD: each root that CMusicMainReboot hands to its parts holds the named parts that their Setup looks up.
+		CMusicMainReboot live = scene as CMusicMainReboot;
+		if (live != null)
+			foreach (string hud in kLiveHud)
+				Hold((GameObject)FindField(typeof(CMusicMainReboot), hud.Split(';')[0]).GetValue(live), hud);
 		// An information banner holds its scroll view with the banners' grid, and the grid of page lamps.
 		foreach (CInformation info in go.GetComponentsInChildren<CInformation>(true))
 		{
@@ -285,6 +307,59 @@ static class Program
 		}
 		go.SetActive(true);
 	}
+
+	/** Gives an object the parts that SPEC names after its first ';': NAME is a sprite child, NAME:TYPE a child with another
+	 *  component, A/B a child of a child, :TYPE a component of the object itself; the object gets an Animator. */
+	static GameObject Hold(GameObject root, string spec)
+	{
+		if (root.GetComponent<Animator>() == null) root.AddComponent<Animator>();
+		string[] parts = spec.Split(';');
+		for (int i = 1; i < parts.Length; i++)
+		{
+			string[] part = parts[i].Split(':');
+			GameObject at = root;
+			foreach (string step in part[0].Split('/'))
+			{
+				Transform found = step.Length > 0 ? at.transform.Find(step) : at.transform;
+				at = found != null ? found.gameObject : Child(at, step);
+			}
+			Type type = part.Length > 1 ? FindGameType(part[1]) ?? typeof(Animator).Assembly.GetType("UnityEngine." + part[1]) : typeof(UISprite);
+			if (at.GetComponent(type) == null) FillPlaceholders(at, at.AddComponent(type));
+		}
+		return root;
+	}
+
+	/** The live's prefabs that it loads from Resources by path, blank but for the parts that their users look up. */
+	static readonly string[] kLivePrefabs = {
+		"Fixed/Prefab/Cheer/CheckPoint;:CMusicAnimationEvent;Star;NonActive;Box",
+		"Fixed/Prefab/Cheer/ItemButton;Item;Back;Limit:UILabel;StaminaHeal;Button:UIButton",
+		"Fixed/Prefab/Cheer/ChangeStamina;:UILabel",
+		"Fixed/Prefab/Cheer/FlyingItemCurve;:CFlyingItemCurve",
+		"Fixed/Prefab/Cheer/FlyingItemRoll;:CFlyingItemRoll",
+	};
+
+	static readonly string[] kLiveHud = {
+		"m_ComboRoot;One;Two;Three;Four;ComboEff;skill_effect",
+		"m_ScoreRoot;one;two;three;four;five;six;seven;eight;nine;ten",
+		"m_GaugeRoot;:UIProgressBar;Gauge_Main;Gauge_MainWhite;Gauge_Effect;Thumb;Thumb/Lv:UILabel;Level1;Level2;Level3;Level4",
+		"m_PauseRoot;Popup/Window:CPopup;CountDown/Anim:Animator;:BoxCollider2D",
+		"m_SpecialRoot;Mark;numIn_1;numIn_2;numOut_1;numOut_2;Button:UIButton", "m_FriendRoot;Mark;numIn_1;numIn_2;numOut_1;numOut_2;Button:UIButton",
+		"m_SkillNameRoot;name_bg;star_01;star_02;star_03;star_04;Name:UILabel", "m_LiveClearRoot",
+		"m_LiveFailRoot;Popup:CPopup;CountDown:Animator",
+		"m_ScoreCalcRoot;:CMusicAnimationEvent;AddPlayerScore:UILabel;TotalPoint:UILabel;IdolPanel/IdolSprite:UITexture"
+			+ ";ScoreRoot/TermPoint_1 (0):UILabel;ScoreRoot/TermPoint_1 (1):UILabel;ScoreRoot/TermPoint_1 (2):UILabel"
+			+ ";ScoreRoot/TermPoint_2 (0):UILabel;ScoreRoot/TermPoint_2 (1):UILabel;ScoreRoot/TermPoint_2 (2):UILabel"
+			+ ";ScoreRoot/TermPoint_3 (0):UILabel;ScoreRoot/TermPoint_3 (1):UILabel;ScoreRoot/TermPoint_3 (2):UILabel"
+			+ ";CharismaScoreRoot/EffectScore (0):UILabel;CharismaScoreRoot/EffectScore (1):UILabel;CharismaScoreRoot/EffectScore (2):UILabel"
+			+ ";DressSkillRoot/DressSkill (0):Transform;DressSkillRoot/DressSkill (1):Transform;DressSkillRoot/DressSkill (2):Transform"
+			+ ";DressSkillRoot/DressSkill (3):Transform;DressSkillRoot/DressSkill (4):Transform;DressSkillRoot/DressSkill (5):Transform",
+		"m_TimeLineRoot;Back;Marker;Marker/:TweenPosition",
+		"m_TermInfoRoot;String/Num_One;String/Num_Ten",
+		"m_PlayerGaugeRoot;:UIProgressBar;Label:UILabel;ChangeStaminaRoot:Transform",
+		"m_VoltageGaugeRoot;:UIProgressBar;:TweenProgressValue",
+		"m_IdolSkillRoot;Label",
+		"m_SkipButtonRoot;SkipButton:UIButton", "m_NoteRoot",
+	};
 
 	static Type FindGameType(string name)
 	{
