@@ -186,7 +186,7 @@ static class Program
 		GameObject mask = Child(dontDestroy, "ControlMask");
 		Child(mask, "MaskObj").AddComponent<BoxCollider2D>();
 		mask.AddComponent<CControlMask>().m_MaskObject = mask;
-		foreach (Type type in new Type[] { typeof(CTableManager), typeof(CNetworkManager), typeof(CNetworkErrorManager), typeof(CDownloadManagerMonitor), typeof(CNoticeWindowManager), typeof(CTipsManager), typeof(CActorManager), typeof(CTutorialMain) })
+		foreach (Type type in new Type[] { typeof(CTableManager), typeof(CNetworkManager), typeof(CNetworkErrorManager), typeof(CDownloadManagerMonitor), typeof(CNoticeWindowManager), typeof(CTipsManager), typeof(CActorManager), typeof(CTutorialMain), typeof(CCoordinateCardResourceManager) })
 		{
 			GameObject go = Child(dontDestroy, type.Name);
 			FillPlaceholders(go, go.AddComponent(type));
