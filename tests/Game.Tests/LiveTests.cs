@@ -265,6 +265,32 @@ public class LiveTests
 		Assert.Equal( 8000f, music.score );
 	}
 
+	[Fact]
+	public void SongSelectsFriendStepLoadsTheFriendListPageAndTakesTheFriendItPicks()
+	{
+		StandInHost.Reset();
+		CMonoSingleton<CParamManager>.Instance.m_LoginParam.PlayerID = "100000001";
+		GameObject obj = new GameObject( "FriendSelect" );
+		obj.SetActive( false );
+		CWebView view = obj.AddComponent<CWebView>();
+		CMusicFriendSelect friend = obj.AddComponent<CMusicFriendSelect>();
+		typeof( CMusicFriendSelect ).GetField( "m_WebView", BindingFlags.Instance | BindingFlags.NonPublic ).SetValue( friend, view );
+		obj.SetActive( true );
+		StandInHost.Step();
+
+		friend.StartWebView();
+		WebViewObject page = obj.GetComponent<WebViewObject>();
+		Assert.True( page.visibility );
+		Assert.Contains( "php/friend/?template=cheerFriend&usr_player_id=100000001", page.url );
+		Assert.False( friend.IsEnterOK() );
+
+		// The user picks friend 2's coordinate 1 in the page, which hands the pick to the game.
+		page.CallFromJS( "frsel(2,1)" );
+		Assert.True( friend.IsEnterOK() );
+		Assert.Equal( "2", friend.GetAssistUserID() );
+		Assert.Equal( "1", friend.GetAssistCoordinateID() );
+	}
+
 	// PHP 7.1+: mt_srand(1); mt_rand() gives 895547922, 2141438069; mt_rand(0,9999) on the same
 	// draws gives 5845, 6139.
 	[Fact]
