@@ -291,6 +291,48 @@ public class LiveTests
 		Assert.Equal( "1", friend.GetAssistCoordinateID() );
 	}
 
+	[Fact]
+	public void LiveEndSendsTheResultToTheServerAndKeepsItsReplyForTheResultScreen()
+	{
+		StandInHost.Reset();
+		string savedPersistent = StandInHost.PersistentDataPath;
+		StandInHost.PersistentDataPath = Path.Combine( Path.GetTempPath(), "LiveTests", System.Guid.NewGuid().ToString( "N" ) );
+		Directory.CreateDirectory( StandInHost.PersistentDataPath );
+		// The save data's file access (the prefab CHTLoadResourceManager.GetInstance loads).
+		GameObject loader = new GameObject( "HTLoadResourceManager" );
+		loader.SetActive( false );
+		loader.AddComponent<CHTLoadResourceManager>();
+		StandInHost.Prefabs["HTAssets/HTLoadResourceManager"] = loader;
+		GameServer.Server server = GameServer.Server.Start();
+		StandInHost.HostMap["*"] = "127.0.0.1:" + server.Port;
+		try
+		{
+			CMusicParameter music = MusicData();
+			music.Clear();
+			music.mst_stage_id = 1;
+			music.m_isLive = true;
+			music.m_bEndLive = true;
+			CMusicNetwork network = new GameObject( "Live" ).AddComponent<CMusicNetwork>();
+
+			network.Request( CMusicNetwork.eType.eEnd );
+
+			Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+			Assert.Equal( new[] { "ActivityCheerService.endCheer" }, server.Calls.ToArray() );
+			CAsEndCheer end = CMonoSingleton<CParamManager>.Instance.m_CheerParam.end_cheer;
+			Assert.Equal( 1, end.mst_stage_id );
+			Assert.Single( end.stage_ranking_data );
+			Assert.False( music.m_isLive );
+			Assert.False( music.m_bEndLive );
+		}
+		finally
+		{
+			CMonoSingleton<CNetworkManager>.Instance.m_InfiniteRetry = false;
+			StandInHost.HostMap.Clear();
+			server.Stop();
+			StandInHost.PersistentDataPath = savedPersistent;
+		}
+	}
+
 	// PHP 7.1+: mt_srand(1); mt_rand() gives 895547922, 2141438069; mt_rand(0,9999) on the same
 	// draws gives 5845, 6139.
 	[Fact]
