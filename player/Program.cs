@@ -200,26 +200,15 @@ static class Program
 		StandInHost.Prefabs["Data/2D/so_att_add_thumb_001"] = thumbs.gameObject;
 		StandInHost.Prefabs["Data/3D/bg/bg_rotate_common"] = Child(store, "bg_rotate_common");
 		for (int i = 1; i <= 3; i++) StandInHost.Prefabs["Data/3D/chara/chara_model_00" + i] = Child(store, "chara_model_00" + i).AddComponent<Animator>().gameObject;
-		// The live's tap note (Data/FileList/filelist_7): the parts that CNoteButtonBase and CNoteTap look up, each on its
-		// own panel (CModeBase orders their depths), the judge sprite's atlas holding the judgement sprites' names.
-		GameObject tap = Child(store, "note_tap");
-		tap.AddComponent<Animator>();
-		Child(tap, "HitObj").AddComponent<UISprite>();
-		Child(tap, "CircleObj").AddComponent<Animator>();
-		Child(tap, "BackIcon").AddComponent<UISprite>();
-		GameObject press = Child(tap, "Button");
-		press.AddComponent<BoxCollider2D>();
-		press.AddComponent<UIEventTrigger>();
-		UISprite judge = Child(tap, "Judge").AddComponent<UISprite>();
-		judge.atlas = Child(store, "JudgeAtlas").AddComponent<UIAtlas>();
-		foreach (string name in new string[] { "miss", "good", "great", "perfect" }) judge.atlas.spriteList.Add(new UISpriteData { name = name });
-		foreach (Transform part in tap.transform) part.gameObject.AddComponent<UIPanel>();
-		StandInHost.Prefabs["Note/note_tap"] = tap;
 		foreach (string prefab in kLivePrefabs)
 			StandInHost.Prefabs[prefab.Split(';')[0]] = Hold(Child(store, Path.GetFileName(prefab.Split(';')[0])), prefab);
-		// The live's skill button effects (Data/FileList/filelist_4), blank.
-		foreach (string effect in new string[] { "effect_skill_special", "effect_skill_friend", "effect_skill_marker" })
-			StandInHost.Prefabs["Data/3D/effect/" + effect] = Child(store, effect).AddComponent<Animator>().gameObject;
+		// The tap note's parts each sit on their own panel (CModeBase orders their depths); its judge sprite's atlas holds
+		// the judgement sprites' names.
+		GameObject tap = (GameObject)StandInHost.Prefabs["Note/note_tap"];
+		foreach (Transform part in tap.transform) part.gameObject.AddComponent<UIPanel>();
+		UISprite judge = tap.transform.Find("Judge").GetComponent<UISprite>();
+		judge.atlas = Child(store, "JudgeAtlas").AddComponent<UIAtlas>();
+		foreach (string name in new string[] { "miss", "good", "great", "perfect" }) judge.atlas.spriteList.Add(new UISpriteData { name = name });
 	}
 
 	/** The Title scene's own objects: the managers under "HTManager" (kept across scenes) and the BaseInitializer. */
@@ -329,8 +318,12 @@ static class Program
 		return root;
 	}
 
-	/** The live's prefabs that it loads from Resources by path, blank but for the parts that their users look up. */
+	/** The live's prefabs that it loads from Resources by path, blank but for the parts that their users look up: the tap
+	 *  note (Data/FileList/filelist_7, the parts CNoteButtonBase and CNoteTap look up), the skill button effects
+	 *  (filelist_4) and the cheer prefabs. */
 	static readonly string[] kLivePrefabs = {
+		"Note/note_tap;HitObj;CircleObj:Animator;BackIcon;Button:BoxCollider2D;Button:UIEventTrigger;Judge",
+		"Data/3D/effect/effect_skill_special", "Data/3D/effect/effect_skill_friend", "Data/3D/effect/effect_skill_marker",
 		"Fixed/Prefab/Cheer/CheckPoint;:CMusicAnimationEvent;Star;NonActive;Box",
 		"Fixed/Prefab/Cheer/ItemButton;Item;Back;Limit:UILabel;StaminaHeal;Button:UIButton",
 		"Fixed/Prefab/Cheer/ChangeStamina;:UILabel",
