@@ -33,31 +33,37 @@ static class Program
 	static int s_SceneFrame;
 	/** Set once the first scene is loaded. */
 	static bool s_bStarted;
+	/** --set FIELD=VALUE: what the scene's file holds in a serialized field of the scene asked for (a tool's ids). */
+	static readonly List<string> s_Sets = new List<string>();
 	static readonly Dictionary<Type, Dictionary<string, List<Type>>> s_Taken = new Dictionary<Type, Dictionary<string, List<Type>>>();
 
 	static int Main(string[] args)
 	{
 		string scene = "Title";
-		int frames = 2400;
+		int frames = 3000;
 		List<KeyValuePair<int, string>> clicks = new List<KeyValuePair<int, string>>();
 		List<KeyValuePair<int, string>> webTaps = new List<KeyValuePair<int, string>>();
+		List<KeyValuePair<int, string>> keys = new List<KeyValuePair<int, string>>();
 		string root = Path.Combine(Path.GetTempPath(), "game-player");
 		StandInHost.PersistentDataPath = Path.Combine(root, "persistent");
 		for (int i = 0; i < args.Length; i++)
 		{
-			string[] click = ((args[i] == "--click" || args[i] == "--web") && i + 1 < args.Length) ? args[i + 1].Split('@') : null;
+			string[] click = ((args[i] == "--click" || args[i] == "--web" || args[i] == "--key") && i + 1 < args.Length) ? args[i + 1].Split('@') : null;
 			int at;
 			if (args[i] == "--scene" && i + 1 < args.Length) scene = args[++i];
 			else if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
 			else if (args[i] == "--type" && i + 1 < args.Length) StandInHost.Typing.Enqueue(args[++i]);
-			else if (click != null && click.Length == 2 && int.TryParse(click[1], out at)) { (args[i] == "--web" ? webTaps : clicks).Add(new KeyValuePair<int, string>(at, click[0])); i++; }
-			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N] [--click METHOD[:BUTTON]@FRAME ...] [--web MESSAGE@FRAME ...] [--type TEXT ...]"); return 2; }
+			else if (args[i] == "--set" && i + 1 < args.Length && args[i + 1].Contains("=")) s_Sets.Add(args[++i]);
+			else if (args[i] == "--tap" && i + 1 < args.Length && int.TryParse(args[i + 1], out at)) { s_Taps.Add(at); i++; }
+			else if (click != null && click.Length == 2 && int.TryParse(click[1], out at)) { (args[i] == "--web" ? webTaps : args[i] == "--key" ? keys : clicks).Add(new KeyValuePair<int, string>(at, click[0])); i++; }
+			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N] [--click METHOD[:BUTTON]@FRAME ...] [--web MESSAGE@FRAME ...] [--key KEY@FRAME ...] [--set FIELD=VALUE ...] [--type TEXT ...] [--tap SONGFRAME ...]"); return 2; }
 		}
 		// A game scene (one that CSceneList names) other than Title is reached as a user reaches it, so that it has the
 		// login, the player's data and the resident tables: the start runs Title -> ... -> Home and Home changes to it
 		// through CSceneManager, as a menu button would (unless the start path passes through it first). --frames and
 		// --click count from the frame that scene is loaded at. A tool scene (no CSceneList entry) is loaded directly.
 		string target = scene;
+		s_Taps.Sort();
 		int targetID = Array.FindIndex(CSceneList.m_SceneInfo, info => info.m_sceneName == scene);
 		bool viaStart = targetID >= 0 && targetID != (int)CSceneList.eSCENE.eTITLE;
 		if (viaStart) scene = CSceneList.m_SceneInfo[(int)CSceneList.eSCENE.eTITLE].m_sceneName;
@@ -94,6 +100,9 @@ static class Program
 		Console.WriteLine("[player] game server stand-in at " + server.BaseUrl + ", data in " + root + ", resources in " + StandInHost.ResourcesPath);
 
 		BuildPrefabs();
+		StandInHost.BlankFill = BlankFill;
+		StandInHost.BlankFill += SongLength;
+		CriAtom.CueLength = SongCueLength;
 		StandInHost.SceneLoader = LoadScene;
 		Application.LoadLevel(scene);
 		for (int frame = 1; !StandInHost.QuitRequested; frame++)
@@ -103,6 +112,13 @@ static class Program
 				if (click.Key == frame && s_SceneMain != null) Click(frame, click.Value);
 			foreach (KeyValuePair<int, string> click in clicks)
 				if (s_TargetFrame >= 0 && click.Key + (viaStart ? s_TargetFrame : 0) == frame && s_SceneMain != null) Click(frame, click.Value);
+			// --key: a user's key (KeyCode's name) tapped within FRAME: GetKeyDown and GetKeyUp see it in that frame.
+			foreach (KeyValuePair<int, string> key in keys)
+				if ((s_TargetFrame >= 0 || !viaStart) && key.Key + (viaStart ? s_TargetFrame : 0) == frame)
+				{
+					Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), key.Value, true), true);
+					Input.SetKey((KeyCode)Enum.Parse(typeof(KeyCode), key.Value, true), false);
+				}
 			// --web: a tap in the page a shown web view holds, which the page hands to the game as its message.
 			foreach (KeyValuePair<int, string> tap in webTaps)
 				if (s_TargetFrame >= 0 && tap.Key + (viaStart ? s_TargetFrame : 0) == frame)
@@ -129,7 +145,10 @@ static class Program
 						Console.WriteLine("[player] frame " + frame + ": " + button.name + " of " + popup.name);
 						Tap(popup, "ButtonClick", button);
 					}
+			LiveTaps(frame);
 			StandInHost.Step();
+			LogLabels();
+			LogWebPages();
 			System.Threading.Thread.Sleep(1);
 		}
 
@@ -147,18 +166,85 @@ static class Program
 	}
 
 	/** A tap on METHOD or METHOD:BUTTON: the button (named BUTTON, else METHOD) of the first active script of the scene
-	 *  that has the method; the button is passed to a handler that takes one. */
+	 *  that has the method (TYPE.METHOD: of that type); the button is passed to a handler that takes one. */
 	static void Click(int frame, string what)
 	{
 		string[] call = what.Split(':');
-		MonoBehaviour handler = Array.Find(s_SceneMain.GetComponentsInChildren<MonoBehaviour>(), mb => FindMethod(mb.GetType(), call[0]));
+		// TYPE.METHOD: the script of that type, where several have METHOD; BUTTON=POINT: a tap at POINT (0 to 1) along a slider.
+		string[] type = call[0].Split('.');
+		string method = type[type.Length - 1];
+		string[] spot = call[call.Length - 1].Split('=');
+		string name = call.Length > 1 ? spot[0] : method;
+		// The scene's scripts first, then the common UI's (status bar, menu, back button), which the scene shows.
+		MonoBehaviour[] scripts = s_SceneMain.GetComponentsInChildren<MonoBehaviour>().Concat(UnityEngine.Object.FindObjectsOfType<CCommonStatus>()).Concat(UnityEngine.Object.FindObjectsOfType<CCommonMenu>()).Concat(UnityEngine.Object.FindObjectsOfType<CBackButtonView>()).ToArray();
+		MonoBehaviour handler = Array.Find(scripts, mb => FindMethod(mb.GetType(), method) && (type.Length == 1 || mb.GetType().Name == type[0]));
 		Console.WriteLine("[player] frame " + frame + ": " + what + " on " + (handler != null ? handler.GetType().Name : "(nothing)"));
 		if (handler == null) return;
-		Transform button = handler.transform.Find(call[call.Length - 1]);
+		// OnPress: NGUI's press on the handler's object, held (a long press: no release follows).
+		if (method == "OnPress") { handler.gameObject.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver); return; }
+		Transform button = handler.transform.Find(name);
 		// A button of that name made for another handler (area "0" and stage "0") is not this one.
 		UIButton made = button != null ? button.GetComponent<UIButton>() : null;
-		if (made != null && made.onClick.Count > 0 && made.onClick[0].methodName != call[0]) button = null;
-		Tap(handler, call[0], button != null ? button.gameObject : Child(handler.gameObject, call[call.Length - 1]));
+		if (made != null && made.onClick.Count > 0 && made.onClick[0].methodName != method) button = null;
+		// ROW/BUTTON: a button of a row that the screen made (the row found by its name), made on the row where it has none.
+		string[] rowPath = name.Split('/');
+		GameObject row = button == null && rowPath.Length == 2 ? s_SceneMain.FindDeep(rowPath[0]) : null;
+		if (row != null) button = row.transform.Find(rowPath[1]) ?? Child(row, rowPath[1]).transform;
+		// A button that the screen made and wired to METHOD itself (a live's item button) is tapped where it is.
+		UIButton wired = button == null && call.Length == 1 ? Array.Find(s_SceneMain.GetComponentsInChildren<UIButton>(), b => b.onClick.Count > 0 && b.onClick[0].methodName == method) : null;
+		if (wired != null) button = wired.transform;
+		// A tap on an item of a popup list that the handler holds picks that item, as the list does before it calls the handler.
+		foreach (FieldInfo f in handler.GetType().GetFields(kFields))
+			if (f.GetValue(handler) is UIScrollablePopupList && ((UIScrollablePopupList)f.GetValue(handler)).items.Contains(name)) ((UIScrollablePopupList)f.GetValue(handler)).value = name;
+		// A handler that takes a part of the scene (an event icon) is tapped on that part, found by its name.
+		MethodInfo info = null;
+		for (Type t = handler.GetType(); info == null; t = t.BaseType) info = Array.Find(t.GetMethods(kFields), m => m.Name == method);
+		ParameterInfo[] args = info.GetParameters();
+		Component part = button == null && args.Length == 1 && IsSceneComponent(args[0].ParameterType) ? Array.Find(s_SceneMain.GetComponentsInChildren(args[0].ParameterType, true), c => c.name == name) : null;
+		if (part != null) button = part.transform;
+		// A slider's onChange calls the handler (as the scene's file wires it) when the tap moves its value.
+		UISlider slider = spot.Length > 1 && button != null ? button.GetComponent<UISlider>() : null;
+		if (slider != null)
+		{
+			if (slider.onChange.Count == 0) { EventDelegate change = new EventDelegate(); change.Set(handler, method); slider.onChange.Add(change); }
+			slider.value = float.Parse(spot[1], System.Globalization.CultureInfo.InvariantCulture);
+			return;
+		}
+		Tap(handler, method, button != null ? button.gameObject : Child(handler.gameObject, name));
+	}
+
+	// ---- shown labels ----
+
+	/** The text each shown label last showed (the host's screen is its log). */
+	static readonly Dictionary<UILabel, string> s_Shown = new Dictionary<UILabel, string>();
+
+	/** Prints the text that a shown (active) label takes when it changes, one line each with the label's name. */
+	static void LogLabels()
+	{
+		foreach (UILabel label in UnityEngine.Object.FindObjectsOfType<UILabel>())
+		{
+			string text = label.text ?? "", last;
+			if (s_Shown.TryGetValue(label, out last) ? last == text : text.Length == 0) continue;
+			s_Shown[label] = text;
+			Console.WriteLine("[label] " + label.name + ": " + text.Replace("\n", "\\n"));
+		}
+	}
+
+	// ---- shown web pages ----
+
+	/** The page each web view last showed ("" while hidden). */
+	static readonly Dictionary<WebViewObject, string> s_Pages = new Dictionary<WebViewObject, string>();
+
+	/** Prints the page that a web view shows when it is shown or changes, and when it is hidden. */
+	static void LogWebPages()
+	{
+		foreach (WebViewObject web in UnityEngine.Object.FindObjectsOfType<WebViewObject>())
+		{
+			string page = web.visibility ? web.url ?? "" : "", last;
+			if (s_Pages.TryGetValue(web, out last) ? last == page : page.Length == 0) continue;
+			s_Pages[web] = page;
+			Console.WriteLine("[web] " + web.name + ": " + (page.Length > 0 ? page : "hidden"));
+		}
 	}
 
 	// ---- what the first scene's file names ----
@@ -200,6 +286,7 @@ static class Program
 		StandInHost.Prefabs["Data/2D/so_att_add_thumb_001"] = thumbs.gameObject;
 		StandInHost.Prefabs["Data/3D/bg/bg_rotate_common"] = Child(store, "bg_rotate_common");
 		for (int i = 1; i <= 3; i++) StandInHost.Prefabs["Data/3D/chara/chara_model_00" + i] = Child(store, "chara_model_00" + i).AddComponent<Animator>().gameObject;
+		for (int i = 1; i <= 3; i++) BlankChildren((GameObject)StandInHost.Prefabs["Data/3D/chara/chara_model_00" + i], BlankHanded());
 		foreach (string prefab in kLivePrefabs)
 			StandInHost.Prefabs[prefab.Split(';')[0]] = Hold(Child(store, Path.GetFileName(prefab.Split(';')[0])), prefab);
 		// The tap note's parts each sit on their own panel (CModeBase orders their depths); its judge sprite's atlas holds
@@ -252,6 +339,11 @@ static class Program
 		go.SetActive(false);
 		Component scene = go.AddComponent(main);
 		FillPlaceholders(go, scene);
+		foreach (string set in s_Sets)
+		{
+			FieldInfo f = name == s_Target ? FindField(main, set.Split('=')[0]) : null;
+			if (f != null) f.SetValue(scene, Convert.ChangeType(set.Substring(set.IndexOf('=') + 1), f.FieldType));
+		}
 		// The common UI (status bar, menu, back button) that the scene's scripts use is part of the scene, filled as its main class.
 		foreach (Type common in new Type[] { typeof(CCommonStatus), typeof(CCommonMenu), typeof(CBackButtonView) })
 			if (Array.Exists(go.GetComponentsInChildren<MonoBehaviour>(true), mb => TakenComponents(mb.GetType()).ContainsKey("Instance:" + common.FullName))
@@ -262,6 +354,19 @@ static class Program
 				FillPlaceholders(ui, ui.AddComponent(common));
 				ui.SetActive(true);
 			}
+		// Each common UI's event list calls the scene main's method that takes that UI (CHome.ChangeScene(CCommonMenu),
+		// CShop.TouchBackButton(CBackButtonView)), with the UI itself, as each scene's file wires it.
+		foreach (Type common in new Type[] { typeof(CCommonStatus), typeof(CCommonMenu), typeof(CBackButtonView) })
+		{
+			Component ui = UnityEngine.Object.FindObjectOfType(common) as Component;
+			FieldInfo events = FindField(common, "m_Event");
+			MethodInfo take = Array.Find(main.GetMethods(BindingFlags.Instance | BindingFlags.Public), m => m.GetParameters().Length == 1 && m.GetParameters()[0].ParameterType == common);
+			if (ui == null || events == null || take == null || main.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).Count(m => m.Name == take.Name) != 1) continue;
+			EventDelegate call = new EventDelegate();
+			call.Set((MonoBehaviour)scene, take.Name);
+			call.parameters[0].obj = ui;
+			events.SetValue(ui, new List<EventDelegate> { call });
+		}
 		// The idol pick's icon list holds a thumbnail (named by the idol's master id) for each idol, its left half turns
 		// the three classes of the picked idol, each on a spot under the turning root, and its right half shows the
 		// idol's blood type, birthday and favourite things on three labels.
@@ -286,14 +391,18 @@ static class Program
 		if (live != null)
 			foreach (string hud in kLiveHud)
 				Hold((GameObject)FindField(typeof(CMusicMainReboot), hud.Split(';')[0]).GetValue(live), hud);
-		// An information banner holds its scroll view with the banners' grid, and the grid of page lamps.
-		foreach (CInformation info in go.GetComponentsInChildren<CInformation>(true))
-		{
-			GameObject view = Child(info.gameObject, "Scroll View");
-			view.AddComponent<UIScrollView>();
-			Child(view, "Grid").AddComponent<UICenterOnChild>();
-			Child(info.gameObject, "LampGrid");
-		}
+		// A web view's scene-change and close events call the scene's handler that takes the web view and is named for the
+		// event, as the scene's file wires them.
+		foreach (CWebView web in go.GetComponentsInChildren<CWebView>(true))
+			foreach (MonoBehaviour mb in go.GetComponentsInChildren<MonoBehaviour>(true))
+				foreach (MethodInfo m in mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
+				{
+					List<EventDelegate> list = m.Name.Contains("Close") ? web.m_CloseWebViewEvent : m.Name.Contains("SceneChange") ? web.m_SceneChangeEvent : null;
+					if (list == null || list.Count > 0 || m.GetParameters().Length != 1 || m.GetParameters()[0].ParameterType != typeof(CWebView)) continue;
+					EventDelegate call = new EventDelegate();
+					call.Set(mb, m.Name);
+					list.Add(call);
+				}
 		go.SetActive(true);
 	}
 
@@ -344,8 +453,7 @@ static class Program
 			+ ";ScoreRoot/TermPoint_2 (0):UILabel;ScoreRoot/TermPoint_2 (1):UILabel;ScoreRoot/TermPoint_2 (2):UILabel"
 			+ ";ScoreRoot/TermPoint_3 (0):UILabel;ScoreRoot/TermPoint_3 (1):UILabel;ScoreRoot/TermPoint_3 (2):UILabel"
 			+ ";CharismaScoreRoot/EffectScore (0):UILabel;CharismaScoreRoot/EffectScore (1):UILabel;CharismaScoreRoot/EffectScore (2):UILabel"
-			+ ";DressSkillRoot/DressSkill (0):Transform;DressSkillRoot/DressSkill (1):Transform;DressSkillRoot/DressSkill (2):Transform"
-			+ ";DressSkillRoot/DressSkill (3):Transform;DressSkillRoot/DressSkill (4):Transform;DressSkillRoot/DressSkill (5):Transform",
+			+ string.Concat(Enumerable.Range(0, 6).Select(i => ";DressSkillRoot/DressSkill (" + i + ")/String;DressSkillRoot/DressSkill (" + i + ")/Num")),
 		"m_TimeLineRoot;Back;Marker;Marker/:TweenPosition",
 		"m_TermInfoRoot;String/Num_One;String/Num_Ten",
 		"m_PlayerGaugeRoot;:UIProgressBar;Label:UILabel;ChangeStaminaRoot:Transform",
@@ -369,8 +477,20 @@ static class Program
 		Dictionary<string, List<Type>> found;
 		if (s_Taken.TryGetValue(main, out found)) return found;
 		s_Taken[main] = found = new Dictionary<string, List<Type>>();
-		for (Type t = main; t != null && t.Assembly == main.Assembly; t = t.BaseType)
+		List<KeyValuePair<Type, string>> scans = new List<KeyValuePair<Type, string>>();
+		for (Type t = main; t != null && t.Assembly == main.Assembly; t = t.BaseType) scans.Add(new KeyValuePair<Type, string>(t, null));
+		// A plain class that works on a scene script's object through a field of its type (CGachaProductionBase's
+		// m_ProductionClass) takes its components from that object too.
+		if (typeof(MonoBehaviour).IsAssignableFrom(main))
+			foreach (Type h in main.Assembly.GetTypes())
+				if (!typeof(Component).IsAssignableFrom(h) && !h.Name.Contains("<"))
+					foreach (FieldInfo hf in h.GetFields(kFields))
+						if (hf.FieldType == main)
+							foreach (Type d in main.Assembly.GetTypes())
+								if (h.IsAssignableFrom(d)) scans.Add(new KeyValuePair<Type, string>(d, hf.Name));
+		foreach (KeyValuePair<Type, string> scan in scans)
 		{
+			Type t = scan.Key;
 			List<MethodBase> methods = new List<MethodBase>();
 			methods.AddRange(t.GetMethods(kFields | BindingFlags.Static));
 			foreach (Type nested in t.GetNestedTypes(BindingFlags.NonPublic))
@@ -388,7 +508,11 @@ static class Program
 					Type single = callee == null ? null : callee.DeclaringType;
 					if (single != null && single.IsConstructedGenericType && single.GetGenericTypeDefinition() == typeof(CMonoSingleton<>)) found["Instance:" + single.GetGenericArguments()[0].FullName] = null;
 					string holder = Receiver(il, i, m.Module);
-					if (holder == null || callee == null || (callee.Name != "GetComponent" && callee.Name != "GetComponentInChildren") || !callee.IsGenericMethod) continue;
+					if (scan.Value != null) holder = holder == scan.Value ? "" : null;
+					// The colliders that the code takes from a field's object (GetComponentsInChildren<T>(true)) to cast a ray at.
+					bool colliders = callee != null && callee.Name == "GetComponentsInChildren" && callee.IsGenericMethod && typeof(Collider).IsAssignableFrom(callee.GetGenericArguments()[0]);
+					if (colliders && holder == null && (il[i - 1] == 0x16 || il[i - 1] == 0x17)) holder = Receiver(il, i - 1, m.Module);
+					if (holder == null || callee == null || (callee.Name != "GetComponent" && callee.Name != "GetComponentInChildren" && !colliders) || !callee.IsGenericMethod) continue;
 					Type want = callee.GetGenericArguments()[0];
 					if (!typeof(Component).IsAssignableFrom(want) || want.IsAbstract) continue;
 					List<Type> list;
@@ -442,6 +566,7 @@ static class Program
 		if (taken.TryGetValue("", out own))
 			foreach (Type t in own)
 				if (((Component)c).gameObject.GetComponent(t) == null) FillPlaceholders(owner, ((Component)c).gameObject.AddComponent(t), depth + 1);
+		if (c is Component) BlankChildren(((Component)c).gameObject, BlankLookups(c.GetType()).Where(l => l.m_On == ""));
 		for (Type t = c.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
 		{
 			foreach (FieldInfo f in t.GetFields(kFields))
@@ -450,18 +575,36 @@ static class Program
 				if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) continue;
 				Type ft = f.FieldType;
 				object value = f.GetValue(c);
-				if (value == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsSerialized(ft.GetGenericArguments()[0])) f.SetValue(c, Activator.CreateInstance(ft));
+				// The engine's serializer gives a string field an empty string, not null.
+				if (ft == typeof(string) && value == null) { f.SetValue(c, ""); continue; }
+				if (value == null && ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>) && IsSerialized(ft.GetGenericArguments()[0])) f.SetValue(c, value = Activator.CreateInstance(ft));
+				// A list that the code indexes up to its own constant holds that many blank entries.
+				if (value is System.Collections.IList && !ft.IsArray && ((System.Collections.IList)value).Count == 0 && IsPlaceholderType(ft.GetGenericArguments()[0]))
+					for (int i = BlankCount(c.GetType(), f.Name); i > 0; i--)
+					{
+						object entry = Blank(owner, f.Name + ((System.Collections.IList)value).Count, ft.GetGenericArguments()[0]);
+						((System.Collections.IList)value).Add(entry);
+						GameObject held = entry is Component ? ((Component)entry).gameObject : entry as GameObject;
+						if (held != null) BlankField(held, c.GetType(), f, owner);
+					}
 				if (ft.IsArray && ft.GetArrayRank() == 1 && IsSerialized(ft.GetElementType()))
 				{
 					// An array the code sized keeps its size, its empty engine or UI entries get blanks, and so do the fields
 					// of its entries that are the game's serializable structs or classes; a missing array is empty.
 					Type et = ft.GetElementType();
 					Array items = (Array)value;
-					if (items == null) f.SetValue(c, Array.CreateInstance(et, 0));
-					else if (IsPlaceholderType(et))
+					// A missing array that the code indexes up to its own constant holds that many entries, else it is empty.
+					if (items == null || items.Length == 0) f.SetValue(c, items = Array.CreateInstance(et, BlankCount(c.GetType(), f.Name)));
+					if (IsPlaceholderType(et) || (IsSceneComponent(et) && depth < kTakenDepth))
 					{
 						for (int i = 0; i < items.Length; i++)
-							if (items.GetValue(i) == null || !(UnityEngine.Object)items.GetValue(i)) items.SetValue(Blank(owner, f.Name + i, et), i);
+							if (items.GetValue(i) == null || !(UnityEngine.Object)items.GetValue(i))
+							{
+								items.SetValue(Blank(owner, f.Name + i, et), i);
+								if (IsSceneComponent(et)) FillPlaceholders(((Component)items.GetValue(i)).gameObject, items.GetValue(i), depth + 1);
+								GameObject entry = items.GetValue(i) is Component ? ((Component)items.GetValue(i)).gameObject : items.GetValue(i) as GameObject;
+								if (entry != null) BlankField(entry, c.GetType(), f, owner);
+							}
 					}
 					else if (et.Assembly == typeof(CSceneList).Assembly && et.IsDefined(typeof(SerializableAttribute), false) && !et.IsEnum
 						&& (et.IsValueType || et.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null))
@@ -477,7 +620,9 @@ static class Program
 					&& ft.IsDefined(typeof(SerializableAttribute), false) && depth < kTakenDepth
 					&& ft.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null)
 				{
-					// The engine's serializer always makes a field of a serializable class; its empty fields get blanks too.
+					// The engine's serializer always makes a field of a serializable class; its empty fields get blanks too. A
+					// server reply class (CAs...) is data that the code fills from a reply: it stays as the code left it.
+					if (value == null && ft.Name.StartsWith("CAs")) continue;
 					if (value == null) { value = Activator.CreateInstance(ft, true); f.SetValue(c, value); }
 					FillPlaceholders(owner, value, depth + 1);
 					continue;
@@ -488,12 +633,13 @@ static class Program
 				// A back-reference to the scene's main class is that object, as in the scene's file.
 				Component main = scenePart && s_SceneMain != null ? s_SceneMain.GetComponent(ft) : null;
 				if (main != null) { f.SetValue(c, main); continue; }
-				object blank = Blank(owner, f.Name, ft);
+				object blank = BlankPlaced(c, f) ?? Blank(BlankReachesParent(c.GetType(), f.Name) ? Child(owner, f.Name + " parent") : owner, f.Name, ft);
 				if (blank == null) continue;
 				f.SetValue(c, blank);
 				if (scenePart) FillPlaceholders(((Component)blank).gameObject, (Component)blank, depth + 1);
 				List<Type> wanted;
 				GameObject holder = blank is GameObject ? (GameObject)blank : blank is Component ? ((Component)blank).gameObject : null;
+				if (holder != null) BlankField(holder, c.GetType(), f, owner);
 				if (holder != null && taken.TryGetValue(f.Name, out wanted))
 					foreach (Type w in wanted)
 						if (holder.GetComponent(w) == null) FillPlaceholders(holder, holder.AddComponent(w), depth + 1);
@@ -534,6 +680,404 @@ static class Program
 		return blank;
 	}
 
+	// ---- blank placeholders ----
+
+	/** The motion ids that the shipped tables give (their "MotionID" and "MotID" values), read once. */
+	static int s_BlankMotionMax = -1;
+
+	/** Gives a blank of the engine's rule 1 (art not shipped) what the code looks up in it: an animator controller holds
+	 *  a parameter (named by its index) for each motion id up to the highest that the shipped tables give. */
+	static void BlankFill(UnityEngine.Object blank, string path)
+	{
+		GameObject art = blank is Component ? ((Component)blank).gameObject : blank as GameObject;
+		if (art != null) BlankChildren(art, BlankHanded());
+		RuntimeAnimatorController controller = blank as RuntimeAnimatorController;
+		if (controller != null)
+			controller.parameters = Enumerable.Range(0, BlankMotionMax() + 1).Select(i => new AnimatorControllerParameter { name = i.ToString(), type = AnimatorControllerParameterType.Bool }).ToArray();
+	}
+
+	/** A name that a class's code looks up by a literal (FindDeep, Transform.Find/FindChild, GameObject.Find), on whose
+	 *  object (Receiver: "" its own, a field's name, "*" an object handed to it, "#" the scene), and the component that
+	 *  the code takes from what it finds (null for none). */
+	class BlankLookup { public string m_On; public string m_Name; public Type m_Taken; public int m_At; }
+	static readonly Dictionary<Type, List<BlankLookup>> s_BlankLookups = new Dictionary<Type, List<BlankLookup>>();
+	static List<BlankLookup> s_BlankHanded;
+
+	/** The literal lookups in a class's compiled code (its base classes and coroutines included). */
+	static List<BlankLookup> BlankLookups(Type type)
+	{
+		List<BlankLookup> found;
+		if (s_BlankLookups.TryGetValue(type, out found)) return found;
+		s_BlankLookups[type] = found = new List<BlankLookup>();
+		Dictionary<string, BlankLookup> kept_ = new Dictionary<string, BlankLookup>();
+		for (Type t = type; t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
+		{
+			List<MethodBase> methods = new List<MethodBase>(t.GetMethods(kFields | BindingFlags.Static));
+			methods.AddRange(t.GetConstructors(kFields));
+			foreach (Type nested in t.GetNestedTypes(BindingFlags.NonPublic))
+				if (nested.Name.Contains("<")) methods.AddRange(nested.GetMethods(kFields));
+			foreach (MethodBase m in methods)
+			{
+				MethodBody body = null;
+				try { body = m.GetMethodBody(); } catch (Exception) { }
+				if (body == null) continue;
+				byte[] il = body.GetILAsByteArray();
+				int first = found.Count;
+				for (int i = 1; i + 9 < il.Length; i++)
+				{
+					if (il[i] != 0x72 || il[i + 4] != 0x70) continue;	// ldstr
+					int call = i + 5;
+					if (il[call] == 0x16 || il[call] == 0x17) call++;	// FindDeep's include-inactive flag
+					if (call + 4 >= il.Length || (il[call] != 0x28 && il[call] != 0x6F)) continue;
+					MethodBase find = Resolve(m.Module, il, call + 1);
+					if (find == null || (find.Name != "FindDeep" && find.Name != "Find" && find.Name != "FindChild")) continue;
+					if (find.DeclaringType != typeof(GameObjectExtensions) && find.DeclaringType != typeof(Transform) && find.DeclaringType != typeof(GameObject)) continue;
+					string name;
+					try { name = m.Module.ResolveString(BitConverter.ToInt32(il, i + 1)); } catch (Exception) { continue; }
+					string on = find.IsStatic && find.DeclaringType == typeof(GameObject) ? "#" : BlankReceiver(il, i, m.Module);
+					// What the code takes from the found object right away (its GetComponent<T>()).
+					Type taken = null;
+					int next = call + 5;
+					MethodBase step = next + 4 < il.Length && (il[next] == 0x28 || il[next] == 0x6F) ? Resolve(m.Module, il, next + 1) : null;
+					if (step != null && (step.Name == "get_gameObject" || step.Name == "get_transform")) { next += 5; step = next + 4 < il.Length && (il[next] == 0x28 || il[next] == 0x6F) ? Resolve(m.Module, il, next + 1) : null; }
+					if (step != null && step.Name == "GetComponent" && step.IsGenericMethod && typeof(Component).IsAssignableFrom(step.GetGenericArguments()[0]) && !step.GetGenericArguments()[0].IsAbstract) taken = step.GetGenericArguments()[0];
+					// A lookup in what a lookup found ("A" then "B") is the path "A/B".
+					BlankLookup outer = on == "^" ? found.FindLast(l => found.IndexOf(l) >= first && (l.m_At == i - 10 || l.m_At == i - 11)) : null;
+					if (on == "^" && outer == null) on = "*";
+					found.Add(new BlankLookup { m_On = outer != null ? outer.m_On : on, m_Name = outer != null ? outer.m_Name + "/" + name : name, m_Taken = taken, m_At = i });
+					// What is found and kept in a field (this.m_X = ...Find("A")): a lookup in m_X is a lookup of "A/...".
+					int store = taken != null ? next + 5 : call + 5;
+					if (store + 4 < il.Length && il[store] == 0x7D)
+					{
+						string kept = FieldName(m.Module, il, store + 1);
+						if (kept != null) kept_[kept] = found[found.Count - 1];
+					}
+				}
+			}
+		}
+		BlankLookup[] all = found.ToArray();
+		found.Clear();
+		foreach (BlankLookup l in all)
+		{
+			BlankLookup keeper;
+			if (l.m_On.StartsWith("=") && kept_.TryGetValue(l.m_On.Substring(1), out keeper) && !keeper.m_On.StartsWith("="))
+				found.Add(new BlankLookup { m_On = keeper.m_On, m_Name = keeper.m_Name + "/" + l.m_Name, m_Taken = l.m_Taken });
+			else found.Add(l.m_On.StartsWith("=") ? new BlankLookup { m_On = "*", m_Name = l.m_Name, m_Taken = l.m_Taken } : l);
+		}
+		return found;
+	}
+
+	/** Whose object the lookup whose name is pushed at il[i] works on: "" this object, a field's name, "*" another. */
+	static string BlankReceiver(byte[] il, int i, Module module)
+	{
+		if (il[i - 1] == 0x02) return "";
+		int at = i;
+		if (at >= 6 && (il[at - 5] == 0x28 || il[at - 5] == 0x6F))
+		{
+			MethodBase getter = Resolve(module, il, at - 4);
+			if (getter != null && getter.Name == "FindDeep") return "^";
+			if (getter == null || (getter.Name != "get_gameObject" && getter.Name != "get_transform")) return "*";
+			if (il[at - 6] == 0x02) return "";
+			at -= 5;
+		}
+		if (at >= 6 && il[at - 5] == 0x7B && il[at - 6] == 0x02)
+		{
+			FieldInfo field = null;
+			try { field = module.ResolveField(BitConverter.ToInt32(il, at - 4)); } catch (Exception) { }
+			// this.field (a field of a component's own class); a field of an entry or of another object is handed to it.
+			// A field that the scene does not fill (not serialized) holds what the code finds or is handed: "=" marks it.
+			if (field == null || field.Name == "<>4__this" || !typeof(Component).IsAssignableFrom(field.DeclaringType)) return "*";
+			return field.IsPublic || field.IsDefined(typeof(SerializeField), false) ? field.Name : "=" + field.Name;
+		}
+		return "*";
+	}
+
+	/** The object that a component's code finds under its own object by a literal path whose last name ends its field's
+	 *  name (BannerGrid: "Scroll View/Grid"), when only that field's name ends so: the field's component sits there. */
+	static Component BlankPlaced(object c, FieldInfo f)
+	{
+		Component owner = c as Component;
+		if (owner == null || !typeof(Component).IsAssignableFrom(f.FieldType) || f.FieldType == typeof(Transform)) return null;
+		foreach (BlankLookup l in BlankLookups(c.GetType()))
+		{
+			string last = l.m_Name.Substring(l.m_Name.LastIndexOf('/') + 1);
+			if (l.m_On != "" || last.Length < 4 || !f.Name.EndsWith(last, StringComparison.OrdinalIgnoreCase)) continue;
+			if (Array.FindAll(c.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic), g => g.Name.EndsWith(last, StringComparison.OrdinalIgnoreCase)).Length != 1) continue;
+			Transform at = owner.transform.Find(l.m_Name);
+			if (at == null) continue;
+			return at.GetComponent(f.FieldType) ?? at.gameObject.AddComponent(f.FieldType);
+		}
+		return null;
+	}
+
+	/** A blank for a field of a class holds what the class looks up in that field's object; a prefab-like field (an
+	 *  object or transform) also what the class looks up in objects handed to it (the copies it makes of the field). */
+	static void BlankField(GameObject holder, Type owner, FieldInfo f, GameObject scene)
+	{
+		bool prefab = f.FieldType == typeof(GameObject) || f.FieldType == typeof(Transform) || f.FieldType == typeof(GameObject[]);
+		BlankChildren(holder, BlankLookups(owner).Where(l => l.m_On == f.Name || (prefab && l.m_On == "*")));
+		// A field of a plain serializable class: the scripts of the object that holds it copy it and look up in the copies.
+		if (prefab && !typeof(Component).IsAssignableFrom(owner))
+			foreach (MonoBehaviour mb in scene.GetComponents<MonoBehaviour>())
+				if (mb.GetType().Assembly == owner.Assembly) BlankChildren(holder, BlankLookups(mb.GetType()).Where(l => l.m_On == "*"));
+		// A class of the game that the owner hands the field's object to (a call taking it) looks up its names in it too.
+		foreach (Type to in BlankHandedTo(owner, f.Name))
+		{
+			BlankChildren(holder, BlankLookups(to).Where(l => l.m_On == "*"));
+			foreach (KeyValuePair<string, List<Type>> kv in TakenComponents(to))
+				if (kv.Key.Length > 0 && kv.Value != null)
+					foreach (Type taken in kv.Value)
+						if (IsPlaceholderType(taken) && holder.GetComponent(taken) == null) holder.AddComponent(taken);
+		}
+	}
+
+	/** The game's classes (other than the owner's own) whose methods the owner's code calls with a field's object. */
+	static List<Type> BlankHandedTo(Type owner, string field)
+	{
+		List<Type> to = new List<Type>();
+		for (Type t = owner; t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
+			foreach (MethodBase m in t.GetMethods(kFields))
+			{
+				MethodBody body = null;
+				try { body = m.GetMethodBody(); } catch (Exception) { }
+				if (body == null) continue;
+				byte[] il = body.GetILAsByteArray();
+				for (int i = 1; i + 4 < il.Length; i++)
+				{
+					if (il[i] != 0x7B || il[i - 1] != 0x02 || FieldName(m.Module, il, i + 1) != field) continue;
+					for (int j = i + 5; j + 4 < il.Length && j < i + 40; j++)
+					{
+						MethodBase callee = il[j] == 0x28 || il[j] == 0x6F ? Resolve(m.Module, il, j + 1) : null;
+						if (callee == null) continue;
+						Type d = callee.DeclaringType;
+						if (d != null && d.Assembly == owner.Assembly && !d.IsAssignableFrom(owner) && !typeof(Component).IsAssignableFrom(d) && d != typeof(GameObjectExtensions)
+							&& Array.Exists(callee.GetParameters(), p => p.ParameterType == typeof(GameObject)) && !to.Contains(d)) to.Add(d);
+						break;
+					}
+				}
+			}
+		return to;
+	}
+
+	/** Whether a class's code reaches the parent of a field's object (m_X.transform.parent, as CHome hides its present
+	 *  badge's parent): that field's blank then sits under a blank parent of its own, not on the class's object. */
+	static bool BlankReachesParent(Type owner, string field)
+	{
+		for (Type t = owner; t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
+			foreach (MethodBase m in t.GetMethods(kFields))
+			{
+				MethodBody body = null;
+				try { body = m.GetMethodBody(); } catch (Exception) { }
+				if (body == null) continue;
+				byte[] il = body.GetILAsByteArray();
+				for (int i = 1; i + 4 < il.Length; i++)
+				{
+					if (il[i] != 0x7B || il[i - 1] != 0x02 || FieldName(m.Module, il, i + 1) != field) continue;
+					for (int j = i + 5; j + 4 < il.Length && j <= i + 20 && (il[j] == 0x28 || il[j] == 0x6F); j += 5)
+					{
+						MethodBase step = Resolve(m.Module, il, j + 1);
+						if (step == null || (step.Name != "get_gameObject" && step.Name != "get_transform" && step.Name != "get_parent")) break;
+						if (step.Name == "get_parent") return true;
+					}
+				}
+			}
+		return false;
+	}
+
+	/** How many entries a class's code reads from its array or list field: the highest constant index plus one, or the
+	 *  constant that bounds a loop whose counter indexes it (CStoryTop.Setup's "i < 4"); 0 when the code gives none. */
+	static int BlankCount(Type owner, string field)
+	{
+		int count = 0;
+		for (Type t = owner; t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
+			foreach (MethodBase m in t.GetMethods(kFields))
+			{
+				MethodBody body = null;
+				try { body = m.GetMethodBody(); } catch (Exception) { }
+				if (body == null) continue;
+				byte[] il = body.GetILAsByteArray();
+				List<int> counters = new List<int>();
+				for (int i = 1; i + 6 < il.Length; i++)
+				{
+					if (il[i] != 0x7B || il[i - 1] != 0x02 || FieldName(m.Module, il, i + 1) != field) continue;
+					int p = i + 5, len, value;
+					if (BlankConst(il, p, out value, out len) && BlankIndexes(il, p + len, m.Module)) count = Math.Max(count, value + 1);
+					else if (BlankLocal(il, p, out value, out len) && BlankIndexes(il, p + len, m.Module)) counters.Add(value);
+				}
+				for (int i = 0; i + 3 < il.Length; i++)
+				{
+					int local, k, len1, len2;
+					if (!BlankLocal(il, i, out local, out len1) || !counters.Contains(local) || !BlankConst(il, i + len1, out k, out len2)) continue;
+					int b = i + len1 + len2;
+					if (b < il.Length && (il[b] == 0x32 || il[b] == 0x3F || il[b] == 0x37 || il[b] == 0x44 || (il[b] == 0xFE && b + 1 < il.Length && il[b + 1] == 0x04))) count = Math.Max(count, k);
+				}
+			}
+		return Math.Min(count, 64);
+	}
+
+	static bool BlankLocal(byte[] il, int at, out int local, out int len)
+	{
+		local = il[at] >= 0x06 && il[at] <= 0x09 ? il[at] - 0x06 : il[at] == 0x11 && at + 1 < il.Length ? il[at + 1] : -1;
+		len = il[at] == 0x11 ? 2 : 1;
+		return local >= 0;
+	}
+
+	static bool BlankConst(byte[] il, int at, out int value, out int len)
+	{
+		value = -1; len = 1;
+		if (il[at] >= 0x16 && il[at] <= 0x1E) value = il[at] - 0x16;
+		else if (il[at] == 0x1F && at + 1 < il.Length) { value = (sbyte)il[at + 1]; len = 2; }
+		else if (il[at] == 0x20 && at + 4 < il.Length) { value = BitConverter.ToInt32(il, at + 1); len = 5; }
+		return value >= 0;
+	}
+
+	/** Whether the instruction at il[at] reads an entry (ldelem, ldelema, a list's get_Item). */
+	static bool BlankIndexes(byte[] il, int at, Module module)
+	{
+		if (at >= il.Length) return false;
+		if (il[at] == 0x8F || (il[at] >= 0x90 && il[at] <= 0x9A) || il[at] == 0xA3) return true;
+		MethodBase get = il[at] == 0x6F && at + 4 < il.Length ? Resolve(module, il, at + 1) : null;
+		return get != null && get.Name == "get_Item";
+	}
+
+	/** Every name that the game's code looks up in an object handed to it (a loaded or copied prefab, a model). */
+	static List<BlankLookup> BlankHanded()
+	{
+		if (s_BlankHanded == null)
+		{
+			s_BlankHanded = new List<BlankLookup>();
+			foreach (Type t in typeof(CSceneList).Assembly.GetTypes())
+				if (!t.Name.Contains("<"))
+					foreach (BlankLookup l in BlankLookups(t))
+					{
+						if ((l.m_On == "*" || (l.m_On != "" && l.m_On != "#" && !typeof(Component).IsAssignableFrom(t))) && !s_BlankHanded.Exists(h => h.m_Name == l.m_Name && h.m_Taken == l.m_Taken)) s_BlankHanded.Add(l);
+					}
+			// What a class that is not a component takes from the objects handed to it (kept in its fields) sits on the blank itself.
+			foreach (Type t in typeof(CSceneList).Assembly.GetTypes())
+				if (!t.Name.Contains("<") && !typeof(Component).IsAssignableFrom(t) && t.IsClass && !t.IsGenericTypeDefinition)
+					foreach (KeyValuePair<string, List<Type>> kv in TakenComponents(t))
+						if (kv.Key.Length > 0 && kv.Value != null)
+							foreach (Type taken in kv.Value)
+								if (IsPlaceholderType(taken) && !s_BlankHanded.Exists(h => h.m_Name == "" && h.m_Taken == taken)) s_BlankHanded.Add(new BlankLookup { m_On = "*", m_Name = "", m_Taken = taken });
+		}
+		return s_BlankHanded;
+	}
+
+	/** Gives a blank object the children (blank, with the components taken from them) that the lookups name. */
+	static void BlankChildren(GameObject go, IEnumerable<BlankLookup> lookups)
+	{
+		StandInHost.BlankMark(go);
+		foreach (BlankLookup l in lookups)
+		{
+			GameObject at = go;
+			foreach (string part in l.m_Name.Split('/'))
+			{
+				if (part.Length == 0) continue;
+				Transform found = at.transform.Find(part);
+				at = found != null ? found.gameObject : Child(at, part);
+				StandInHost.BlankMark(at);
+			}
+			// The component taken from it, its own empty engine and UI fields blank (a sprite's atlas).
+			if (l.m_Taken != null && at.GetComponent(l.m_Taken) == null) FillPlaceholders(at, at.AddComponent(l.m_Taken), kTakenDepth);
+			// A found object that the code takes no component from is a container or a template that it hands on.
+			if (at != go && l.m_Taken == null && lookups != s_BlankHanded) BlankChildren(at, BlankHanded());
+		}
+	}
+
+	static int BlankMotionMax()
+	{
+		if (s_BlankMotionMax < 0)
+			foreach (string file in Directory.GetFiles(Path.Combine(StandInHost.ResourcesPath, "Data", "Table"), "*.json"))
+				foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(file), "\"(?:MotionID|MotID)\"\\s*:\\s*(\\d+)"))
+					s_BlankMotionMax = Math.Max(s_BlankMotionMax, int.Parse(m.Groups[1].Value));
+		return s_BlankMotionMax;
+	}
+
+	// ---- lengths from the game's data (rule 3: a live's song and its camera motion last play_seconds) ----
+
+	/** The song rows (mst_music) with their character rows (mst_music_chr_resource, when loaded). */
+	static IEnumerable<KeyValuePair<CMstMusic.CMstMusicData, CMstMusicCharacterResource.CMstMusicCharacterData>> SongRows()
+	{
+		CTableManager tables = UnityEngine.Object.FindObjectOfType<CTableManager>();
+		if (tables == null || tables.m_MstMusic == null || tables.m_MstMusic.mst_music == null) yield break;
+		foreach (CMstMusic.CMstMusicData song in tables.m_MstMusic.mst_music)
+		{
+			yield return new KeyValuePair<CMstMusic.CMstMusicData, CMstMusicCharacterResource.CMstMusicCharacterData>(song, null);
+			if (tables.m_MstMusicChrRes != null && tables.m_MstMusicChrRes.mst_music_character_resource != null)
+				foreach (CMstMusicCharacterResource.CMstMusicCharacterData row in tables.m_MstMusicChrRes.mst_music_character_resource)
+					if (row.mst_music_id == song.id) yield return new KeyValuePair<CMstMusic.CMstMusicData, CMstMusicCharacterResource.CMstMusicCharacterData>(song, row);
+		}
+	}
+
+	/** A song's cue (its sound pack, or its character row's, and its bgm cue) lasts the song's play_seconds (ms). */
+	static long SongCueLength(int file, int cue)
+	{
+		foreach (KeyValuePair<CMstMusic.CMstMusicData, CMstMusicCharacterResource.CMstMusicCharacterData> row in SongRows())
+			if (row.Key.bgm_resource_id == cue && (row.Value != null ? row.Value.sound_pack_resource_id : row.Key.sound_pack_resource_id) == file) return row.Key.play_seconds * 1000L;
+		return 0;
+	}
+
+	/** A blank motion controller (category 6) that a song's character row names for its camera gets a clip of the song's
+	 *  play_seconds, which its default state plays. */
+	static void SongLength(UnityEngine.Object blank, string path)
+	{
+		RuntimeAnimatorController controller = blank as RuntimeAnimatorController;
+		CResourceManager resources = UnityEngine.Object.FindObjectOfType<CResourceManager>();
+		if (controller == null || resources == null) return;
+		foreach (KeyValuePair<CMstMusic.CMstMusicData, CMstMusicCharacterResource.CMstMusicCharacterData> row in SongRows())
+			if (row.Value != null && resources.GetResourceName(6, row.Value.motion_camera_resource_id) == Path.GetFileName(path))
+			{
+				controller.animationClips = new AnimationClip[] { new AnimationClip { name = controller.name, length = row.Key.play_seconds } };
+				return;
+			}
+	}
+
+	// ---- a user's taps on a live's notes (--tap) ----
+
+	/** The song frames (the live's song clock, CMusicSoundManager.GetFrame, 30 a second as the chart's) of the user's taps, and the
+	 *  button pressed by the last tap (released on the next frame). */
+	static readonly List<int> s_Taps = new List<int>();
+	static GameObject s_Pressed;
+	static CNoteButtonBase s_PressedNote;
+
+	/** A tap of --tap, as Unity and NGUI give it: once the live's song reaches the tap's frame, a touch at the place of the
+	 *  note that is due (the nearest to its just frame of those that take a press) is read through Input, and the object
+	 *  under it (the note's button) gets NGUI's press, then its release on the next frame. */
+	static void LiveTaps(int frame)
+	{
+		CMusicMainReboot live = s_SceneMain != null ? s_SceneMain.GetComponent<CMusicMainReboot>() : null;
+		if (s_Pressed != null)
+		{
+			s_Pressed.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
+			s_Pressed = null;
+			Input.SetTouches();
+			// What the game made of the tap: the note's judgement, and the combo and score that the HUD's digits show.
+			CMusicPartsManager parts = live != null ? (CMusicPartsManager)FindField(typeof(CMusicMainReboot), "m_MusicPartsManager").GetValue(live) : null;
+			if (parts != null) Console.WriteLine("[player] frame " + frame + ": note " + s_PressedNote.m_RootObj.name + " judged " + (CMusicJudge.eJUDGE)s_PressedNote.m_JudgeResult + ", combo " + parts.GetCombo.NowCombo + ", score " + parts.GetScore.NowScore);
+		}
+		if (live == null || s_Taps.Count == 0) return;
+		CMusicSoundManager sound = (CMusicSoundManager)FindField(typeof(CMusicMainReboot), "m_MusicSoundManager").GetValue(live);
+		CMusicNoteManager notes = (CMusicNoteManager)FindField(typeof(CMusicMainReboot), "m_MusicNoteManager").GetValue(live);
+		int song = sound.GetFrame();
+		if (!sound.IsPlay || song < s_Taps[0] || notes.Mode == null) return;
+		s_Taps.RemoveAt(0);
+		CNoteButtonBase due = null;
+		foreach (CNoteButtonBase note in (CNoteButtonBase[])FindField(typeof(CModeBase), "m_NoteList").GetValue(notes.Mode))
+			if (note.m_RootObj != null && note.m_RootObj.activeInHierarchy && note.m_RootObj.GetComponentInChildren<BoxCollider2D>() is BoxCollider2D box && box.enabled
+				&& (due == null || Math.Abs(note.m_NoteData.m_StartJustFrame - song) < Math.Abs(due.m_NoteData.m_StartJustFrame - song)))
+				due = note;
+		Console.WriteLine("[player] frame " + frame + ": tap at song frame " + song + (due != null ? " on note " + due.m_RootObj.name + " (just frame " + due.m_NoteData.m_StartJustFrame + ")" : " on no note"));
+		if (due == null) return;
+		// The note's place on the screen, read back through the note's own flipped 1136x640 space.
+		float w = Math.Max(Screen.width, Screen.height), h = Math.Min(Screen.width, Screen.height);
+		Vector3 place = due.m_RootObj.transform.localPosition;
+		Touch touch = new Touch { fingerId = 0, phase = TouchPhase.Began, position = new Vector2(w / 2f + place.x * w / 1136f, h / 2f + place.y * h / 640f) };
+		Input.SetTouches(touch);
+		s_PressedNote = due;
+		s_Pressed = due.m_RootObj.GetComponentInChildren<UIEventTrigger>().gameObject;
+		s_Pressed.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+	}
+
 	// ---- taps ----
 
 	/** A user's tap on a button, as NGUI gives it: the button object gets OnClick and its UIButton runs its onClick list,
@@ -546,6 +1090,14 @@ static class Program
 			EventDelegate call = new EventDelegate();
 			call.Set(handler, method);
 			if (call.parameters != null) call.parameters[0].obj = button;
+			// A handler that takes a plain value (a category, a row's text) gets BUTTON: the value the tapped panel carries in the scene.
+			if (call.parameters != null && call.parameters.Length == 1 && !typeof(UnityEngine.Object).IsAssignableFrom(call.parameters[0].expectedType)) call.parameters[0].value = button.name;
+			// A handler that takes a row and its button gets both (a button of the screen itself has no row).
+			if (call.parameters != null && call.parameters.Length == 2) { call.parameters[1].obj = button; call.parameters[0].obj = button.transform.parent != handler.transform ? button.transform.parent.gameObject : null; }
+			// In a list the row is the grid's entry that holds the button (an idol's item holds its class thumbnails in "IdolThum").
+			if (call.parameters != null && call.parameters.Length == 2)
+				for (Transform t = button.transform.parent; t != null && t != handler.transform; t = t.parent)
+					if (t.parent != null && t.parent.GetComponent<UIGrid>() != null) { call.parameters[0].obj = t.gameObject; break; }
 			ui.onClick.Add(call);
 		}
 		button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);

@@ -33,6 +33,12 @@ public class BloomSettingMain : MonoBehaviour
 		switch(step)
 		{
 		case 0:
+			// The music motion is looked up in the music motion list, a table that only the game's start loads.
+			if( CMonoSingleton<CTableManager>.Instance.m_MusicMotionList == null )
+			{
+				CMonoSingleton<CTableManager>.Instance.LoadRequest( CTableManager.eTABLE_TYPE.eMUSIC_MOTIONLIST );
+				break;
+			}
 			LoadFunc();
 			step++;
 			break;

@@ -67,6 +67,9 @@ public class CActivityMain : CSceneBase
 				CDefine.ClassBGMList[iClassID],
 				false);
 		}
+
+		// The live festival's icons are made from the event list, which steps 0 and 1 wait for.
+		m_Network.Request((int)CActivityNetwork.eREQUEST_TYPE.eREQUEST_EVENT_LIST);
 	}
 	
 	void Update ()

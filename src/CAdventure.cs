@@ -46,7 +46,7 @@ public class CAdventure : CAdventureBase
 	private const float AUTO_SEND_TIME	= 1.0f;		// 自動送りまでの時間
 	private const float SKIP_ACCEL		= 30.0f;	// スキップ中の更新倍率
 
-	public CBackLog			m_BackLog;
+	public CAdvMenuWindow	m_MenuWindow;		// メニュー (スキップ・文字の表示・ログ・オート); its back log holds the lines read
 
 	private eSTATE			m_eState = eSTATE.eINIT;
 	private CAdventureCreateParam	m_Param;
@@ -84,8 +84,10 @@ public class CAdventure : CAdventureBase
 					break;
 				}
 				if( m_TextWindow != null ){
+					m_TextWindow.SetAllTapNum( m_ScriptEngine.GetNowScriptBuffer().GetAllTapNum() );
 					m_TextWindow.Fade( true, true );
 				}
+				BackLogCreate();
 				m_eState++;
 			}
 			break;
@@ -150,12 +152,28 @@ public class CAdventure : CAdventureBase
 		stEngineCreateParam.m_CmdTable = new CCmdTable();
 		stEngineCreateParam.m_ScriptParam = new CScriptParam();
 		stEngineCreateParam.m_ScriptParam.m_ADV = this;
-		stEngineCreateParam.m_ScriptParam.m_BackLog = m_BackLog;
+		stEngineCreateParam.m_ScriptParam.m_BackLog = ( m_MenuWindow != null ) ? m_MenuWindow.m_BackLog : null;
 
 		( stEngineCreateParam.m_CmdTable as CCmdTable ).Create();
 
 		m_ScriptEngine = new CScriptEngine();
 		m_ScriptEngine.Create( stEngineCreateParam );
+	}
+
+	/// <summary>
+	/// The back log holds one entry for each message the script's words count (its tap max), with
+	/// the player's name where the text names the player, as the text window shows it.
+	/// </summary>
+	private void BackLogCreate()
+	{
+		CBackLog backLog = m_ScriptEngine.GetScriptParam().m_BackLog;
+		if( backLog == null ){
+			return;
+		}
+		backLog.Create( m_ScriptEngine.GetNowScriptBuffer().GetAllTapNum() );
+		CAsGetNowPlayerStatusAll player = CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetPlayerParam();
+		backLog.SetPlayerName( player != null ? player.name : string.Empty );
+		backLog.SetChangePlayerName( "＠×××××××" );
 	}
 
 	/// <summary>

@@ -34,6 +34,14 @@ public class CDbgCaptureCameraScene : MonoBehaviour
 		{
 		case 0:
 			{
+				// The capture camera measures from this character's head, so it waits until the character has loaded.
+				m_Camera.m_bUpdateStop = true;
+				// The music motion is looked up in the music motion list, a table that only the game's start loads.
+				if( CMonoSingleton<CTableManager>.Instance.m_MusicMotionList == null )
+				{
+					CMonoSingleton<CTableManager>.Instance.LoadRequest( CTableManager.eTABLE_TYPE.eMUSIC_MOTIONLIST );
+					break;
+				}
 				CActorManager actorManager = CMonoSingleton<CActorManager>.Instance;
 				CCharacter.CSetupParameter param = new CCharacter.CSetupParameter();
 				param.Create();
@@ -71,6 +79,8 @@ public class CDbgCaptureCameraScene : MonoBehaviour
 				if( chara.IsLoadEnd() ) {
 					chara.SetActive(true);
 					chara.GetMotion().PlayMotion();
+					m_Camera.m_iCharaIdx = m_iCharaIdx;
+					m_Camera.m_bUpdateStop = false;
 					m_iProgress++;
 				}
 				break;

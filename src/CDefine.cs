@@ -181,6 +181,6 @@ public static class CDefine
     {
         HEAD    = CCharacterBase.CSetupParameter.eResourceType.eRT_HEAD,
         BODY    = CCharacterBase.CSetupParameter.eResourceType.eRT_BODY,
-        BAG     = CCharacterBase.CSetupParameter.eResourceType.eRT_ACC_1,
+        BAG     = CCharacterBase.CSetupParameter.eResourceType.eRT_HIP,
     }
 } //end class CDefine

@@ -111,19 +111,13 @@ public class CIdolParam
 	// 選択中のアイドル
 	//--------------------------------------------------------------
 	/// <summary>
-	/// 選択中のアイドル(未設定ならプレイヤーのメインアイドル、どちらも無ければ null)
+	/// 選択中のアイドル: プレイヤーのメインアイドル(setMainCharacter が変える。プレイヤー情報が無ければ設定したもの、どちらも無ければ null)
 	/// </summary>
 	public CAsGetMyCharacter GetSelectIdolParam()
 	{
-		string id = m_sSelectIdolID;
-		if ( id == null ) {
-			CAsGetNowPlayerStatusAll player = CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetPlayerParam();
-			if ( player == null ) {
-				return null;
-			}
-			id = player.usr_character_id_main;
-		}
-		return GetIdolParam( id );
+		CAsGetNowPlayerStatusAll player = CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetPlayerParam();
+		string id = ( player != null && player.usr_character_id_main != null ) ? player.usr_character_id_main : m_sSelectIdolID;
+		return ( id != null ) ? GetIdolParam( id ) : null;
 	}
 
 	public void SetSelectIdolParam( CAsGetMyCharacter a_Param )

@@ -62,6 +62,13 @@ public class CLoginBonusTest : CSceneBase
 			yield return null;
 		}
 
+		// The stamina and the status bar read the resident master tables (config, player experience), as after the title.
+		CMonoSingleton<CTableManager>.Instance.LoadRequestResident( CTableManager.eRESIDENT_LOAD_TYPE.eDEFAULT );
+		while( CMonoSingleton<CTableManager>.Instance.isLoad() )
+		{
+			yield return null;
+		}
+
 		// 現在状態を取得
 		__networkManager.Request( m_ReqPlayerStatusAll, CNetworkManager.eComType.GET );
 

@@ -34,8 +34,8 @@ public class CParamManager : CMonoSingleton<CParamManager>
     }
 
     /// <summary>
-    /// Resets every set in declaration order. Awake does nothing, so this has to be called
-    /// explicitly.
+    /// Resets every set in declaration order: on the manager's first use (OnInitialize) and on a
+    /// return to the title.
     /// </summary>
     public void Initialize()
     {
@@ -62,5 +62,13 @@ public class CParamManager : CMonoSingleton<CParamManager>
 
     private void Awake()
     {
+    }
+
+    /// <summary>
+    /// The first use of the manager starts every set empty, as a return to the title does.
+    /// </summary>
+    public override void OnInitialize()
+    {
+        Initialize();
     }
 }

@@ -22,8 +22,8 @@ public class CResourceTable
 	{
 		eUnit = 1,				//キャラモデル
 		eAtlas,					//アトラス
-		ePresentTexture,		//プレゼントのサムネイル
-		eTutorialAtlas,			//チュートリアル画像
+		ePresentTexture = (int)CResourceManager.eCATEGORY.eCATEGORY_TEXTURE,	//プレゼントのサムネイル (a texture, as the challenge's reward thumbnails)
+		eTutorialAtlas = 4,		//チュートリアル画像
 	}
 }
 /*----------------------------------------------------------------------------------------*/

@@ -105,7 +105,8 @@ public class CSceneManager : CMonoSingleton<CSceneManager>
 			Debug.LogWarning( "CSceneManager.ChangeScene: already changing scene, " + a_iSceneID + " ignored" );
 			return;
 		}
-		if ( IsSameScene( a_iSceneID ) && !m_bApplySameSceneOnce ) {
+		// A change to the scene itself that carries its create parameter (the gacha production's retry) loads it again.
+		if ( IsSameScene( a_iSceneID ) && !m_bApplySameSceneOnce && a_param == null ) {
 			Debug.LogWarning( "CSceneManager.ChangeScene: same scene " + a_iSceneID + " ignored" );
 			return;
 		}

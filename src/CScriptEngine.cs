@@ -177,6 +177,9 @@ public class CScriptEngine
 
 		for( int iCnt = 0; iCnt < CMD_MAX_PER_FRAME && proc.m_bRun && !m_bEnd; ++iCnt ){
 			m_iNowProcess = a_iProcess;
+			// The handler reads its arguments from the first one, also when it waits (RET_NONE) or
+			// threw in an earlier frame before it read them all.
+			proc.m_Buffer.SetCommand();
 			uint uiCat = proc.m_Buffer.GetCategoryID();
 			uint uiCmd = proc.m_Buffer.GetCommandID();
 
@@ -201,8 +204,6 @@ public class CScriptEngine
 				proc.m_Buffer.NextCommand();
 				return;
 			case RET_NONE:
-				// The handler reads its arguments again next frame, from the first one.
-				proc.m_Buffer.SetCommand();
 				return;
 			case RET_END:
 				proc.m_bRun = false;
@@ -331,13 +332,16 @@ public class CScriptEngine
 		return string.Empty;
 	}
 
-	/// <summary>-1 when the speaker is no character.</summary>
+	/// <summary>
+	/// 0 when the speaker is no character: no character has that master id, and -1 marks the
+	/// script's empty actor slots, which the message matches against this.
+	/// </summary>
 	public int GetCharaID( int a_iSpeakerID )
 	{
 		string sName = GetSpeakerName( a_iSpeakerID );
 		CMstCharacter mst = CMonoSingleton<CTableManager>.Instance.m_MstCharacter;
 		if( sName.Length == 0 || mst == null || mst.mst_character == null ){
-			return -1;
+			return 0;
 		}
 		for( int i = 0; i < mst.mst_character.Length; ++i ){
 			CMstCharacter.CMstCharacterData data = mst.mst_character[ i ];
@@ -345,7 +349,7 @@ public class CScriptEngine
 				return data.id;
 			}
 		}
-		return -1;
+		return 0;
 	}
 
 	//=================================================

@@ -23,7 +23,7 @@ public class CSelectWindowChoices : MonoBehaviour
 		m_Window = a_Window;
 		m_iIndex = a_iIndex;
 
-		UILabel label = GetComponentInChildren<UILabel>();
+		UILabel label = GetComponentInChildren<UILabel>( true );		// the choice is still inactive here
 		if( label != null ){
 			label.text = a_string;
 		}

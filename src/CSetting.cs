@@ -772,6 +772,8 @@ public class CSetting : CSceneBase
 				// Both test buttons select the same ids and differ only in the second argument, 1
 				// or 2.
 				CMonoSingleton<CParamManager>.Instance.m_MusicListParam.SetMusicIDSelectParam (1, 1, 1);	
+				// テストプレイは選んだセットが無いので、アイドルが着ているセットで
+				music.m_SelectWearSetNum = CMonoSingleton<CParamManager>.Instance.m_IdolParam.GetSelectIdolParam ().wear_set_num;
 		
 				CMonoSingleton<CControlMask>.Instance.SetActive (true);
 		
@@ -785,6 +787,7 @@ public class CSetting : CSceneBase
 				CMusicParameter music = CMonoSingleton<CSaveDataManager>.Instance.GetData<CMusicParameter> (CSaveDataManager.eDATA_TYPE.eMUSIC_DATA);
 				music.Clear ();
 				CMonoSingleton<CParamManager>.Instance.m_MusicListParam.SetMusicIDSelectParam (1, 2, 1);		
+				music.m_SelectWearSetNum = CMonoSingleton<CParamManager>.Instance.m_IdolParam.GetSelectIdolParam ().wear_set_num;
 		
 				CMonoSingleton<CControlMask>.Instance.SetActive (true);
 		

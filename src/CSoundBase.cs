@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// サウンド種別(BGM/SE/VOICE)ごとの再生管理の基底クラス
 /// <para>再生枠(チップ)を決まった数だけ持ち、ハンドルは枠の番号です</para>
-/// <para>音のデータは持たないので、ループしない音は再生した次のフレームで終わります</para>
+/// <para>音のデータは持たないので、ループしない音は再生した次のフレームで終わります(データが長さを与えるキューはその長さまで: CriAtom.CueLength)</para>
 /// </summary>
 public class CSoundBase
 {
@@ -101,7 +101,8 @@ public class CSoundBase
 		if ( chip == null || !chip.m_bPlay ) {
 			return false;
 		}
-		return chip.m_bLoop || chip.m_bPause || Time.frameCount <= chip.m_iStartFrame;
+		return chip.m_bLoop || chip.m_bPause || Time.frameCount <= chip.m_iStartFrame
+			|| ( CriAtom.CueLength != null && GetTime( a_Handle ) < CriAtom.CueLength( chip.m_FileID, chip.m_CueID ) );
 	}
 
 	/// <summary>

@@ -10,8 +10,8 @@ public static class GameObjectExtensions
 	/// 子孫から名前で探す(自分は含めない、見つからなければ null)
 	/// </summary>
 	/// <param name="a_Name">探す名前</param>
-	/// <param name="a_bIncludeInactive">非アクティブなものも探すか</param>
-	public static GameObject FindDeep( this GameObject a_Self, string a_Name, bool a_bIncludeInactive = false )
+	/// <param name="a_bIncludeInactive">非アクティブなものも探すか (CCustomMotion finds "neck" with the default in a model whose parts CActorBase.SetActive has just hidden)</param>
+	public static GameObject FindDeep( this GameObject a_Self, string a_Name, bool a_bIncludeInactive = true )
 	{
 		foreach ( Transform child in a_Self.transform ) {
 			if ( !a_bIncludeInactive && !child.gameObject.activeInHierarchy ) {

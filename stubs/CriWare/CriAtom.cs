@@ -1,11 +1,16 @@
 // Stand-in for CRI ADX2's CriAtom component: keeps the cue sheets added to it, by name; loads and
-// plays nothing.
+// plays nothing. A cue's length is known only where the game's data gives one (CueLength).
+using System;
 using System.Collections.Generic;
 using UnityEngine;
 
 public class CriAtom : MonoBehaviour
 {
 	public bool dontRemoveExistsCueSheet = false;
+
+	/// <summary>The length (ms) of a cue, by the sound file (cue sheet) id and cue id that the game plays it under, where
+	/// the game's data gives one: the host sets it (the sheets hold no sound data). Unset or 0: the cue has no length.</summary>
+	public static Func<int, int, long> CueLength;
 
 	readonly List<CriAtomCueSheet> mCueSheets = new List<CriAtomCueSheet>();
 

@@ -144,6 +144,18 @@ namespace GameServer
 					string path = Path.Combine(DataDirectory, "Services", service + ".json");
 					if (File.Exists(path)) value = JsonNode.Parse(File.ReadAllText(path));
 					else { code = kCodeServerError; message = "unknown service " + service; }
+					// {"$replies": [...]}: the service's calls are answered in turn (the last one from then on), as the data
+					// changes between them; an entry {"$code": N, "$message": "..."} answers with that code and no value.
+					JsonArray replies = value is JsonObject ? value["$replies"] as JsonArray : null;
+					if (replies != null && replies.Count > 0)
+					{
+						int turn;
+						lock (m_Calls) turn = m_Calls.FindAll(s => s == service).Count - 1;
+						value = replies[Math.Min(turn, replies.Count - 1)];
+						value = value != null ? value.DeepClone() : null;
+						JsonObject failed = value as JsonObject;
+						if (failed != null && failed["$code"] != null) { code = failed["$code"].GetValue<int>(); message = (string)failed["$message"] ?? string.Empty; value = null; }
+					}
 				}
 			}
 

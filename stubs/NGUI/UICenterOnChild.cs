@@ -11,6 +11,8 @@ public class UICenterOnChild : MonoBehaviour
 
 	public GameObject centeredObject { get { return mCenteredObject; } }
 
+	void Start() { Recenter(); }
+
 	/// <summary>Centres the nearest active child to the current centre (the first one at the start).</summary>
 	public void Recenter()
 	{

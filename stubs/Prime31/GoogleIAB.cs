@@ -1,6 +1,7 @@
-// Stand-in for Prime31's GoogleIAB: a store that answers unpaid. It binds, lists only the products
-// and purchases a test has put in it, and fails every purchase unless a test's own call
-// (StandInSetPaid) lets purchases through. Events are raised at once, through GoogleIABManager.
+// Stand-in for Prime31's GoogleIAB: a store that answers unpaid. It binds, lists each product the game
+// asks about (its details blank unless a test has put them in) and the purchases made, and fails every
+// purchase unless a test's own call (StandInSetPaid) lets purchases through. Events are raised at once,
+// through GoogleIABManager.
 using System.Collections.Generic;
 
 public static class GoogleIAB
@@ -53,6 +54,8 @@ public static class GoogleIAB
 		List<GoogleSkuInfo> skus = new List<GoogleSkuInfo>();
 		List<string> asked = new List<string>( a_skus ?? new string[0] );
 		foreach( GoogleSkuInfo sku in s_Skus ) if( asked.Contains( sku.productId ) ) skus.Add( sku );
+		// The store's own listing of a product is not shipped: blank but for its id.
+		foreach( string id in asked ) if( !skus.Exists( sku => sku.productId == id ) ) skus.Add( new GoogleSkuInfo { productId = id } );
 		List<GooglePurchase> purchases = new List<GooglePurchase>();
 		foreach( GooglePurchase p in s_Owned ) if( asked.Contains( p.productId ) ) purchases.Add( p );
 		GoogleIABManager.RaiseQueryInventorySucceeded( purchases, skus );

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's Animator: keeps its parameters and the state each layer plays (by name
-// hash); the state's time runs on the frame clock (a state lasts its clip's length, 1 second when no clip
-// of that name is known), so waits on normalizedTime end. Moves no bones.
+// hash); the state's time runs on the frame clock (a state lasts its clip's length, the default state its
+// controller's first clip's, 1 second when no clip of that name is known), so waits on normalizedTime end. Moves no bones.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -41,6 +41,9 @@ namespace UnityEngine
 			if (runtimeAnimatorController != null && stateName != null)
 				foreach (AnimationClip c in runtimeAnimatorController.animationClips)
 					if (c != null && c.name == stateName && c.length > 0f) return c.length;
+			// The state it starts in (entered by no name: the controller's default state) plays the controller's first clip.
+			if (stateName == null && runtimeAnimatorController != null && runtimeAnimatorController.animationClips.Length > 0 && runtimeAnimatorController.animationClips[0].length > 0f)
+				return runtimeAnimatorController.animationClips[0].length;
 			return 1f;
 		}
 
@@ -71,6 +74,7 @@ namespace UnityEngine
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
 		{
 			Layer l = GetLayer(layerIndex);
+			if (l.m_Hash == 0) l.m_Length = ClipLength(null);
 			AnimatorStateInfo info = new AnimatorStateInfo();
 			info.m_Hash = l.m_Hash;
 			info.m_FullHash = l.m_FullHash;
@@ -138,6 +142,7 @@ namespace UnityEngine
 		/** Moves the states on by deltaTime (times speed). */
 		public void Update(float deltaTime)
 		{
+			GetLayer(0);	// the default state plays from the first frame, as the engine starts it
 			foreach (Layer l in m_Layers) l.m_Time += deltaTime * speed;
 		}
 

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's AssetBundle: a bundle in its plainest form, a zip archive whose entries
 // are its assets (images as Texture2D, other files as TextAsset, named by file name without extension);
-// other data gives an empty bundle.
+// other data gives an empty bundle. Art that a bundle does not hold loads as a blank placeholder (StandInHost.BlankArt).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -53,7 +53,7 @@ namespace UnityEngine
 		public Object LoadAsset(string name, Type type)
 		{
 			Object o;
-			if (name == null || !m_Assets.TryGetValue(Path.GetFileNameWithoutExtension(name), out o)) return null;
+			if (name == null || !m_Assets.TryGetValue(Path.GetFileNameWithoutExtension(name), out o)) return StandInHost.BlankArt(name, type);
 			return type.IsInstanceOfType(o) ? o : null;
 		}
 

@@ -10,6 +10,8 @@ namespace UnityEngine
 		static int s_NextId;
 		int m_Id = System.Threading.Interlocked.Increment(ref s_NextId);
 		internal bool m_Destroyed;
+		/** A blank placeholder (StandInHost.BlankArt, or one the host made); copies keep the mark. */
+		internal bool m_Blank;
 		string m_Name = "";
 
 		public virtual string name { get { return m_Name; } set { m_Name = value; } }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's ResourceRequest: Resources.LoadAsync's answer; done on the next frame.
+// Stand-in for the Unity engine's ResourceRequest: Resources.LoadAsync's answer; done at the next frame's coroutines.
 namespace UnityEngine
 {
 	public class ResourceRequest : AsyncOperation

@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's Resources: loads from the folder StandInHost.ResourcesPath ("A/B" is the
-// file A/B.<any extension>, unless StandInHost.Prefabs holds that path): images (.png, .jpg) as Texture2D, other files as TextAsset; null where nothing
-// of the asked type is there. A loaded asset is kept, so loading it again gives the same object.
+// file A/B.<any extension>, unless StandInHost.Prefabs holds that path): images (.png, .jpg) as Texture2D, other files as TextAsset; where nothing
+// of the asked type is there, art is a blank placeholder (StandInHost.BlankArt) and data is null. A loaded asset is kept, so loading it again gives the same object.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -65,7 +65,7 @@ namespace UnityEngine
 			}
 			foreach (string f in Candidates(path))
 				if (Fits(f, systemTypeInstance)) return LoadFile(f);
-			return null;
+			return StandInHost.BlankArt(path, systemTypeInstance);
 		}
 
 		public static T Load<T>(string path) where T : Object { return (T)Load(path, typeof(T)); }
@@ -108,7 +108,8 @@ namespace UnityEngine
 			int frame = Time.frameCount;
 			req.m_IsDone = () =>
 			{
-				if (Time.frameCount <= frame) return false;
+				// Done when the coroutines of a later frame run, so the coroutine that waits on it sees it first.
+				if (StandInWorld.s_CoroutineFrame <= frame) return false;
 				req.m_Asset = Load(path, type);
 				return true;
 			};

@@ -56,14 +56,101 @@ namespace UnityEngine
 			StandInWorld.SendToAll("OnApplicationFocus", !paused);
 		}
 
-		/** Destroys every object and clears time, the prefs and resources caches, input, the prefabs and the scene state. */
+		/** Destroys every object and clears time, the prefs and resources caches, input, the prefabs, the blank filler and the scene state. */
 		public static void Reset()
 		{
 			StandInWorld.Reset();
 			Prefabs.Clear();
+			BlankFill = null;
+			BlankLength = null;
 			Typing.Clear();
 			QuitRequested = false;
 		}
+
+		// ---- blank placeholders (../shared/DESIGN.md, "Blank placeholders") ----
+
+		/** Called with each new blank of BlankArt and the path it stands for; the host gives it what the code looks up in
+		 *  it (rule 2: named children; rule 3: an animator controller's parameters). */
+		public static Action<Object, string> BlankFill;
+
+		/** Rule 3: how long a blank motion (by its path) lasts where the game's data gives a length, in seconds; unset or
+		 *  0: no length (as CriAtom.CueLength for a cue). */
+		public static Func<string, float> BlankLength;
+
+		static readonly Dictionary<string, Object> s_BlankArt = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+		static GameObject s_BlankStore;
+
+		/** Rule 1: the blank placeholder for art at path that is not shipped, of the type asked for (a component type: a
+		 *  blank object holding it); an untyped load takes the kind that the path's extension names (.prefab, .controller,
+		 *  .anim, .png, .mat). Data (TextAsset, or an untyped path that names no kind of art) is null. The same path
+		 *  gives the same blank, as a loaded asset is kept. */
+		public static Object BlankArt(string path, Type type)
+		{
+			Type kind = BlankKind(path, type);
+			if (kind == null) return null;
+			string key = path + "|" + kind.FullName;
+			Object blank;
+			if (s_BlankArt.TryGetValue(key, out blank) && blank) return blank;
+			string name = Path.GetFileNameWithoutExtension(path ?? "");
+			if (kind == typeof(GameObject) || typeof(Component).IsAssignableFrom(kind))
+			{
+				if (!s_BlankStore)
+				{
+					s_BlankStore = new GameObject("(blank art)");
+					s_BlankStore.SetActive(false);
+					Object.DontDestroyOnLoad(s_BlankStore);
+				}
+				GameObject go = new GameObject(name);
+				go.m_Blank = true;
+				go.transform.SetParent(s_BlankStore.transform, false);
+				blank = kind == typeof(GameObject) ? (Object)go : kind == typeof(Transform) ? go.transform : go.AddComponent(kind);
+			}
+			else
+			{
+				if (kind == typeof(Texture2D)) blank = new Texture2D(2, 2);
+				else if (kind == typeof(Material)) blank = new Material((Shader)null);
+				else if (kind.GetConstructor(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, Type.EmptyTypes, null) != null) blank = (Object)Activator.CreateInstance(kind, true);
+				else return null;
+				blank.name = name;
+			}
+			blank.m_Blank = true;
+			if (blank is AnimationClip && BlankLength != null) ((AnimationClip)blank).length = BlankLength(path);
+			s_BlankArt[key] = blank;
+			if (BlankFill != null) BlankFill(blank, path);
+			return blank;
+		}
+
+		/** Whether o is a blank placeholder or a copy of one (a component: its object). */
+		public static bool IsBlank(Object o)
+		{
+			if (o is Component && ((Component)o).gameObject != null) o = ((Component)o).gameObject;
+			return o != null && o.m_Blank;
+		}
+
+		/** Marks a placeholder that the host made as blank. */
+		public static void BlankMark(Object o) { o.m_Blank = true; }
+
+		static Type BlankKind(string path, Type type)
+		{
+			if (type == typeof(TextAsset) || (type != null && type.IsAssignableFrom(typeof(TextAsset)) && type != typeof(Object))) return null;
+			if (type != null && type != typeof(Object))
+			{
+				if (type == typeof(Texture)) return typeof(Texture2D);
+				if (type == typeof(Motion)) return typeof(AnimationClip);
+				return type.IsAbstract || type.IsInterface || type.ContainsGenericParameters ? null : type;
+			}
+			switch (Path.GetExtension(path ?? "").ToLowerInvariant())
+			{
+				case ".prefab": return typeof(GameObject);
+				case ".controller": return typeof(RuntimeAnimatorController);
+				case ".anim": return typeof(AnimationClip);
+				case ".png": case ".jpg": case ".tga": return typeof(Texture2D);
+				case ".mat": return typeof(Material);
+				default: return null;
+			}
+		}
+
+		internal static void BlankReset() { s_BlankArt.Clear(); }
 
 		static string FindResources()
 		{

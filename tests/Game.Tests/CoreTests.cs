@@ -172,6 +172,28 @@ public class CoreTests : IDisposable
 		}
 	}
 
+	[Fact]
+	public void ArtWithNoFileLoadsBlankOfItsTypeAndACopiedModelsNamedChildReachesTheMotionCode()
+	{
+		// As the player starts: a blank is filled by its rule (the names the code looks up, the motion ids' parameters).
+		System.Reflection.MethodInfo fill = System.Type.GetType( "Program, player" ).GetMethod( "BlankFill", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static );
+		StandInHost.BlankFill = ( a_Blank, a_Path ) => fill.Invoke( null, new object[] { a_Blank, a_Path } );
+		CTableManager tables = MakeTableManager();
+		tables.LoadRequest( CTableManager.eTABLE_TYPE.eMUSIC_MOTIONLIST );
+		Assert.True( StandInHost.RunUntil( () => tables.m_MusicMotionList != null, 300 ) );
+		CResourceManager res = CMonoSingleton<CResourceManager>.Instance;
+		int morph = res.Load( 8, 1 );	// data (a morph table) that is not shipped stays missing
+
+		GameObject model = UnityEngine.Object.Instantiate( Resources.Load<GameObject>( "Data/3D/chara/not_shipped" ) );
+		CCustomMotion motion = new CCustomMotion();
+		motion.LoadMotion( model, 1 );	// finds the copy's "neck" and loads the controllers of Data/FileList/filelist_6
+
+		Assert.True( StandInHost.RunUntil( () => { motion.Update(); return motion.IsLoadEnd() && res.IsLoadEnd( morph ); }, 300 ) );
+		Assert.True( StandInHost.IsBlank( model ) );
+		Assert.Equal( "1", motion.GetParamNameHead( 1 ) );
+		Assert.Null( res.GetData( morph ) );
+	}
+
 	/// <summary>The resource manager with the game's init list, and a started table manager.</summary>
 	private static CTableManager MakeTableManager()
 	{

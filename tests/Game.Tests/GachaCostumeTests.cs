@@ -55,6 +55,27 @@ public class GachaCostumeTests : IDisposable
 	}
 
 	[Fact]
+	public void ElevenShotDrawSpendsTheStonesThatTheNextOneLacks()
+	{
+		CGachaParam gacha = CMonoSingleton<CParamManager>.Instance.m_GachaParam;
+		CGachaNetwork network = new GameObject( "Gacha" ).AddComponent<CGachaNetwork>();
+		network.Request( (int)CGachaNetwork.eREQUEST_TYPE.eREQUEST_SCENE_START );
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		// the list's gacha 1 costs one stone a shot: eleven shots take ten of the fifteen
+		Assert.True( CGachaWait.EnoughStone( 1, ConstValue.GACHA_SHOT_TYPE10 ) );
+		gacha.m_SelectGachaId = 1;
+
+		network.Request( (int)CGachaNetwork.eREQUEST_TYPE.eREQUEST_ELEVENGACHARU_FIRST );
+
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Equal( new[] { "GachaService.getGachaList", "GachaService.elevenShotGacha" }, m_Server.Calls.ToArray() );
+		Assert.Equal( 11, gacha.m_EjectWearListArray.Length );
+		Assert.Equal( 5, CGachaWait.GetStoneNum() );
+		Assert.False( CGachaWait.EnoughStone( 1, ConstValue.GACHA_SHOT_TYPE10 ) );
+		Assert.True( CGachaWait.EnoughStone( 1, ConstValue.GACHA_SHOT_TYPE1 ) );
+	}
+
+	[Fact]
 	public void ClosetExpansionUpdatesTheClosetSizeAndTheStones()
 	{
 		CParamManager param = CMonoSingleton<CParamManager>.Instance;
@@ -114,6 +135,64 @@ public class GachaCostumeTests : IDisposable
 		Assert.Equal( 175, result.m_iSkillRate );
 		// charm 100 + 10 (level 2) + 5% (level 3) + 20 (grade 1)
 		Assert.Equal( 135, result.m_iNextCharm );
+	}
+
+	[Fact]
+	public void StrengtheningTakesTheStrengthenedWearAndUsesUpTheMaterial()
+	{
+		CParamManager param = CMonoSingleton<CParamManager>.Instance;
+		param.m_PlayerParam.DummyInit();
+		CCostumeStrengtheningNetwork network = new GameObject( "Strengthening" ).AddComponent<CCostumeStrengtheningNetwork>();
+
+		network.SetSynthWearArg( "1", new[] { "5" } );
+		network.Request( (int)CCostumeStrengtheningNetwork.eREQUEST_TYPE.eREQUEST_SYNTH );
+
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Equal( new[] { "WearService.synthWear" }, m_Server.Calls.ToArray() );
+		// the result screen reads the level before and after, the closet the strengthened wear
+		CAsSynthState result = param.m_CostumeParam.GetSynthWearResult().after_synth_state;
+		Assert.Equal( 1, result.before_wear_status.level );
+		Assert.Equal( 2, result.after_wear_status.level );
+		Assert.Equal( 2, param.m_CostumeParam.GetCostumeParameter( "1" ).wear_status.level );
+		Assert.Null( param.m_CostumeParam.GetMateriarlFromMstID( 3 ) );
+		Assert.Equal( 1, param.m_PlayerParam.GetPlayerParam().coin_num );
+	}
+
+	[Fact]
+	public void ChosenIdolBecomesTheMainAndSelectedIdol()
+	{
+		CParamManager param = CMonoSingleton<CParamManager>.Instance;
+		param.m_PlayerParam.DummyInit();
+		param.m_IdolParam.AddIdolParam( Idol( "1", 1, 20 ) );
+		param.m_IdolParam.AddIdolParam( Idol( "2", 2, 20 ) );
+		// idol "2" was chosen before, in this run
+		param.m_PlayerParam.SetMainCharacter( "2" );
+		param.m_IdolParam.SetSelectIdolParam( param.m_IdolParam.GetIdolParam( "2" ) );
+		CIdolSelectNetwork network = new GameObject( "IdolSelect" ).AddComponent<CIdolSelectNetwork>();
+
+		network.SetMainIdolArg( "1", 1 );
+		network.Request( (int)CIdolSelectNetwork.eREQUEST_TYPE.eREQUEST_SET_IDOL );
+
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Equal( new[] { "CharacterService.setMainCharacter" }, m_Server.Calls.ToArray() );
+		Assert.Equal( 1, param.m_PlayerParam.GetSelectIdolMstID() );
+		Assert.Equal( "1", param.m_IdolParam.GetSelectIdolParam().usr_character_id );
+	}
+
+	[Fact]
+	public void CatalogueReplacesTheOldOneWithEveryMasterWear()
+	{
+		CCostumeParam costumes = CMonoSingleton<CParamManager>.Instance.m_CostumeParam;
+		costumes.AddCotumeCatalogParam( new CAsMstWear() );
+		CCosCatalogNetwork network = new GameObject( "CosCatalog" ).AddComponent<CCosCatalogNetwork>();
+
+		network.Request( (int)CCosCatalogNetwork.eREQUEST_TYPE.eREQUEST_START );
+
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Equal( new[] { "WearService.getWearCatalog" }, m_Server.Calls.ToArray() );
+		Assert.Equal( 3, costumes.GetCotumeCatalogParamMax() );
+		Assert.Equal( "ワンピース", costumes.GetCotumeCatalogParam( 0 ).name );
+		Assert.Equal( 1, costumes.GetCotumeCatalogParam( 2 ).possess_flag );
 	}
 
 	// ---- the rules and error paths those jobs rest on ----

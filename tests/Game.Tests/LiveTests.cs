@@ -333,6 +333,113 @@ public class LiveTests
 		}
 	}
 
+	[Fact]
+	public void ALiveSongLastsTheLengthItsDataGivesAndEndsThere()
+	{
+		StandInHost.Reset();
+		CriAtom.CueLength = ( file, cue ) => file == 1 && cue == 1 ? 20000L : 0L;
+		try
+		{
+			CSoundBGM bgm = new CSoundBGM();
+			bgm.Create( null, null );
+			bgm.Play( 1, 1, "", 1.0f, false, 0, 0, false );
+			bgm.Play( 1, 2, "", 1.0f, false, 0, 1, false );
+			StandInHost.RunFrames( 60 * 19 );
+			// The song (cue 1 of its sound pack) plays on; a cue whose length no data gives has ended.
+			Assert.False( bgm.IsPlayEnd( 0 ) );
+			Assert.True( bgm.IsPlayEnd( 1 ) );
+			Assert.InRange( bgm.GetTime( 0 ), 18900, 19100 );
+			StandInHost.RunFrames( 61 );
+			Assert.True( bgm.IsPlayEnd( 0 ) );
+		}
+		finally
+		{
+			CriAtom.CueLength = null;
+		}
+	}
+
+	[Fact]
+	public void SettingsPreviewLoadsWithTheIdolsWornSetAndNoCheerData()
+	{
+		StandInHost.Reset();
+		CParamManager param = CMonoSingleton<CParamManager>.Instance;
+		CAsGetMyCharacter idol = new CAsGetMyCharacter();
+		idol.usr_character_id = "1";
+		idol.mst_character_id = 1;
+		idol.wear_set_num = 1;
+		param.m_IdolParam.AddIdolParam( idol );
+		param.m_IdolParam.SetSelectIdolParam( idol );
+		CAsCoordinate set = new CAsCoordinate();
+		set.mst_character_id = 1;
+		set.num = 1;
+		set.usr_wear_id_list = new string[] { "3", "1", "2" };
+		CAsWear wear = new CAsWear();
+		wear.usr_wear_id = "1";
+		wear.mst_wear_id = 1;
+		param.m_CostumeParam.SetCoordinateParam( new CAsCoordinate[] { set }, new CAsWear[] { wear } );
+		CMonoSingleton<CTableManager>.Instance.m_MstWear = new CMstWear();
+		CMonoSingleton<CTableManager>.Instance.m_MstWear.mst_wear = new CMstWear.CMstWearData[0];
+		GameObject mask = new GameObject( "ControlMask" );
+		Child( mask, "MaskObj" ).AddComponent<BoxCollider2D>();
+		mask.AddComponent<CControlMask>().m_MaskObject = mask;
+		GameObject setting = new GameObject( "Setting" );
+		setting.SetActive( false );
+
+		setting.AddComponent<CSetting>().TestPlayButtonDD();
+
+		// The live's LoadFunc reads the chosen set: the preview's is the set the idol wears.
+		CMusicParameter music = MusicData();
+		Assert.Equal( 1, music.m_SelectWearSetNum );
+		Assert.Equal( 0, param.m_CostumeParam.GetActiveSkillID( "1", music.m_SelectWearSetNum ) );
+		// No cheer live was started: the live's items are none, as its first use of the params leaves them.
+		Assert.Empty( param.m_CheerParam.good_data );
+		new CMusicItemManager().LoadFunc();
+	}
+
+	[Fact]
+	public void RetireFromThePauseSendsTheStopRequestAndLeavesForSongSelect()
+	{
+		StandInHost.Reset();
+		string savedPersistent = StandInHost.PersistentDataPath;
+		StandInHost.PersistentDataPath = Path.Combine( Path.GetTempPath(), "LiveTests", System.Guid.NewGuid().ToString( "N" ) );
+		Directory.CreateDirectory( StandInHost.PersistentDataPath );
+		GameObject loader = new GameObject( "HTLoadResourceManager" );
+		loader.SetActive( false );
+		loader.AddComponent<CHTLoadResourceManager>();
+		StandInHost.Prefabs["HTAssets/HTLoadResourceManager"] = loader;
+		GameServer.Server server = GameServer.Server.Start();
+		StandInHost.HostMap["*"] = "127.0.0.1:" + server.Port;
+		try
+		{
+			MusicData().Clear();
+			GameObject liveObj = new GameObject( "Live" );
+			liveObj.SetActive( false );
+			CMusicMainReboot live = liveObj.AddComponent<CMusicMainReboot>();
+			live.m_MusicNetwork = new GameObject( "Network" ).AddComponent<CMusicNetwork>();
+			BindingFlags field = BindingFlags.Instance | BindingFlags.NonPublic;
+			CMusicPartsManager parts = (CMusicPartsManager)typeof( CMusicMainReboot ).GetField( "m_MusicPartsManager", field ).GetValue( live );
+			( (CMusicItemManager)typeof( CMusicMainReboot ).GetField( "m_MusicItemManager", field ).GetValue( live ) ).LoadFunc();
+			typeof( CMusicTimeLine ).GetField( "m_CheckPointList", field ).SetValue( parts.GetTimeLine, new CMusicCheckPoint[0] );
+			// The pause popup's Yes (retire) has been pushed.
+			typeof( CMusicPause ).GetField( "m_bIsEnd", field ).SetValue( parts.GetPause, true );
+
+			object next = typeof( CMusicMainReboot ).GetMethod( "PlayGameFunc", field ).Invoke( live, null );
+
+			Assert.Equal( "eEND_GAME", next.ToString() );
+			Assert.Equal( (int)CSceneManager.eSceneID.LiveSongSelect, typeof( CMusicMainReboot ).GetField( "m_NextSceneID", field ).GetValue( live ) );
+			Assert.True( MusicData().m_bRetireFlg );
+			Assert.True( StandInHost.RunUntil( () => !live.m_MusicNetwork.isRequest(), 5000 ) );
+			Assert.Contains( "ActivityCheerService.getLastCheer", server.Calls );
+		}
+		finally
+		{
+			CMonoSingleton<CNetworkManager>.Instance.m_InfiniteRetry = false;
+			StandInHost.HostMap.Clear();
+			server.Stop();
+			StandInHost.PersistentDataPath = savedPersistent;
+		}
+	}
+
 	// PHP 7.1+: mt_srand(1); mt_rand() gives 895547922, 2141438069; mt_rand(0,9999) on the same
 	// draws gives 5845, 6139.
 	[Fact]

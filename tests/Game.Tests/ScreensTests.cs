@@ -169,7 +169,178 @@ public class ScreensTests : IDisposable
 		Assert.Equal( "123456789", ClipboardObject.Text );
 	}
 
+	[Fact]
+	public void PresentBoxListsThePresentsAllTakesThemAndTheCostumeGoesToTheIdol()
+	{
+		CMonoSingleton<CParamManager>.Instance.m_PlayerParam.SetPlayerParam( new CAsGetNowPlayerStatusAll() );
+		CMonoSingleton<CTableManager>.Instance.m_MstWear = WearTable( "1", 2 );
+		CPresentParam presents = CMonoSingleton<CParamManager>.Instance.m_PresentParam;
+		CPresentNetwork network = new GameObject( "Present" ).AddComponent<CPresentNetwork>();
+
+		network.Request( (int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_GET_DATA );
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Equal( 3, presents.GetPresentMax() );
+		Assert.Equal( 1000, presents.GetPresentData( 1 ).num );
+		// "All": every present in one request; the costume stays in the box.
+		network.SetCheckPresentBoxArg( new string[] { "1", "2", "3" } );
+		network.Request( (int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE_EXT );
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Equal( 1, presents.GetPresentMax() );
+		Assert.Empty( CMonoSingleton<CParamManager>.Instance.m_LocalParam.GetSaveAddWear() );
+		// The costume given to the idol comes back as a wear for the idol's action.
+		network.SetCheckPresentBoxArg( new string[] { "1" } );
+		network.Request( (int)CPresentNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE_EXT );
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Equal( 0, presents.GetPresentMax() );
+		Assert.Single( CMonoSingleton<CParamManager>.Instance.m_LocalParam.GetSaveAddWear() );
+	}
+
+	[Fact]
+	public void FriendFoundByIdAndAnUnknownIdTakesTheNotFoundPath()
+	{
+		CFriendNetwork network = new GameObject( "Friend" ).AddComponent<CFriendNetwork>();
+		CFriendParam friends = CMonoSingleton<CParamManager>.Instance.m_FriendParam;
+
+		network.SetFriendID( "6" );
+		network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_SEARCH );
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Equal( "Yui", friends.GetSearchFriendData().name );
+		network.SetFriendID( "999" );
+		network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_SEARCH );
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+
+		Assert.Null( friends.GetSearchFriendData() );
+		Assert.Equal( 30500, network.GetStatusCodes()[0] );
+		Assert.False( string.IsNullOrEmpty( network.GetErrorMessage()[0] ) );
+	}
+
+	[Fact]
+	public void FriendRequestsSendTheChosenPlayerAndTheStatusIsReloaded()
+	{
+		CFriendNetwork network = new GameObject( "Friend" ).AddComponent<CFriendNetwork>();
+		CFriendParam friends = CMonoSingleton<CParamManager>.Instance.m_FriendParam;
+		network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_STATUS );
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_START );
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Equal( 5, friends.GetMyFriendMax() );
+
+		// Sent to 6, 3 accepted, 4 rejected, the request to 5 cancelled, 2 cut; each followed by the status, as the screen reloads.
+		string[] ids = { "6", "3", "4", "5", "2" };
+		CFriendNetwork.eREQUEST_TYPE[] kinds = { CFriendNetwork.eREQUEST_TYPE.eREQUEST_SEND, CFriendNetwork.eREQUEST_TYPE.eREQUEST_ACCEPT,
+			CFriendNetwork.eREQUEST_TYPE.eREQUEST_REJECT, CFriendNetwork.eREQUEST_TYPE.eREQUEST_CANCEL, CFriendNetwork.eREQUEST_TYPE.eREQUEST_CUT };
+		for( int i = 0; i < ids.Length; i++ )
+		{
+			network.SetFriendID( ids[i] );
+			network.Request( (int)kinds[i] );
+			Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+			Assert.Empty( network.GetStatusCodes() );
+			network.Request( (int)CFriendNetwork.eREQUEST_TYPE.eREQUEST_STATUS );
+			Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		}
+
+		Assert.Equal( new string[] { "FriendService.sendFriendRequest", "FriendService.acceptFriendRequest", "FriendService.rejectFriendRequest",
+			"FriendService.cancelFriendRequest", "FriendService.cutFriendship" }, m_Server.Calls.FindAll( s => s.StartsWith( "FriendService." ) && !s.StartsWith( "FriendService.get" ) ) );
+		Assert.Equal( (int)CFriendParam.eFRIEND_STATUS.eREQUEST, friends.GetFriendStatusData( "6" ).status );
+		Assert.Equal( (int)CFriendParam.eFRIEND_STATUS.eFRIEND, friends.GetFriendStatusData( "3" ).status );
+		Assert.Equal( (int)CFriendParam.eFRIEND_STATUS.eNONE, friends.GetFriendStatusData( "2" ).status );
+	}
+
+	[Fact]
+	public void ProfileCommentAndStreetNameAreSentAndShown()
+	{
+		CAsGetNowPlayerStatusAll status = new CAsGetNowPlayerStatusAll();
+		status.nickname_first_list = new CAsNickname[] { Nickname( "1", "Bright" ) };
+		status.nickname_last_list = new CAsNickname[] { Nickname( "2", "Star" ), Nickname( "4", "Idol" ) };
+		CMonoSingleton<CParamManager>.Instance.m_PlayerParam.SetPlayerParam( status );
+		GameObject obj = new GameObject( "Profile" );
+		CMobileKeyboard keyboard = obj.AddComponent<CMobileKeyboard>();
+		CProfile profile = obj.AddComponent<CProfile>();
+		Blank.Fill( profile );
+		// The status bar that each edit refreshes, with its level table (the player at its top level).
+		CMonoSingleton<CTableManager>.Instance.m_MstPlayerExperience = new CMstPlayerExperience();
+		CMonoSingleton<CTableManager>.Instance.m_MstPlayerExperience.mst_player_experience = new CMstPlayerExperience.CMstPlayerExperienceData[] { new CMstPlayerExperience.CMstPlayerExperienceData() };
+		Blank.Fill( new GameObject( "PlayerStatus" ).AddComponent<CPlayerStatus>() );
+		profile.m_Network = obj.AddComponent<CProfileNetwork>();
+		profile.m_NickNameFirst = NicknameList();
+		profile.m_NickNameSecond = NicknameList();
+		Assert.True( StandInHost.RunUntil( () => profile.m_NickNameSecond.m_ListItem.Count == 2, 100 ) );
+		StandInHost.RunFrames( 5 );
+
+		profile.UserCommentButtonClick();
+		Assert.True( StandInHost.RunUntil( () => KeyboardOf( keyboard ) != null && TouchScreenKeyboard.visible, 10 ) );
+		StandInHost.RunFrames( 2 );
+		KeyboardOf( keyboard ).text = "Hi";
+		KeyboardOf( keyboard ).done = true;
+		Assert.True( StandInHost.RunUntil( () => profile.m_UserComment.text == "Hi", 5000 ) );
+		profile.StreatNameSecondClick( profile.m_NickNameSecond.m_ListItem[1] );
+		profile.DesicionButtonClick();
+		Assert.True( StandInHost.RunUntil( () => profile.m_NickNameSecond.m_DecideName.text == "Idol", 5000 ) );
+
+		Assert.Contains( "PlayerService.setComment", m_Server.Calls );
+		Assert.Equal( "1", CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetPlayerParam().usr_nickname_id_first );
+		Assert.Equal( "4", CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetPlayerParam().usr_nickname_id_last );
+		Assert.Contains( "PlayerService.setNickname", m_Server.Calls );
+	}
+
+	[Fact]
+	public void ChallengeCountsRewardsNotTakenByKindAndOneTakenIsCountedNoMore()
+	{
+		GameObject obj = new GameObject( "Challenge" );
+		obj.SetActive( false );
+		CChallenge challenge = obj.AddComponent<CChallenge>();
+		challenge.m_Network = new GameObject( "Network" ).AddComponent<CChallengeNetwork>();
+		challenge.m_Main = new GameObject( "Main" ).AddComponent<CWindowBaseExtension>();
+		UILabel[] counts = new UILabel[4];
+		string[] kinds = { "Normal", "Daily", "Weekly", "Special" };
+		for( int i = 0; i < kinds.Length; i++ ) counts[i] = Part( Part( Part( challenge.m_Main.gameObject, kinds[i] ), "No_Receive" ), "No_Receive_Num" ).AddComponent<UILabel>();
+		MethodInfo update = typeof( CChallenge ).GetMethod( "UpdateNotification", BindingFlags.Instance | BindingFlags.NonPublic );
+		challenge.m_Network.Request( (int)CChallengeNetwork.eREQUEST_TYPE.eREQUEST_START );
+		Assert.True( StandInHost.RunUntil( () => !challenge.m_Network.isRequest(), 5000 ) );
+		update.Invoke( challenge, null );
+		Assert.Equal( new string[] { "2", "1", "1", "1" }, Array.ConvertAll( counts, l => l.text ) );
+
+		challenge.m_Network.SetUsrChallengeID( "1" );
+		challenge.m_Network.Request( (int)CChallengeNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE );
+		Assert.True( StandInHost.RunUntil( () => !challenge.m_Network.isRequest(), 5000 ) );
+		challenge.m_Network.Request( (int)CChallengeNetwork.eREQUEST_TYPE.eREQUEST_RECEIVE_AFTER );
+		Assert.True( StandInHost.RunUntil( () => !challenge.m_Network.isRequest(), 5000 ) );
+		update.Invoke( challenge, null );
+
+		Assert.Contains( "ChallengeService.getChallengeReward", m_Server.Calls );
+		Assert.Contains( "PresentboxService.getPresentBox", m_Server.Calls );
+		Assert.Equal( "1", counts[0].text );
+	}
+
 	// ---- data the tests hand to the screens ----
+
+	private static GameObject Part( GameObject a_Parent, string a_sName )
+	{
+		GameObject obj = new GameObject( a_sName );
+		obj.transform.SetParent( a_Parent.transform, false );
+		return obj;
+	}
+
+	private static CAsNickname Nickname( string a_sId, string a_sName )
+	{
+		CAsNickname nickname = new CAsNickname();
+		nickname.usr_nickname_id = a_sId;
+		nickname.nickname = a_sName;
+		return nickname;
+	}
+
+	/// <summary>A street-name list as the scene holds it: its labels, cursor, grid and the list item it copies (with its "Name" label).</summary>
+	private static CProfile.CNickNameParam NicknameList()
+	{
+		CProfile.CNickNameParam list = new CProfile.CNickNameParam();
+		list.m_DecideName = new GameObject( "Decide" ).AddComponent<UILabel>();
+		list.m_SelectName = new GameObject( "Select" ).AddComponent<UILabel>();
+		list.m_Cusror = new GameObject( "Cursor" );
+		list.m_ListGrid = new GameObject( "Grid" ).AddComponent<UIGrid>();
+		list.m_ListBase = new GameObject( "Item" );
+		Part( list.m_ListBase, "Name" ).AddComponent<UILabel>();
+		return list;
+	}
 
 	private static CAsGetPresentBox Present( string a_sId )
 	{

@@ -75,6 +75,28 @@ public class ToolsTests : IDisposable
 			m_Server.Calls.FindAll( c => c != "ResourceService.getFile" ).ToArray() );
 	}
 	[Fact]
+	public void OutputTestLoadsTheUsersSaveDataOnSRaisesTheMusicVolumeOnWAndSavesItOnA()
+	{
+		CSaveDataManager save = CMonoSingleton<CSaveDataManager>.Instance;
+		CUserParameter user = save.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+		user.playerID = "100000001";
+		user.musicVolume = 7;
+		save.Save( CSaveDataManager.eDATA_TYPE.eUSER_DATA );
+		user.musicVolume = 0;
+		new GameObject( "OutputTest" ).AddComponent<OutputTest>();
+
+		foreach( KeyCode key in new[] { KeyCode.S, KeyCode.W, KeyCode.A } )
+		{
+			Input.SetKey( key, true );
+			Input.SetKey( key, false );
+			StandInHost.Step();
+		}
+
+		string file = Path.Combine( save.GetPersistentDataPath(), "6f6af23ygz5cagsr6_wwbabbgd5tmsh7.enc" );
+		Assert.Contains( "\"musicVolume\":8", File.ReadAllText( file ) );
+	}
+
+	[Fact]
 	public void SoundPlayerRegistersTheChosenFilesCueSheetWithCriAndShowsItPlaying()
 	{
 		GameObject manager = new GameObject( "SoundPlayerSoundManager" );
