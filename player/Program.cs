@@ -344,6 +344,7 @@ static class Program
 			FieldInfo f = name == s_Target ? FindField(main, set.Split('=')[0]) : null;
 			if (f != null) f.SetValue(scene, Convert.ChangeType(set.Substring(set.IndexOf('=') + 1), f.FieldType));
 		}
+		BlankSceneObjects(go);
 		// The common UI (status bar, menu, back button) that the scene's scripts use is part of the scene, filled as its main class.
 		foreach (Type common in new Type[] { typeof(CCommonStatus), typeof(CCommonMenu), typeof(CBackButtonView) })
 			if (Array.Exists(go.GetComponentsInChildren<MonoBehaviour>(true), mb => TakenComponents(mb.GetType()).ContainsKey("Instance:" + common.FullName))
@@ -403,6 +404,8 @@ static class Program
 					call.Set(mb, m.Name);
 					list.Add(call);
 				}
+		CAdventure adventure = scene as CAdventure;
+		if (adventure != null) BlankTextWindows(adventure);
 		go.SetActive(true);
 	}
 
@@ -515,6 +518,8 @@ static class Program
 					if (holder == null || callee == null || (callee.Name != "GetComponent" && callee.Name != "GetComponentInChildren" && !colliders) || !callee.IsGenericMethod) continue;
 					Type want = callee.GetGenericArguments()[0];
 					if (!typeof(Component).IsAssignableFrom(want) || want.IsAbstract) continue;
+					// NGUI's stand-in only asks whether a widget has a collider (hasBoxCollider): the scene gives it one or not.
+					if (typeof(Collider).IsAssignableFrom(want) && t.Namespace == null && t.Name.StartsWith("UI")) continue;
 					List<Type> list;
 					if (!found.TryGetValue(holder, out list)) found[holder] = list = new List<Type>();
 					if (!list.Contains(want)) list.Add(want);
@@ -536,10 +541,28 @@ static class Program
 			if (il[i - 6] == 0x02) return "";
 			i -= 5;
 		}
-		if (i < 6 || il[i - 5] != 0x7B) return null;
+		if (i < 6 || il[i - 5] != 0x7B) return CopyOf(il, i, module);
 		string field = FieldName(module, il, i - 4);
 		if (il[i - 6] == 0x02) return field == "<>4__this" ? "" : field;
 		if (i >= 11 && il[i - 10] == 0x7B && il[i - 11] == 0x02 && FieldName(module, il, i - 9) == "<>4__this") return field;
+		// this.A.B: B, a field of A (a serializable class that a component holds): "A.B" (BlankTaken).
+		if (i >= 11 && il[i - 10] == 0x7B && il[i - 11] == 0x02 && BlankHolder(module, il, i - 9)) return FieldName(module, il, i - 9) + "." + field;
+		return null;
+	}
+
+	/** A local that holds a copy of a field's object (x = Instantiate(this.field), the card a list makes of its card base): the
+	 *  call at il[i] on it takes what the field's object holds, so its field's name; null for anything else. */
+	static string CopyOf(byte[] il, int i, Module module)
+	{
+		int local = i >= 2 && il[i - 2] == 0x11 ? il[i - 1] : il[i - 1] >= 0x06 && il[i - 1] <= 0x09 ? il[i - 1] - 0x06 : -1;	// ldloc.s N, else ldloc.N
+		for (int j = 0; local >= 0 && j + 12 < i; j++)
+		{
+			if (il[j] != 0x02 || il[j + 1] != 0x7B || il[j + 6] != 0x28) continue;
+			int store = il[j + 11] == 0x75 ? j + 16 : j + 11;	// (as GameObject)
+			if (store + 1 >= i || !(local < 4 ? il[store] == 0x0A + local : il[store] == 0x13 && il[store + 1] == local)) continue;
+			MethodBase copy = Resolve(module, il, j + 7);
+			if (copy != null && copy.Name == "Instantiate") return FieldName(module, il, j + 2);
+		}
 		return null;
 	}
 
@@ -595,6 +618,8 @@ static class Program
 					Array items = (Array)value;
 					// A missing array that the code indexes up to its own constant holds that many entries, else it is empty.
 					if (items == null || items.Length == 0) f.SetValue(c, items = Array.CreateInstance(et, BlankCount(c.GetType(), f.Name)));
+					// A string entry is an empty string, as for a string field.
+					if (et == typeof(string)) for (int i = 0; i < items.Length; i++) if (items.GetValue(i) == null) items.SetValue("", i);
 					if (IsPlaceholderType(et) || (IsSceneComponent(et) && depth < kTakenDepth))
 					{
 						for (int i = 0; i < items.Length; i++)
@@ -625,6 +650,7 @@ static class Program
 					if (value == null && ft.Name.StartsWith("CAs")) continue;
 					if (value == null) { value = Activator.CreateInstance(ft, true); f.SetValue(c, value); }
 					FillPlaceholders(owner, value, depth + 1);
+					BlankTaken(taken, f, value);
 					continue;
 				}
 				bool scenePart = IsSceneComponent(ft) && depth < kTakenDepth;
@@ -643,6 +669,9 @@ static class Program
 				if (holder != null && taken.TryGetValue(f.Name, out wanted))
 					foreach (Type w in wanted)
 						if (holder.GetComponent(w) == null) FillPlaceholders(holder, holder.AddComponent(w), depth + 1);
+				// The blank whose colliders the code casts its ray at holds the parts whose names it compares with the hit's.
+				Type hitTaken = holder != null && taken.TryGetValue(f.Name, out wanted) ? wanted.Find(w => typeof(Collider).IsAssignableFrom(w)) : null;
+				if (hitTaken != null) BlankChildren(holder, BlankHitNames(c.GetType()).Select(n => new BlankLookup { m_On = f.Name, m_Name = n, m_Taken = hitTaken }));
 			}
 		}
 	}
@@ -755,6 +784,7 @@ static class Program
 				}
 			}
 		}
+		BlankEntryLookups(type, found);
 		BlankLookup[] all = found.ToArray();
 		found.Clear();
 		foreach (BlankLookup l in all)
@@ -765,6 +795,63 @@ static class Program
 			else found.Add(l.m_On.StartsWith("=") ? new BlankLookup { m_On = "*", m_Name = l.m_Name, m_Taken = l.m_Taken } : l);
 		}
 		return found;
+	}
+
+	/** A lookup by an entry of a field of literal names (CChallenge's kMENU_NAME[type]) looks up each of the names; what the
+	 *  method then looks up in what it found sits under each in turn, and what the class looks up in an object handed to it
+	 *  (the one a user taps) under each too. */
+	static void BlankEntryLookups(Type type, List<BlankLookup> found)
+	{
+		List<string> handed = found.Where(l => l.m_On == "*" && !l.m_Name.Contains("/")).Select(l => l.m_Name).Distinct().ToList();
+		foreach (MethodBase m in type.GetMethods(kFields))
+		{
+			MethodBody body = null;
+			try { body = m.GetMethodBody(); } catch (Exception) { }
+			byte[] il = body != null ? body.GetILAsByteArray() : new byte[0];
+			for (int i = 1; i + 14 < il.Length; i++)
+			{
+				if (il[i] != 0x02 || il[i + 1] != 0x7B) continue;
+				int at = i + 6 + (il[i + 6] >= 0x06 && il[i + 6] <= 0x09 ? 1 : il[i + 6] == 0x11 ? 2 : 99);
+				if (at + 6 >= il.Length || il[at] != 0x9A) continue;	// ldelem.ref
+				int call = il[at + 1] == 0x16 || il[at + 1] == 0x17 ? at + 2 : at + 1;
+				MethodBase find = il[call] == 0x28 || il[call] == 0x6F ? Resolve(m.Module, il, call + 1) : null;
+				FieldInfo names = null;
+				try { names = m.Module.ResolveField(BitConverter.ToInt32(il, i + 2)); } catch (Exception) { }
+				if (find == null || find.Name != "FindDeep" || names == null || names.FieldType != typeof(string[])) continue;
+				string on = BlankReceiver(il, i, m.Module);
+				List<string> inner = new List<string>();
+				for (int j = call; j + 9 < il.Length; j++)
+				{
+					int next = il[j + 5] == 0x16 || il[j + 5] == 0x17 ? j + 6 : j + 5;
+					MethodBase then = il[j] == 0x72 && il[j + 4] == 0x70 && (il[next] == 0x28 || il[next] == 0x6F) ? Resolve(m.Module, il, next + 1) : null;
+					if (then != null && then.Name == "FindDeep" && BlankReceiver(il, j, m.Module) == "*") inner.Add(m.Module.ResolveString(BitConverter.ToInt32(il, j + 1)));
+				}
+				foreach (string name in BlankLiterals(type, names))
+				{
+					string path = name;
+					found.Add(new BlankLookup { m_On = on, m_Name = path });
+					foreach (string h in handed) found.Add(new BlankLookup { m_On = on, m_Name = name + "/" + h });
+					foreach (string n in inner) found.Add(new BlankLookup { m_On = on, m_Name = path += "/" + n });
+				}
+			}
+		}
+	}
+
+	/** The literal strings that a class's constructors put in a string-array field. */
+	static List<string> BlankLiterals(Type type, FieldInfo field)
+	{
+		List<string> names = new List<string>();
+		foreach (ConstructorInfo c in type.GetConstructors(kFields))
+		{
+			byte[] il = c.GetMethodBody().GetILAsByteArray();
+			List<string> pending = new List<string>();
+			for (int i = 0; i + 5 < il.Length; i++)
+			{
+				if (il[i] == 0x72 && il[i + 4] == 0x70 && il[i + 5] == 0xA2) pending.Add(c.Module.ResolveString(BitConverter.ToInt32(il, i + 1)));
+				if (il[i] == 0x7D && i + 4 < il.Length && FieldName(c.Module, il, i + 1) == field.Name) { names.AddRange(pending); pending.Clear(); }
+			}
+		}
+		return names;
 	}
 
 	/** Whose object the lookup whose name is pushed at il[i] works on: "" this object, a field's name, "*" another. */
@@ -808,6 +895,29 @@ static class Program
 			return at.GetComponent(f.FieldType) ?? at.gameObject.AddComponent(f.FieldType);
 		}
 		return null;
+	}
+
+	/** The names that a class's code compares with the name of the object its ray hit (CHome's "FACE", "P_arm_bust"). */
+	static List<string> BlankHitNames(Type owner)
+	{
+		List<string> names = new List<string>();
+		for (Type t = owner; t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
+			foreach (MethodBase m in t.GetMethods(kFields))
+			{
+				MethodBody body = null;
+				try { body = m.GetMethodBody(); } catch (Exception) { }
+				if (body == null) continue;
+				byte[] il = body.GetILAsByteArray();
+				bool hit = false;
+				for (int i = 0; i + 9 < il.Length; i++)
+				{
+					MethodBase call = il[i] == 0x28 || il[i] == 0x6F ? Resolve(m.Module, il, i + 1) : null;
+					if (call != null && call.Name == "get_collider" && call.DeclaringType == typeof(RaycastHit)) hit = true;
+					MethodBase equals = hit && il[i] == 0x72 && il[i + 4] == 0x70 && il[i + 5] == 0x28 ? Resolve(m.Module, il, i + 6) : null;
+					if (equals != null && equals.Name == "op_Equality" && equals.DeclaringType == typeof(string)) names.Add(m.Module.ResolveString(BitConverter.ToInt32(il, i + 1)));
+				}
+			}
+		return names;
 	}
 
 	/** A blank for a field of a class holds what the class looks up in that field's object; a prefab-like field (an
@@ -886,6 +996,27 @@ static class Program
 
 	/** How many entries a class's code reads from its array or list field: the highest constant index plus one, or the
 	 *  constant that bounds a loop whose counter indexes it (CStoryTop.Setup's "i < 4"); 0 when the code gives none. */
+	/** Whether the field whose token is at il[at] is a component's own (whose fields its code reaches, BlankTaken). */
+	static bool BlankHolder(Module module, byte[] il, int at)
+	{
+		try { return typeof(Component).IsAssignableFrom(module.ResolveField(BitConverter.ToInt32(il, at)).DeclaringType); } catch (Exception) { return false; }
+	}
+
+	/** Rule 2: what a component's code takes from a field of one of its serializable class fields (this.f.B.GetComponent<T>(),
+	 *  key "f.B") sits on that field's blank. */
+	static void BlankTaken(Dictionary<string, List<Type>> taken, FieldInfo f, object value)
+	{
+		foreach (KeyValuePair<string, List<Type>> kv in taken)
+		{
+			FieldInfo inner = kv.Key.StartsWith(f.Name + ".") && kv.Value != null ? value.GetType().GetField(kv.Key.Substring(f.Name.Length + 1)) : null;
+			object v = inner != null ? inner.GetValue(value) : null;
+			GameObject at = v is Component ? ((Component)v).gameObject : v as GameObject;
+			if (at != null)
+				foreach (Type w in kv.Value)
+					if (at.GetComponent(w) == null) at.AddComponent(w);
+		}
+	}
+
 	static int BlankCount(Type owner, string field)
 	{
 		int count = 0;
@@ -903,6 +1034,7 @@ static class Program
 					int p = i + 5, len, value;
 					if (BlankConst(il, p, out value, out len) && BlankIndexes(il, p + len, m.Module)) count = Math.Max(count, value + 1);
 					else if (BlankLocal(il, p, out value, out len) && BlankIndexes(il, p + len, m.Module)) counters.Add(value);
+					else if (il[p] == 0x02 && p + 6 < il.Length && il[p + 1] == 0x7B && BlankIndexes(il, p + 6, m.Module)) count = Math.Max(count, BlankStored(owner, BitConverter.ToInt32(il, p + 2)) + 1);
 				}
 				for (int i = 0; i + 3 < il.Length; i++)
 				{
@@ -913,6 +1045,20 @@ static class Program
 				}
 			}
 		return Math.Min(count, 64);
+	}
+
+	/** The highest constant that a class's code stores in the field of token (an index field: this.a[this.i]); -1 for none. */
+	static int BlankStored(Type owner, int token)
+	{
+		int stored = -1, value, len;
+		for (Type t = owner; t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
+			foreach (MethodBase m in t.GetMethods(kFields))
+			{
+				byte[] il = m.GetMethodBody() != null ? m.GetMethodBody().GetILAsByteArray() : new byte[0];
+				for (int k = 0; k + 6 < il.Length; k++)
+					if (BlankConst(il, k, out value, out len) && k + len + 4 < il.Length && il[k + len] == 0x7D && BitConverter.ToInt32(il, k + len + 1) == token) stored = Math.Max(stored, value);
+			}
+		return stored;
 	}
 
 	static bool BlankLocal(byte[] il, int at, out int local, out int len)
@@ -938,6 +1084,22 @@ static class Program
 		if (il[at] == 0x8F || (il[at] >= 0x90 && il[at] <= 0x9A) || il[at] == 0xA3) return true;
 		MethodBase get = il[at] == 0x6F && at + 4 < il.Length ? Resolve(module, il, at + 1) : null;
 		return get != null && get.Name == "get_Item";
+	}
+
+	/** What a scene's scripts find in the scene by a literal name (GameObject.Find) and the scene does not hold is a blank
+	 *  object of the scene, with the component taken from it (CScriptViewer's "FileDialog", its FileDialogMain). */
+	static void BlankSceneObjects(GameObject scene)
+	{
+		foreach (MonoBehaviour mb in scene.GetComponentsInChildren<MonoBehaviour>(true))
+			foreach (BlankLookup l in BlankLookups(mb.GetType()).Where(l => l.m_On == "#" && !l.m_Name.Contains("/")).ToArray())
+				if (GameObject.Find(l.m_Name) == null)
+				{
+					GameObject found = new GameObject(l.m_Name);
+					found.SetActive(false);
+					StandInHost.BlankMark(found);
+					if (l.m_Taken != null) FillPlaceholders(found, found.AddComponent(l.m_Taken));
+					found.SetActive(true);
+				}
 	}
 
 	/** Every name that the game's code looks up in an object handed to it (a loaded or copied prefab, a model). */
@@ -982,6 +1144,25 @@ static class Program
 			// A found object that the code takes no component from is a container or a template that it hands on.
 			if (at != go && l.m_Taken == null && lookups != s_BlankHanded) BlankChildren(at, BlankHanded());
 		}
+	}
+
+	/** A story scene's windows hold what CTextWindow, CSelectWindow and a choice take from the objects the scene hands them
+	 *  by name or by field: the text window's grid of TEXT_LINE_MAX line labels and its speaker label (named by the scene's
+	 *  fields) and its escape icon's tweens, the select window's animation and choice grid, and the choice's script and
+	 *  label (the choice is a prefab). */
+	static void BlankTextWindows(CAdventureBase adv)
+	{
+		GameObject grid = Child(adv.m_TextWindowObj, adv.m_TextRootName);
+		grid.AddComponent<UIGrid>();
+		for (int i = 0; i < (int)typeof(CAdventureBase).GetField("TEXT_LINE_MAX", BindingFlags.NonPublic | BindingFlags.Static).GetRawConstantValue(); i++) Child(grid, "TextLine" + i).AddComponent<UILabel>();
+		Child(adv.m_TextWindowObj, adv.m_SpeakerTextName).AddComponent<UILabel>();
+		GameObject icon = adv.m_TextWindowObj.FindDeep("Window", true).FindDeep("EscapeIcon", true);
+		foreach (Type tween in new Type[] { typeof(TweenScale), typeof(TweenAlpha) }) if (icon.GetComponent(tween) == null) icon.AddComponent(tween);
+		if (adv.m_SelectWindowObj.GetComponent<CWindowBase>() == null) adv.m_SelectWindowObj.AddComponent<CWindowBase>();
+		GameObject anchor = adv.m_SelectWindowObj.FindDeep("ChoicesAnchor", true);
+		if (anchor.GetComponent<UIGrid>() == null) anchor.AddComponent<UIGrid>();
+		adv.m_ChoicesObj.SetActive(false);
+		FillPlaceholders(adv.m_ChoicesObj, adv.m_ChoicesObj.AddComponent<CSelectWindowChoices>());
 	}
 
 	static int BlankMotionMax()

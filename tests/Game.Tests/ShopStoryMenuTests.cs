@@ -88,9 +88,12 @@ public class ShopStoryMenuTests : IDisposable
 		CStoryMain story = Scene<CStoryMain>();
 		Assert.True( StandInHost.RunUntil( () => story.m_StorySchool.m_SchoolClassPanel[ 0 ].m_UnreadLabel.text == "1", 3000 ) );
 
-		// The story row's tap under class 1 and its title.
-		story.m_StorySchool.Setup( 1, "第1話" );
-		story.m_StorySchool.SetSelectedStoryPanel( "はじまり" );
+		// The taps on class 1, its title's row and the story's row: each list is made from the story list.
+		story.m_StorySchool.SetSelectedClassPanel( 1 );
+		Assert.Equal( "第1話", story.m_StorySchool.m_SchoolTitleListParam.m_OriginalTitleLabel.text );
+		story.m_StorySchool.SetSelectedTitlePanel( "第1話" );
+		Assert.Equal( 1, story.m_StorySchool.m_SchoolStoryListParam.m_Grid.transform.childCount );
+		story.m_StorySchool.SetSelectedStoryPanel( story.m_StorySchool.m_SchoolStoryListParam.m_OriginalTitleLabel.text );
 
 		Assert.True( StandInHost.RunUntil( () => m_Loaded.Contains( "Adventure" ), 600 ) );
 		CAdventure.CAdventureCreateParam param = Assert.IsType<CAdventure.CAdventureCreateParam>( Next.Param );

@@ -15,6 +15,7 @@ public class StoryTests : System.IDisposable
 
 	public void Dispose()
 	{
+		StandInHost.SceneLoader = null;
 		StandInHost.HostMap.Clear();
 		StandInHost.Reset();
 		if( m_Server != null ){
@@ -218,11 +219,9 @@ public class StoryTests : System.IDisposable
 		return obj;
 	}
 
-	[Fact]
-	public void MessageShowsSpeakerAndLineThenWaitsForTheKey()
+	/// <summary>The text window's content as the adventure scene holds it.</summary>
+	private static GameObject TextWindow( GameObject root )
 	{
-		// The text window's content as the adventure scene holds it.
-		GameObject root = new GameObject( "TextWindow" );
 		root.AddComponent<Animator>();
 		Child( root, "NowMsgNum" ).AddComponent<UILabel>();
 		Child( root, "MaxMsgNum" ).AddComponent<UILabel>();
@@ -232,9 +231,101 @@ public class StoryTests : System.IDisposable
 		icon.AddComponent<TweenAlpha>();
 		GameObject grid = Child( root, "TextGrid" );
 		grid.AddComponent<UIGrid>();
-		UILabel line = Child( grid, "TextLine0" ).AddComponent<UILabel>();
+		Child( grid, "TextLine0" ).AddComponent<UILabel>();
 		Child( grid, "TextLine1" ).AddComponent<UILabel>();
-		UILabel speaker = Child( root, "SpeakerName" ).AddComponent<UILabel>();
+		Child( root, "SpeakerName" ).AddComponent<UILabel>();
+		return root;
+	}
+
+	/// <summary>
+	/// The adventure scene for story a_iScript, joined as the player joins a scene (its start's managers, then
+	/// the scene's main class with its blank content), as CStoryMain hands a story on, after the start's
+	/// resident table of motions.
+	/// </summary>
+	private static CAdventure Adventure( int a_iScript )
+	{
+		System.Type player = System.Type.GetType( "Program, player" );
+		System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+		player.GetMethod( "BuildPrefabs", flags ).Invoke( null, null );
+		player.GetMethod( "BuildTitleObjects", flags ).Invoke( null, null );
+		player.GetField( "s_bStarted", flags ).SetValue( null, true );
+		StandInHost.Step();
+		CTableManager tables = CMonoSingleton<CTableManager>.Instance;
+		tables.LoadRequest( CTableManager.eTABLE_TYPE.eMUSIC_MOTIONLIST );
+		Assert.True( StandInHost.RunUntil( () => tables.m_MusicMotionList != null, 60 ) );
+
+		StandInHost.SceneLoader = name => player.GetMethod( "LoadScene", flags ).Invoke( null, new object[] { name } );
+		CAdventure.CAdventureCreateParam param = new CAdventure.CAdventureCreateParam();
+		param.m_iScriptID = param.m_iWordsID = a_iScript;
+		typeof( CSceneBase ).GetField( "m_CreateParam", flags ).SetValue( null, param );
+		Application.LoadLevel( "Adventure" );
+		StandInHost.Step();
+		return Object.FindObjectOfType<CAdventure>();
+	}
+
+	/// <summary>The text window's first line.</summary>
+	private static string Line( CAdventure a_Adv )
+	{
+		return GameObject.Find( a_Adv.m_TextRootName ).GetComponentInChildren<UILabel>().text;
+	}
+
+	/// <summary>The line shown at the key wait, then a user's tap on the screen (the touch that CTouch reads).</summary>
+	private static string ReadAndTap( CAdventure a_Adv )
+	{
+		Assert.True( StandInHost.RunUntil( () => a_Adv.GetTextWindow() != null && a_Adv.GetTextWindow().KeyWaitFlag && a_Adv.GetTextWindow().GetAnimEnd(), 600 ) );
+		StandInHost.RunFrames( 2 );		// the message's end takes the key wait (a select leaves the flag set)
+		string line = Line( a_Adv );
+		Input.SetKey( KeyCode.Mouse0, true );
+		StandInHost.Step();
+		Input.SetKey( KeyCode.Mouse0, false );
+		StandInHost.Step();
+		return line;
+	}
+
+	[Fact]
+	public void StoryGoesOnAtEachTapTakesTheChosenBranchAndLogsTheLinesRead()
+	{
+		CAdventure adv = Adventure( 2 );
+
+		Assert.Equal( "Line one.", ReadAndTap( adv ) );
+		Assert.Equal( "Line two.", ReadAndTap( adv ) );
+		Assert.True( StandInHost.RunUntil( () => adv.GetSelectWindow().GetVisible(), 60 ) );
+		CSelectWindowChoices second = System.Array.Find( Object.FindObjectsOfType<CSelectWindowChoices>(), c => c.GetIndex() == 1 );
+		Assert.Equal( "Choice two", second.GetComponentInChildren<UILabel>().text );
+		second.gameObject.SendMessage( "OnClick" );
+		StandInHost.Step();
+		Assert.Equal( "Choice two taken.", ReadAndTap( adv ) );
+		Assert.Equal( "Last line.", ReadAndTap( adv ) );
+		Assert.True( StandInHost.RunUntil( () => adv.IsScriptEnd(), 60 ) );
+		Assert.False( adv.m_ScriptEngine != null && adv.m_ScriptEngine.IsError() );
+
+		List<string> read = new List<string>();
+		for( int i = 0; i < 4; ++i ){		// the log's entries, named by their number
+			read.Add( adv.m_MenuWindow.m_BackLog.m_Grid.transform.Find( i.ToString() ).gameObject.FindDeep( "Words", true ).GetComponent<UILabel>().text );
+		}
+		Assert.Equal( new string[] { "Line one.", "Line two.", "Choice two taken.", "Last line." }, read );
+	}
+
+	[Fact]
+	public void AutoModeFromTheMenuSendsTheMessagesWithoutATap()
+	{
+		CAdventure adv = Adventure( 2 );
+		Assert.True( StandInHost.RunUntil( () => adv.GetTextWindow() != null, 60 ) );
+
+		adv.m_MenuWindow.ClickMenuButton();
+		adv.m_MenuWindow.ClickItemIcon( new GameObject( "AutoIcon" ) );
+
+		Assert.True( adv.GetAutoFlag() );
+		Assert.True( StandInHost.RunUntil( () => adv.GetSelectWindow().GetVisible(), 1200 ) );
+		Assert.Equal( "Line two.", Line( adv ) );
+	}
+
+	[Fact]
+	public void MessageShowsSpeakerAndLineThenWaitsForTheKey()
+	{
+		GameObject root = TextWindow( new GameObject( "TextWindow" ) );
+		UILabel line = root.transform.Find( "TextGrid/TextLine0" ).GetComponent<UILabel>();
+		UILabel speaker = root.transform.Find( "SpeakerName" ).GetComponent<UILabel>();
 		CMonoSingleton<CActorManager>.Instance.name = "ActorManager";	// made and started, as the game's managers are
 		StandInHost.Step();
 		CTextWindow window = new CTextWindow();
