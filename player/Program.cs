@@ -189,6 +189,8 @@ static class Program
 		// ROW/BUTTON: a button of a row that the screen made (the row found by its name), made on the row where it has none.
 		string[] rowPath = name.Split('/');
 		GameObject row = button == null && rowPath.Length == 2 ? s_SceneMain.FindDeep(rowPath[0]) : null;
+		// ROW/: the row itself is the button (a catalogue's icon, which its handler takes).
+		if (row != null && rowPath[1].Length == 0) { button = row.transform; row = null; }
 		if (row != null) button = row.transform.Find(rowPath[1]) ?? Child(row, rowPath[1]).transform;
 		// A button that the screen made and wired to METHOD itself (a live's item button) is tapped where it is.
 		UIButton wired = button == null && call.Length == 1 ? Array.Find(s_SceneMain.GetComponentsInChildren<UIButton>(), b => b.onClick.Count > 0 && b.onClick[0].methodName == method) : null;
@@ -284,6 +286,13 @@ static class Program
 		UIAtlas thumbs = Child(store, "so_att_add_thumb_001").AddComponent<UIAtlas>();
 		for (int i = 0; i < 16; i++) thumbs.spriteList.Add(new UISpriteData { name = "thumb_" + i });
 		StandInHost.Prefabs["Data/2D/so_att_add_thumb_001"] = thumbs.gameObject;
+		StandInHost.BlankMark(thumbs.gameObject);
+		// Rule 1 for an atlas id that no row of its file list names (an item's or a wear's icon): the load asks for the
+		// category's folder (CResourceManager.GetFilePath), which is a blank atlas; the title's jaslog takes its first sprite.
+		TextAsset atlases = Resources.Load<TextAsset>("Data/FileList/filelist_" + (int)CResourceInfo.eTYPE.eTYPE_ATLAS);
+		UIAtlas noRow = (UIAtlas)StandInHost.BlankArt("(no row)", typeof(UIAtlas));
+		noRow.spriteList.Add(new UISpriteData());
+		StandInHost.Prefabs[CFileListData.GetCommonPath(atlases.bytes)] = noRow.gameObject;
 		StandInHost.Prefabs["Data/3D/bg/bg_rotate_common"] = Child(store, "bg_rotate_common");
 		for (int i = 1; i <= 3; i++) StandInHost.Prefabs["Data/3D/chara/chara_model_00" + i] = Child(store, "chara_model_00" + i).AddComponent<Animator>().gameObject;
 		for (int i = 1; i <= 3; i++) BlankChildren((GameObject)StandInHost.Prefabs["Data/3D/chara/chara_model_00" + i], BlankHanded());
@@ -534,6 +543,8 @@ static class Program
 	static string Receiver(byte[] il, int i, Module module)
 	{
 		if (il[i - 1] == 0x02) return "";
+		string listed = ListCopyOf(il, i, module);
+		if (listed != null) return listed;
 		if (i >= 6 && (il[i - 5] == 0x28 || il[i - 5] == 0x6F))
 		{
 			MethodBase getter = Resolve(module, il, i - 4);
@@ -547,6 +558,9 @@ static class Program
 		if (i >= 11 && il[i - 10] == 0x7B && il[i - 11] == 0x02 && FieldName(module, il, i - 9) == "<>4__this") return field;
 		// this.A.B: B, a field of A (a serializable class that a component holds): "A.B" (BlankTaken).
 		if (i >= 11 && il[i - 10] == 0x7B && il[i - 11] == 0x02 && BlankHolder(module, il, i - 9)) return FieldName(module, il, i - 9) + "." + field;
+		// this.A[k].B, B a field of an entry of A (an array of a serializable class, k a local or constant): "A.B" too.
+		int at = i < 14 || il[i - 6] != 0x9A ? -1 : il[i - 12] == 0x7B && il[i - 13] == 0x02 ? i - 12 : i - 13;
+		if (at >= 1 && il[at] == 0x7B && il[at - 1] == 0x02 && BlankHolder(module, il, at + 1)) return FieldName(module, il, at + 1) + "." + field;
 		return null;
 	}
 
@@ -562,6 +576,27 @@ static class Program
 			if (store + 1 >= i || !(local < 4 ? il[store] == 0x0A + local : il[store] == 0x13 && il[store + 1] == local)) continue;
 			MethodBase copy = Resolve(module, il, j + 7);
 			if (copy != null && copy.Name == "Instantiate") return FieldName(module, il, j + 2);
+		}
+		return null;
+	}
+
+	/** this.L[k] for a list L that the code fills with copies of a field's object (L.Add(x.GetComponent<T>()), x =
+	 *  Instantiate(this.B.gameObject): the icons that a thumb list makes of its icon base): B's name; null for anything else. */
+	static string ListCopyOf(byte[] il, int i, Module module)
+	{
+		MethodBase get = i >= 12 && il[i - 5] == 0x6F ? Resolve(module, il, i - 4) : null;
+		int f = get == null || get.Name != "get_Item" ? -1 : il[i - 11] == 0x7B ? i - 11 : il[i - 12] == 0x7B ? i - 12 : -1;
+		if (f < 1 || il[f - 1] != 0x02) return null;
+		int list = BitConverter.ToInt32(il, f + 1), local, len;
+		for (int j = 1; j + 16 < il.Length; j++)
+		{
+			if (il[j - 1] != 0x02 || il[j] != 0x7B || BitConverter.ToInt32(il, j + 1) != list || !BlankLocal(il, j + 5, out local, out len) || il[j + 5 + len] != 0x6F) continue;
+			for (int s = 0; s + 22 < j; s++)
+			{
+				MethodBase copy = il[s] == 0x02 && il[s + 1] == 0x7B && il[s + 6] == 0x6F && il[s + 11] == 0x28 ? Resolve(module, il, s + 12) : null;
+				int store = il[s + 16] == 0x75 ? s + 21 : s + 16;
+				if (copy != null && copy.Name == "Instantiate" && (local < 4 ? il[store] == 0x0A + local : il[store] == 0x13 && il[store + 1] == local)) return FieldName(module, il, s + 2);
+			}
 		}
 		return null;
 	}
@@ -638,6 +673,10 @@ static class Program
 							object entry = items.GetValue(i) ?? Activator.CreateInstance(et, true);
 							FillPlaceholders(owner, entry, depth + 1);
 							items.SetValue(entry, i);
+							BlankTaken(taken, f, entry);
+							// What the code takes from an entry's fields adds no deeper blanks, so it holds past kTakenDepth too
+							// (the costume list's sort popup, three parts down).
+							if (depth >= kTakenDepth && c is Component) BlankTaken(TakenComponents(c.GetType()), f, entry);
 						}
 					continue;
 				}
@@ -662,6 +701,8 @@ static class Program
 				object blank = BlankPlaced(c, f) ?? Blank(BlankReachesParent(c.GetType(), f.Name) ? Child(owner, f.Name + " parent") : owner, f.Name, ft);
 				if (blank == null) continue;
 				f.SetValue(c, blank);
+				if (scenePart) BlankPassed(c.GetType(), f.Name, (Component)blank);
+				if (scenePart) BlankPaired(c.GetType(), f.Name, (Component)blank);
 				if (scenePart) FillPlaceholders(((Component)blank).gameObject, (Component)blank, depth + 1);
 				List<Type> wanted;
 				GameObject holder = blank is GameObject ? (GameObject)blank : blank is Component ? ((Component)blank).gameObject : null;
@@ -754,18 +795,20 @@ static class Program
 				int first = found.Count;
 				for (int i = 1; i + 9 < il.Length; i++)
 				{
-					if (il[i] != 0x72 || il[i + 4] != 0x70) continue;	// ldstr
-					int call = i + 5;
+					int numbered = BlankNumbered(il, i, m.Module);
+					if ((il[i] != 0x72 || il[i + 4] != 0x70) && numbered < 0) continue;	// ldstr
+					int call = i + (numbered < 0 ? 5 : 7);
 					if (il[call] == 0x16 || il[call] == 0x17) call++;	// FindDeep's include-inactive flag
 					if (call + 4 >= il.Length || (il[call] != 0x28 && il[call] != 0x6F)) continue;
 					MethodBase find = Resolve(m.Module, il, call + 1);
-					if (find == null || (find.Name != "FindDeep" && find.Name != "Find" && find.Name != "FindChild")) continue;
-					if (find.DeclaringType != typeof(GameObjectExtensions) && find.DeclaringType != typeof(Transform) && find.DeclaringType != typeof(GameObject)) continue;
+					Type searched = BlankSearched(find);
+					if (searched == null && (find == null || (find.Name != "FindDeep" && find.Name != "Find" && find.Name != "FindChild"))) continue;
+					if (searched == null && find.DeclaringType != typeof(GameObjectExtensions) && find.DeclaringType != typeof(Transform) && find.DeclaringType != typeof(GameObject)) continue;
 					string name;
-					try { name = m.Module.ResolveString(BitConverter.ToInt32(il, i + 1)); } catch (Exception) { continue; }
-					string on = find.IsStatic && find.DeclaringType == typeof(GameObject) ? "#" : BlankReceiver(il, i, m.Module);
+					try { name = numbered >= 0 ? null : m.Module.ResolveString(BitConverter.ToInt32(il, i + 1)); } catch (Exception) { continue; }
+					string on = searched != null ? "*" : find.IsStatic && find.DeclaringType == typeof(GameObject) ? "#" : BlankReceiver(il, i, m.Module);
 					// What the code takes from the found object right away (its GetComponent<T>()).
-					Type taken = null;
+					Type taken = searched;
 					int next = call + 5;
 					MethodBase step = next + 4 < il.Length && (il[next] == 0x28 || il[next] == 0x6F) ? Resolve(m.Module, il, next + 1) : null;
 					if (step != null && (step.Name == "get_gameObject" || step.Name == "get_transform")) { next += 5; step = next + 4 < il.Length && (il[next] == 0x28 || il[next] == 0x6F) ? Resolve(m.Module, il, next + 1) : null; }
@@ -773,9 +816,12 @@ static class Program
 					// A lookup in what a lookup found ("A" then "B") is the path "A/B".
 					BlankLookup outer = on == "^" ? found.FindLast(l => found.IndexOf(l) >= first && (l.m_At == i - 10 || l.m_At == i - 11)) : null;
 					if (on == "^" && outer == null) on = "*";
-					found.Add(new BlankLookup { m_On = outer != null ? outer.m_On : on, m_Name = outer != null ? outer.m_Name + "/" + name : name, m_Taken = taken, m_At = i });
+					// Numbers looked up in an object handed to the code are not names of its own (another's ids): only a path's.
+					if (numbered >= 0 && on == "*") continue;
+					foreach (string n in numbered < 0 ? new string[] { name } : Enumerable.Range(0, numbered).Select(k => k.ToString()))
+						found.Add(new BlankLookup { m_On = outer != null ? outer.m_On : on, m_Name = outer != null ? outer.m_Name + "/" + n : n, m_Taken = taken, m_At = i });
 					// What is found and kept in a field (this.m_X = ...Find("A")): a lookup in m_X is a lookup of "A/...".
-					int store = taken != null ? next + 5 : call + 5;
+					int store = taken != null && searched == null ? next + 5 : call + 5;
 					if (store + 4 < il.Length && il[store] == 0x7D)
 					{
 						string kept = FieldName(m.Module, il, store + 1);
@@ -835,6 +881,64 @@ static class Program
 				}
 			}
 		}
+	}
+
+	/** A name built from a loop's counter (FindDeep(IdolThum, i.ToString()), i < 3) at il[i]: the loop's bound, each number
+	 *  below it a name that the code looks up; -1 for none. */
+	static int BlankNumbered(byte[] il, int i, Module module)
+	{
+		if (il[i] != 0x12 || i + 7 >= il.Length || il[i + 2] != 0x28) return -1;	// ldloca.s N; call Int32.ToString()
+		MethodBase text = Resolve(module, il, i + 3);
+		if (text == null || text.Name != "ToString" || text.DeclaringType != typeof(int) || text.GetParameters().Length > 0) return -1;
+		for (int j = 0, local, k, len1, len2; j + 3 < il.Length; j++)
+		{
+			if (!BlankLocal(il, j, out local, out len1) || local != il[i + 1] || !BlankConst(il, j + len1, out k, out len2)) continue;
+			int b = j + len1 + len2;
+			if (b < il.Length && (il[b] == 0x32 || il[b] == 0x3F || il[b] == 0x37 || il[b] == 0x44 || (il[b] == 0xFE && b + 1 < il.Length && il[b + 1] == 0x04))) return Math.Min(k, 64);
+		}
+		return -1;
+	}
+
+	/** The component type T of a game's method that finds, in the object it works on, the T whose object has the name it
+	 *  is given (CActorBase.GetVertices("costume"): a MeshFilter of that name in the actor's model); null for another. */
+	static Type BlankSearched(MethodBase find)
+	{
+		ParameterInfo[] args = find != null && find.DeclaringType != null && find.DeclaringType.Assembly == typeof(CSceneList).Assembly ? find.GetParameters() : new ParameterInfo[0];
+		if (args.Length == 0 || args[0].ParameterType != typeof(string) || find.GetMethodBody() == null) return null;
+		byte[] il = find.GetMethodBody().GetILAsByteArray();
+		Type each = null;
+		bool named = false;
+		for (int i = 0; i + 11 < il.Length; i++)
+		{
+			MethodBase c = il[i] == 0x28 || il[i] == 0x6F ? Resolve(find.Module, il, i + 1) : null;
+			if (c != null && c.Name == "GetComponentsInChildren" && c.IsGenericMethod && typeof(Component).IsAssignableFrom(c.GetGenericArguments()[0])) each = c.GetGenericArguments()[0];
+			MethodBase same = c != null && c.Name == "get_name" && il[i + 5] == (find.IsStatic ? 0x02 : 0x03) && il[i + 6] == 0x28 ? Resolve(find.Module, il, i + 7) : null;
+			if (same != null && same.Name == "op_Equality" && same.DeclaringType == typeof(string)) named = true;
+		}
+		return named ? each : null;
+	}
+
+	/** Rule 3 for a sheet texture that the code cuts into cells (its height over a cell size that it holds in a local:
+	 *  CGachaProductionEleven's 256-pixel frame cells, rarity % 2 their column): two cells a side of the largest cell, as
+	 *  the four wear rarities of the master table take; read once. */
+	static int s_BlankSheet = -1;
+	static int BlankSheet()
+	{
+		if (s_BlankSheet >= 0) return s_BlankSheet;
+		int cell = 1, value, len;
+		foreach (Type t in typeof(CSceneList).Assembly.GetTypes())
+			foreach (MethodInfo m in t.GetMethods(kFields | BindingFlags.Static | BindingFlags.DeclaredOnly))
+			{
+				byte[] il = m.GetMethodBody() != null ? m.GetMethodBody().GetILAsByteArray() : new byte[0];
+				for (int i = 0, local, size; i + 7 < il.Length; i++)
+				{
+					MethodBase get = il[i] == 0x6F ? Resolve(m.Module, il, i + 1) : null;
+					if (get == null || get.Name != "get_height" || get.DeclaringType != typeof(Texture) || !BlankLocal(il, i + 5, out local, out size) || il[i + 5 + size] != 0x5B) continue;
+					for (int k = 0; k + 2 < il.Length; k++)
+						if (BlankConst(il, k, out value, out len) && k + len < il.Length && ((local < 4 && il[k + len] == 0x0A + local) || (il[k + len] == 0x13 && k + len + 1 < il.Length && il[k + len + 1] == local))) cell = Math.Max(cell, value);
+				}
+			}
+		return s_BlankSheet = 2 * cell;
 	}
 
 	/** The literal strings that a class's constructors put in a string-array field. */
@@ -1043,8 +1147,135 @@ static class Program
 					int b = i + len1 + len2;
 					if (b < il.Length && (il[b] == 0x32 || il[b] == 0x3F || il[b] == 0x37 || il[b] == 0x44 || (il[b] == 0xFE && b + 1 < il.Length && il[b + 1] == 0x04))) count = Math.Max(count, k);
 				}
+				foreach (int v in counters) count = Math.Max(count, BlankFilled(owner, m.Module, il, v));
 			}
 		return Math.Min(count, 64);
+	}
+
+	/** Rule 2 for a loop whose counter indexes the field and is bounded by the length of the array that a call returns
+	 *  (CCostumeThumbList's "v < infos.Length", infos = m_CosListSort.SetUpSort()): the array is as long as a list of the
+	 *  callee's class (SetUpSort reads m_CategoryList.Count), so the field holds as many entries as the most calls that one
+	 *  method of the owner makes to the callee's methods that add to that list (SetupSortItem's AddCategoryList). */
+	static int BlankFilled(Type owner, Module module, byte[] il, int counter)
+	{
+		int count = 0, c, x, len1, len2;
+		for (int i = 0; i + 3 < il.Length; i++)
+			if (BlankLocal(il, i, out c, out len1) && c == counter && BlankLocal(il, i + len1, out x, out len2) && il[i + len1 + len2] == 0x8E) count = Math.Max(count, BlankFilledArray(owner, module, il, x));
+		return count;
+	}
+
+	/** How long the array in local x is when it is what a call returns (BlankFilled); 0 when the code gives no count. */
+	static int BlankFilledArray(Type owner, Module module, byte[] il, int x)
+	{
+		int count = 0, s;
+		for (int k = 5; k + 1 < il.Length; k++)
+		{
+			s = il[k] >= 0x0A && il[k] <= 0x0D ? il[k] - 0x0A : il[k] == 0x13 ? il[k + 1] : -1;
+			MethodInfo call = s == x && (il[k - 5] == 0x6F || il[k - 5] == 0x28) ? Resolve(module, il, k - 4) as MethodInfo : null;
+			if (call == null || !call.ReturnType.IsArray || call.GetMethodBody() == null) continue;
+			byte[] body = call.GetMethodBody().GetILAsByteArray();
+			List<MethodBase> adders = new List<MethodBase>();
+			for (int j = 1; j + 10 < body.Length; j++)
+			{
+				MethodBase get = body[j - 1] == 0x02 && body[j] == 0x7B && body[j + 5] == 0x6F ? Resolve(call.Module, body, j + 6) : null;
+				if (get == null || get.Name != "get_Count") continue;
+				int list = BitConverter.ToInt32(body, j + 1);
+				Type listType = call.Module.ResolveField(list).FieldType;
+				foreach (MethodInfo a in call.DeclaringType.GetMethods(kFields))
+				{
+					byte[] ail = a.GetMethodBody() != null ? a.GetMethodBody().GetILAsByteArray() : new byte[0];
+					for (int n = 1; n + 9 < ail.Length && !adders.Contains(a); n++)
+						if (ail[n - 1] == 0x02 && ail[n] == 0x7B && BitConverter.ToInt32(ail, n + 1) == list)
+							for (int e = n + 5; e + 4 < ail.Length && e < n + 64; e++)
+							{
+								MethodBase on = ail[e] == 0x6F ? Resolve(a.Module, ail, e + 1) : null;
+								if (on == null || on.DeclaringType != listType) continue;
+								if (on.Name == "Add") adders.Add(a);
+								break;
+							}
+				}
+			}
+			// Each entry that the owner adds by a constant (a category) counts once, whichever branch adds it.
+			HashSet<string> added = new HashSet<string>();
+			for (Type t = owner; adders.Count > 0 && t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
+				foreach (MethodBase m in t.GetMethods(kFields))
+				{
+					byte[] mil = m.GetMethodBody() != null ? m.GetMethodBody().GetILAsByteArray() : new byte[0];
+					for (int n = 5, value, len; n + 4 < mil.Length; n++)
+						if ((mil[n] == 0x6F || mil[n] == 0x28) && adders.Contains(Resolve(m.Module, mil, n + 1)))
+							added.Add(BlankConst(mil, n - 1, out value, out len) || BlankConst(mil, n - 2, out value, out len) && len == 2 ? value.ToString() : m.Name + n);
+				}
+			count = Math.Max(count, added.Count);
+		}
+		return count;
+	}
+
+	/** Rule 2 for a part's array that its method walks together with an array parameter (CPopupSort.Entry's m_PopupList[i]
+	 *  and a_Param[i]): when the holder's code hands that method an array whose length BlankFilledArray gives (the
+	 *  costume list's sort entries), the part's array holds as many entries. Runs after BlankPassed, on what it left empty. */
+	static void BlankPaired(Type holder, string field, Component part)
+	{
+		foreach (FieldInfo a in part.GetType().GetFields(kFields))
+		{
+			if (!a.IsPublic || !a.FieldType.IsArray || (a.GetValue(part) != null && ((Array)a.GetValue(part)).Length > 0)) continue;
+			List<MethodBase> pairs = new List<MethodBase>();
+			foreach (MethodInfo m in part.GetType().GetMethods(kFields))
+			{
+				byte[] il = m.GetMethodBody() != null ? m.GetMethodBody().GetILAsByteArray() : new byte[0];
+				int v, w, len, len2;
+				for (int i = 1; i + 8 < il.Length; i++)
+					if (il[i - 1] == 0x02 && il[i] == 0x7B && FieldName(m.Module, il, i + 1) == a.Name && BlankLocal(il, i + 5, out v, out len) && BlankIndexes(il, i + 5 + len, m.Module))
+						for (int j = 0; j + 3 < il.Length && !pairs.Contains(m); j++)
+							if (il[j] == 0x03 && BlankLocal(il, j + 1, out w, out len2) && w == v && BlankIndexes(il, j + 1 + len2, m.Module)) pairs.Add(m);
+			}
+			// An overload that hands its array on (Entry(a_Param, a_onClick) calling Entry(a_Param)) pairs too.
+			foreach (MethodInfo m in part.GetType().GetMethods(kFields))
+			{
+				byte[] il = m.GetMethodBody() != null ? m.GetMethodBody().GetILAsByteArray() : new byte[0];
+				for (int i = 0; i + 6 < il.Length && !pairs.Contains(m); i++)
+					if (il[i] == 0x02 && il[i + 1] == 0x03 && (il[i + 2] == 0x28 || il[i + 2] == 0x6F) && pairs.Contains(Resolve(m.Module, il, i + 3))) pairs.Add(m);
+			}
+			int count = 0;
+			for (Type t = holder; pairs.Count > 0 && t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
+				foreach (MethodBase m in t.GetMethods(kFields))
+				{
+					byte[] il = m.GetMethodBody() != null ? m.GetMethodBody().GetILAsByteArray() : new byte[0];
+					int x, len;
+					for (int i = 1; i + 8 < il.Length; i++)
+						if (il[i - 1] == 0x02 && il[i] == 0x7B && FieldName(m.Module, il, i + 1) == field && BlankLocal(il, i + 5, out x, out len))
+							for (int e = i + 5 + len; e + 4 < il.Length && e < i + 16; e++)
+								if (il[e] == 0x6F && pairs.Contains(Resolve(m.Module, il, e + 1))) { count = Math.Max(count, BlankFilledArray(holder, m.Module, il, x)); break; }
+				}
+			if (count > 0) a.SetValue(part, Array.CreateInstance(a.FieldType.GetElementType(), Math.Min(count, 64)));
+		}
+	}
+
+	/** Rule 2 for a part's array that its own code indexes by a method's parameter (CPopupSort's m_PopupList[a_index]): it
+	 *  holds as many entries as the highest constant that the holder's code passes to that method on the part's field,
+	 *  plus one (CChallenge's three sort lists); a holder that passes none leaves it empty. */
+	static void BlankPassed(Type holder, string field, Component part)
+	{
+		foreach (FieldInfo a in part.GetType().GetFields(kFields))
+		{
+			if (!a.IsPublic || !a.FieldType.IsArray || (a.GetValue(part) != null && ((Array)a.GetValue(part)).Length > 0)) continue;
+			List<MethodBase> indexers = new List<MethodBase>();
+			foreach (MethodInfo m in part.GetType().GetMethods(kFields))
+			{
+				byte[] il = m.GetMethodBody() != null ? m.GetMethodBody().GetILAsByteArray() : new byte[0];
+				for (int i = 1; i + 6 < il.Length; i++)
+					if (il[i - 1] == 0x02 && il[i] == 0x7B && il[i + 5] == 0x03 && FieldName(m.Module, il, i + 1) == a.Name && BlankIndexes(il, i + 6, m.Module)) { indexers.Add(m); break; }
+			}
+			int count = 0, value, len;
+			for (Type t = holder; indexers.Count > 0 && t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
+				foreach (MethodBase m in t.GetMethods(kFields))
+				{
+					byte[] il = m.GetMethodBody() != null ? m.GetMethodBody().GetILAsByteArray() : new byte[0];
+					for (int i = 1; i + 6 < il.Length; i++)
+						if (il[i - 1] == 0x02 && il[i] == 0x7B && FieldName(m.Module, il, i + 1) == field && BlankConst(il, i + 5, out value, out len)
+							&& i + len + 9 < il.Length && (il[i + 5 + len] == 0x6F || il[i + 5 + len] == 0x28) && indexers.Contains(Resolve(m.Module, il, i + 6 + len))) count = Math.Max(count, value + 1);
+				}
+			if (count > 0) a.SetValue(part, Array.CreateInstance(a.FieldType.GetElementType(), Math.Min(count, 64)));
+		}
 	}
 
 	/** The highest constant that a class's code stores in the field of token (an index field: this.a[this.i]); -1 for none. */
@@ -1112,6 +1343,8 @@ static class Program
 				if (!t.Name.Contains("<"))
 					foreach (BlankLookup l in BlankLookups(t))
 					{
+						// A name built from a loop's counter (BlankNumbered) stays with its class's own blanks: others' ids are numbers too.
+						if (l.m_Name.Substring(l.m_Name.LastIndexOf('/') + 1).All(char.IsDigit)) continue;
 						if ((l.m_On == "*" || (l.m_On != "" && l.m_On != "#" && !typeof(Component).IsAssignableFrom(t))) && !s_BlankHanded.Exists(h => h.m_Name == l.m_Name && h.m_Taken == l.m_Taken)) s_BlankHanded.Add(l);
 					}
 			// What a class that is not a component takes from the objects handed to it (kept in its fields) sits on the blank itself.
@@ -1126,11 +1359,12 @@ static class Program
 	}
 
 	/** Gives a blank object the children (blank, with the components taken from them) that the lookups name. */
-	static void BlankChildren(GameObject go, IEnumerable<BlankLookup> lookups)
+	static void BlankChildren(GameObject go, IEnumerable<BlankLookup> lookups, HashSet<string> skip = null)
 	{
 		StandInHost.BlankMark(go);
 		foreach (BlankLookup l in lookups)
 		{
+			if (skip != null && skip.Contains(l.m_Name.Split('/')[0])) continue;
 			GameObject at = go;
 			foreach (string part in l.m_Name.Split('/'))
 			{
@@ -1141,8 +1375,13 @@ static class Program
 			}
 			// The component taken from it, its own empty engine and UI fields blank (a sprite's atlas).
 			if (l.m_Taken != null && at.GetComponent(l.m_Taken) == null) FillPlaceholders(at, at.AddComponent(l.m_Taken), kTakenDepth);
+			// A renderer that the code finds by its name (BlankSearched) has a blank material, whose blank texture measures the
+			// sheet that the code cuts it into (BlankSheet).
+			Renderer drawn = l.m_Taken != null && typeof(Renderer).IsAssignableFrom(l.m_Taken) ? (Renderer)at.GetComponent(l.m_Taken) : null;
+			if (drawn != null && drawn.sharedMaterial == null) drawn.sharedMaterial = new Material((Shader)null) { name = at.name, mainTexture = new Texture2D(BlankSheet(), BlankSheet()) };
 			// A found object that the code takes no component from is a container or a template that it hands on.
-			if (at != go && l.m_Taken == null && lookups != s_BlankHanded) BlankChildren(at, BlankHanded());
+			// It holds no second object of a name under which the holder's code looks up numbers (FindDeep would find that one).
+			if (at != go && l.m_Taken == null && lookups != s_BlankHanded) BlankChildren(at, BlankHanded(), new HashSet<string>(lookups.Where(o => o.m_Name.Contains("/") && o.m_Name.Substring(o.m_Name.LastIndexOf('/') + 1).All(char.IsDigit)).Select(o => o.m_Name.Split('/')[0])));
 		}
 	}
 

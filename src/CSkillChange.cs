@@ -25,7 +25,12 @@ public class CSkillChange : CWindowBase
 
 	public void OnSkillClick( GameObject a_Obj )
 	{
-
+		// The tapped icon (named by its idol skill id) is asked about in the popup that PopupUpdate reads.
+		m_sSelectIdolSkillID = a_Obj.name;
+		m_Popup.Create( string.Empty, CPopup.ePOPUP_TYPE.ePOPUP_TYPE_YESNO );
+		m_Popup.PlayViewAnimation( true );
+		m_iSubProg = 0;
+		m_PopupCheck = true;
 	}
 
 	void Update()

@@ -7,7 +7,8 @@ public class UIAtlas : MonoBehaviour
 	public Texture texture;
 	public List<UISpriteData> spriteList = new List<UISpriteData>();
 
-	/// <summary>The sprite of that name, or null.</summary>
+	/// <summary>The sprite of that name, or null; a blank atlas (StandInHost.BlankArt) holds, blank, each sprite asked
+	/// for and a texture without pixels.</summary>
 	public UISpriteData GetSprite( string a_name )
 	{
 		if( string.IsNullOrEmpty( a_name ) ) return null;
@@ -15,6 +16,9 @@ public class UIAtlas : MonoBehaviour
 		{
 			if( spriteList[i] != null && spriteList[i].name == a_name ) return spriteList[i];
 		}
-		return null;
+		if( !StandInHost.IsBlank( this ) ) return null;
+		if( texture == null ) texture = new Texture2D( 2, 2 );
+		spriteList.Add( new UISpriteData { name = a_name } );
+		return spriteList[spriteList.Count - 1];
 	}
 }

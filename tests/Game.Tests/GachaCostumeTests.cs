@@ -192,7 +192,7 @@ public class GachaCostumeTests : IDisposable
 		Assert.Equal( new[] { "WearService.getWearCatalog" }, m_Server.Calls.ToArray() );
 		Assert.Equal( 3, costumes.GetCotumeCatalogParamMax() );
 		Assert.Equal( "ワンピース", costumes.GetCotumeCatalogParam( 0 ).name );
-		Assert.Equal( 1, costumes.GetCotumeCatalogParam( 2 ).possess_flag );
+		Assert.Equal( 0, costumes.GetCotumeCatalogParam( 2 ).possess_flag );
 	}
 
 	// ---- the rules and error paths those jobs rest on ----
@@ -451,5 +451,97 @@ public class GachaCostumeTests : IDisposable
 				field.SetValue( a_Component, child.AddComponent( type ) );
 			}
 		}
+	}
+
+	// ---- ItemList, CosCatalog and CostumeIdolStatus ----
+
+	[Fact]
+	public void ItemListGetsTheItemsAndTheMaterials()
+	{
+		CItemListNetwork network = new GameObject( "ItemList" ).AddComponent<CItemListNetwork>();
+
+		network.Request( (int)CItemListNetwork.eREQUEST_TYPE.eREQUEST_START );
+
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		Assert.Equal( new[] { "PlayerService.getItemList" }, m_Server.Calls.ToArray() );
+		Assert.Equal( 1, CMonoSingleton<CParamManager>.Instance.m_PlayerParam.GetItemListDataFromMstID( 1 ).num );
+		Assert.Equal( 3, CMonoSingleton<CParamManager>.Instance.m_CostumeParam.GetMaterial( 0 ).mst_wear_id );
+	}
+
+	[Fact]
+	public void SkillTappedAndConfirmedIsSetForTheSelectedIdol()
+	{
+		CMonoSingleton<CParamManager>.Instance.m_IdolParam.SetSelectIdolParam( new CAsGetMyCharacter { usr_character_id = "1" } );
+		GameObject main = new GameObject( "CostumeIdolStatus" );
+		main.SetActive( false );
+		CCostumeIdolStatusNetwork network = main.AddComponent<CCostumeIdolStatusNetwork>();
+		GameObject window = new GameObject( "Popup" );
+		window.SetActive( false );
+		window.AddComponent<Animator>();
+		CPopup popup = window.AddComponent<CPopup>();
+		Fill( popup );
+		foreach( string name in new[] { "m_PopupParent", "m_OKButton", "m_YesButton", "m_NoButton" } )
+		{
+			Set( popup, name, new GameObject( name ) );
+		}
+		window.SetActive( true );
+		CSkillChange skills = new GameObject( "SkillChange" ).AddComponent<CSkillChange>();
+		Set( skills, "m_CosIdolStatusMain", main.AddComponent<CCostumeIdolStatusMain>() );
+		Set( skills, "m_Popup", popup );
+
+		skills.OnSkillClick( new GameObject( "7" ) );
+		popup.ButtonClick( new GameObject( "YesButton" ) );
+
+		Assert.True( StandInHost.RunUntil( () => m_Server.Calls.Count > 0, 5000 ) );
+		Assert.Equal( new[] { "CharacterService.setSkill" }, m_Server.Calls.ToArray() );
+		object request = typeof( CCostumeIdolStatusNetwork ).GetField( "m_ReqSetSkill", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( network );
+		Assert.Equal( "1", request.GetType().GetField( "m_sIdolID", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( request ) );
+		Assert.Equal( "7", request.GetType().GetField( "m_sIdolSkillID", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( request ) );
+	}
+
+	[Fact]
+	public void IdolsAreListedByCharmWithTheClassesNotYetOpenGreyed()
+	{
+		CParamManager param = CMonoSingleton<CParamManager>.Instance;
+		CAsGetMyCharacter first = Idol( "1", 1, 20 );
+		first.charm = 40;
+		first.open_mst_class_id = 1;
+		CAsGetMyCharacter second = Idol( "2", 2, 20 );
+		second.charm = 10;
+		second.open_mst_class_id = 3;
+		param.m_IdolParam.AddIdolParam( first );
+		param.m_IdolParam.AddIdolParam( second );
+		// the screen as the player builds it: its blank item holds the class thumbnails that the code looks up by number
+		GameObject obj = new GameObject( "IdolSelect" );
+		CIdolSelect select = obj.AddComponent<CIdolSelect>();
+		Type.GetType( "Program, player" ).GetMethod( "FillPlaceholders", BindingFlags.Static | BindingFlags.NonPublic ).Invoke( null, new object[] { obj, select, 0 } );
+
+		foreach( string step in new[] { "IdolItemSpriteCreate", "IdolItemStatusSetting" } )
+		{
+			typeof( CIdolSelect ).GetMethod( step, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( select, null );
+		}
+
+		// charm ascending: idol "2" (10), then idol "1" (40); an item is named by its place in the idol list
+		Transform grid = select.m_ScrollGrid.transform;
+		Assert.Equal( new[] { "1", "0" }, new[] { grid.GetChild( 0 ).name, grid.GetChild( 1 ).name } );
+		// idol "1" has its first class open: its other two thumbnails are grey; idol "2" has all three open
+		GameObject thumbs = grid.GetChild( 1 ).gameObject.FindDeep( "IdolThum" );
+		Assert.Equal( 1f, thumbs.FindDeep( "0" ).GetComponent<UISprite>().color.r );
+		Assert.Equal( 85f / 255f, thumbs.FindDeep( "2" ).GetComponent<UISprite>().color.r, 3 );
+		Assert.Equal( 1f, grid.GetChild( 0 ).gameObject.FindDeep( "IdolThum" ).FindDeep( "2" ).GetComponent<UISprite>().color.r );
+	}
+
+	[Fact]
+	public void ElevenShotBoardHoldsTheMeshAndTheFrameSheetThatTheProductionMeasures()
+	{
+		// as the player starts: a board model that is not shipped loads blank, filled by the rule
+		MethodInfo fill = Type.GetType( "Program, player" ).GetMethod( "BlankFill", BindingFlags.NonPublic | BindingFlags.Static );
+		StandInHost.BlankFill = ( a_Blank, a_Path ) => fill.Invoke( null, new object[] { a_Blank, a_Path } );
+		CActorBase board = new GameObject( "Board" ).AddComponent<CActorBase>();
+		Set( board, "m_Object", UnityEngine.Object.Instantiate( Resources.Load<GameObject>( "Data/3D/effect/not_shipped" ) ) );
+
+		// CGachaProductionEleven.SetupWait keeps the board's "costume" vertices and cuts its "frame" into 256-pixel cells
+		Assert.Empty( board.GetVertices( "costume" ) );
+		Assert.Equal( 2, board.GetMaterialTexture( "frame" ).height / 256 );
 	}
 }

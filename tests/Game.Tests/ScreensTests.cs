@@ -310,6 +310,12 @@ public class ScreensTests : IDisposable
 		Assert.Contains( "ChallengeService.getChallengeReward", m_Server.Calls );
 		Assert.Contains( "PresentboxService.getPresentBox", m_Server.Calls );
 		Assert.Equal( "1", counts[0].text );
+
+		// The Normal list's rows: the player's blank sort popup holds the three lists that the screen reads (filter: all).
+		Type.GetType( "Program, player" ).GetMethod( "FillPlaceholders", BindingFlags.Static | BindingFlags.NonPublic ).Invoke( null, new object[] { obj, challenge, 0 } );
+		typeof( CChallenge ).GetField( "m_iSelectCategory", BindingFlags.Instance | BindingFlags.NonPublic ).SetValue( challenge, (int)CChallengeNetwork.eCHALLENGE_TYPE.NORMAL );
+		foreach( string step in new string[] { "SetupSort", "UpdateList", "CreateListMenu" } ) typeof( CChallenge ).GetMethod( step, BindingFlags.Instance | BindingFlags.NonPublic ).Invoke( challenge, null );
+		Assert.Equal( new string[] { "Live 1", "Live 10", "Live 3" }, Array.FindAll( Array.ConvertAll( challenge.m_ListGrid.GetComponentsInChildren<UILabel>( true ), l => l.text ), t => t.StartsWith( "Live" ) ) );
 	}
 
 	// ---- data the tests hand to the screens ----

@@ -84,9 +84,18 @@ public class ShopStoryMenuTests : IDisposable
 	[Fact]
 	public void StoryPickedLoadsAdventureWithItsScriptAndComesBackRead()
 	{
-		CMonoSingleton<CTableManager>.Instance.m_MstStory = Newtonsoft.Json.JsonConvert.DeserializeObject<CMstStory>( File.ReadAllText( Path.Combine( m_Server.DataDirectory, "Files", "Data", "Table", "mst_story.enc" ) ) );
-		CStoryMain story = Scene<CStoryMain>();
-		Assert.True( StandInHost.RunUntil( () => story.m_StorySchool.m_SchoolClassPanel[ 0 ].m_UnreadLabel.text == "1", 3000 ) );
+		// The story master where the start's download leaves it; the story screen reads it from there.
+		string tables = Path.Combine( m_sSaveDir, "ExternalFile", "Data", "Table" );
+		Directory.CreateDirectory( tables );
+		File.Copy( Path.Combine( m_Server.DataDirectory, "Files", "Data", "Table", "mst_story.enc" ), Path.Combine( tables, "mst_story.enc" ) );
+		// The player's start brings its own timer and control mask (the DontDestroyManager, kept across scenes).
+		UnityEngine.Object.DestroyImmediate( GameObject.Find( "WWWTimer" ) );
+		UnityEngine.Object.DestroyImmediate( GameObject.Find( "ControlMask" ) );
+		StoryTests.JoinPlayer( m_Loaded );
+		Application.LoadLevel( "Story" );
+		StandInHost.Step();
+		CStoryMain story = UnityEngine.Object.FindObjectOfType<CStoryMain>();
+		Assert.True( StandInHost.RunUntil( () => story.m_StorySchool.m_SchoolClassPanel[ 0 ].m_UnreadLabel.text == "1" && !CMonoSingleton<CTableManager>.Instance.isLoad( CTableManager.eTABLE_TYPE.eMST_STORY ), 3000 ) );
 
 		// The taps on class 1, its title's row and the story's row: each list is made from the story list.
 		story.m_StorySchool.SetSelectedClassPanel( 1 );
@@ -97,17 +106,23 @@ public class ShopStoryMenuTests : IDisposable
 
 		Assert.True( StandInHost.RunUntil( () => m_Loaded.Contains( "Adventure" ), 600 ) );
 		CAdventure.CAdventureCreateParam param = Assert.IsType<CAdventure.CAdventureCreateParam>( Next.Param );
-		Assert.Equal( 1, param.m_iScriptID );
-		Assert.Equal( 1, param.m_iWordsID );
+		Assert.Equal( 2, param.m_iScriptID );
+		Assert.Equal( 2, param.m_iWordsID );
 		Assert.Equal( (int)CSceneList.eSCENE.eSTORY, param.m_iBackSceneID );
 		Assert.Equal( 1, CMonoSingleton<CParamManager>.Instance.m_StoryParam.m_SelectedStoryMstID );
 
-		// The adventure plays the script, reports the story read and goes back; the list comes back with it read.
-		UnityEngine.Object.Destroy( story.gameObject );
-		new GameObject( "Adventure" ).AddComponent<CAdventure>();
+		// The user taps through the story's script to its end; it reports the story read and goes back, and the list
+		// comes back with it read.
+		m_Loaded.Clear();
+		CAdventure adv = UnityEngine.Object.FindObjectOfType<CAdventure>();
+		Assert.Equal( "Line one.", StoryTests.ReadAndTap( adv ) );
+		Assert.Equal( "Line two.", StoryTests.ReadAndTap( adv ) );
+		Assert.Equal( "Choice one", StoryTests.Choose( adv, 0 ) );
+		Assert.Equal( "Choice one taken.", StoryTests.ReadAndTap( adv ) );
+		Assert.Equal( "Last line.", StoryTests.ReadAndTap( adv ) );
 		Assert.True( StandInHost.RunUntil( () => m_Loaded.Contains( "Story" ), 3000 ) );
 		Assert.Contains( "StoryService.endStory", m_Server.Calls );
-		story = Scene<CStoryMain>();
+		story = UnityEngine.Object.FindObjectOfType<CStoryMain>();
 		Assert.True( StandInHost.RunUntil( () => story.GetUnreadNum( 1, 0, string.Empty, string.Empty ) == 0, 3000 ) );
 		Assert.Equal( 2, m_Server.Calls.FindAll( c => c == "InformationService.getStoryList" ).Count );
 	}

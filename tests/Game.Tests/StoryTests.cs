@@ -238,11 +238,10 @@ public class StoryTests : System.IDisposable
 	}
 
 	/// <summary>
-	/// The adventure scene for story a_iScript, joined as the player joins a scene (its start's managers, then
-	/// the scene's main class with its blank content), as CStoryMain hands a story on, after the start's
-	/// resident table of motions.
+	/// The player's start (its managers, the resident table of motions) and its scene loading: each scene the game
+	/// asks for gets its main class with its blank content, as the player joins it; a_Loaded sees the names.
 	/// </summary>
-	private static CAdventure Adventure( int a_iScript )
+	internal static void JoinPlayer( List<string> a_Loaded = null )
 	{
 		System.Type player = System.Type.GetType( "Program, player" );
 		System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
@@ -254,7 +253,14 @@ public class StoryTests : System.IDisposable
 		tables.LoadRequest( CTableManager.eTABLE_TYPE.eMUSIC_MOTIONLIST );
 		Assert.True( StandInHost.RunUntil( () => tables.m_MusicMotionList != null, 60 ) );
 
-		StandInHost.SceneLoader = name => player.GetMethod( "LoadScene", flags ).Invoke( null, new object[] { name } );
+		StandInHost.SceneLoader = name => { a_Loaded?.Add( name ); player.GetMethod( "LoadScene", flags ).Invoke( null, new object[] { name } ); };
+	}
+
+	/// <summary>The adventure scene for story a_iScript, joined as the player joins it, as CStoryMain hands a story on.</summary>
+	private static CAdventure Adventure( int a_iScript )
+	{
+		JoinPlayer();
+		System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
 		CAdventure.CAdventureCreateParam param = new CAdventure.CAdventureCreateParam();
 		param.m_iScriptID = param.m_iWordsID = a_iScript;
 		typeof( CSceneBase ).GetField( "m_CreateParam", flags ).SetValue( null, param );
@@ -270,7 +276,7 @@ public class StoryTests : System.IDisposable
 	}
 
 	/// <summary>The line shown at the key wait, then a user's tap on the screen (the touch that CTouch reads).</summary>
-	private static string ReadAndTap( CAdventure a_Adv )
+	internal static string ReadAndTap( CAdventure a_Adv )
 	{
 		Assert.True( StandInHost.RunUntil( () => a_Adv.GetTextWindow() != null && a_Adv.GetTextWindow().KeyWaitFlag && a_Adv.GetTextWindow().GetAnimEnd(), 600 ) );
 		StandInHost.RunFrames( 2 );		// the message's end takes the key wait (a select leaves the flag set)
@@ -282,6 +288,17 @@ public class StoryTests : System.IDisposable
 		return line;
 	}
 
+	/// <summary>The choice a_iIndex of the select window, once shown, tapped; its label's text.</summary>
+	internal static string Choose( CAdventure a_Adv, int a_iIndex )
+	{
+		Assert.True( StandInHost.RunUntil( () => a_Adv.GetSelectWindow().GetVisible(), 60 ) );
+		CSelectWindowChoices choice = System.Array.Find( Object.FindObjectsOfType<CSelectWindowChoices>(), c => c.GetIndex() == a_iIndex );
+		string text = choice.GetComponentInChildren<UILabel>().text;
+		choice.gameObject.SendMessage( "OnClick" );
+		StandInHost.Step();
+		return text;
+	}
+
 	[Fact]
 	public void StoryGoesOnAtEachTapTakesTheChosenBranchAndLogsTheLinesRead()
 	{
@@ -289,11 +306,7 @@ public class StoryTests : System.IDisposable
 
 		Assert.Equal( "Line one.", ReadAndTap( adv ) );
 		Assert.Equal( "Line two.", ReadAndTap( adv ) );
-		Assert.True( StandInHost.RunUntil( () => adv.GetSelectWindow().GetVisible(), 60 ) );
-		CSelectWindowChoices second = System.Array.Find( Object.FindObjectsOfType<CSelectWindowChoices>(), c => c.GetIndex() == 1 );
-		Assert.Equal( "Choice two", second.GetComponentInChildren<UILabel>().text );
-		second.gameObject.SendMessage( "OnClick" );
-		StandInHost.Step();
+		Assert.Equal( "Choice two", Choose( adv, 1 ) );
 		Assert.Equal( "Choice two taken.", ReadAndTap( adv ) );
 		Assert.Equal( "Last line.", ReadAndTap( adv ) );
 		Assert.True( StandInHost.RunUntil( () => adv.IsScriptEnd(), 60 ) );
