@@ -591,7 +591,7 @@ static class Program
 		for (int j = 1; j + 16 < il.Length; j++)
 		{
 			if (il[j - 1] != 0x02 || il[j] != 0x7B || BitConverter.ToInt32(il, j + 1) != list || !BlankLocal(il, j + 5, out local, out len) || il[j + 5 + len] != 0x6F) continue;
-			for (int s = 0; s + 22 < j; s++)
+			for (int s = 0; s + 16 < j; s++)
 			{
 				MethodBase copy = il[s] == 0x02 && il[s + 1] == 0x7B && il[s + 6] == 0x6F && il[s + 11] == 0x28 ? Resolve(module, il, s + 12) : null;
 				int store = il[s + 16] == 0x75 ? s + 21 : s + 16;

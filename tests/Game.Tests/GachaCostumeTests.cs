@@ -544,4 +544,38 @@ public class GachaCostumeTests : IDisposable
 		Assert.Empty( board.GetVertices( "costume" ) );
 		Assert.Equal( 2, board.GetMaterialTexture( "frame" ).height / 256 );
 	}
+
+	[Fact]
+	public void CostumeListAsThePlayerBuildsItHoldsALabelAndAColumnPerSortCategory()
+	{
+		SetupCostumes();
+		// the player's rule 2: SetupPopupSort pairs the labels and the popup's columns with the categories SetupSortItem adds
+		GameObject obj = new GameObject( "CostumeThumbList" );
+		CCostumeThumbList list = obj.AddComponent<CCostumeThumbList>();
+		Type.GetType( "Program, player" ).GetMethod( "FillPlaceholders", BindingFlags.Static | BindingFlags.NonPublic ).Invoke( null, new object[] { obj, list, 0 } );
+		list.SetSortType( CCostumeThumbList.eSORT_TYPE.eLIST );
+
+		list.Setup();
+
+		List<UILabel> labels = (List<UILabel>)typeof( CCostumeThumbList ).GetField( "m_SortLabel", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( list );
+		Assert.Equal( new[] { "マイボックス", "すべて", "衣装名", "昇順" }, labels.ConvertAll( a_Label => a_Label.text ).ToArray() );
+		Assert.Equal( 4, list.m_PopupSort.m_PopupList.Length );
+		Assert.Equal( "0", list.GetShelfUser() );
+	}
+
+	[Fact]
+	public void WearSelectIconsAsThePlayerBuildsThemTakeTheDrags()
+	{
+		SetupCostumes();
+		// the icons are copies of the icon base: what IconCreate takes from them sits on the base's blank
+		GameObject obj = new GameObject( "CostumeNewThumbList" );
+		CCostumeNewThumbList list = obj.AddComponent<CCostumeNewThumbList>();
+		Type.GetType( "Program, player" ).GetMethod( "FillPlaceholders", BindingFlags.Static | BindingFlags.NonPublic ).Invoke( null, new object[] { obj, list, 0 } );
+
+		list.IconCreate();
+
+		List<CCostumeIcon> icons = (List<CCostumeIcon>)typeof( CCostumeNewThumbList ).GetField( "m_CostumeIconList", BindingFlags.Instance | BindingFlags.NonPublic ).GetValue( list );
+		Assert.Equal( 4, icons.Count );
+		Assert.All( icons, a_Icon => Assert.NotNull( a_Icon.GetComponent<CDragDropItemCosCustom>() ) );
+	}
 }
