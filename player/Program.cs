@@ -1154,8 +1154,8 @@ static class Program
 
 	/** Rule 2 for a loop whose counter indexes the field and is bounded by the length of the array that a call returns
 	 *  (CCostumeThumbList's "v < infos.Length", infos = m_CosListSort.SetUpSort()): the array is as long as a list of the
-	 *  callee's class (SetUpSort reads m_CategoryList.Count), so the field holds as many entries as the most calls that one
-	 *  method of the owner makes to the callee's methods that add to that list (SetupSortItem's AddCategoryList). */
+	 *  callee's class (SetUpSort reads m_CategoryList.Count), so the field holds as many entries as the owner's code adds
+	 *  to that list through the callee's methods, each constant (a category) once (SetupSortItem's AddCategoryList). */
 	static int BlankFilled(Type owner, Module module, byte[] il, int counter)
 	{
 		int count = 0, c, x, len1, len2;
