@@ -19,8 +19,9 @@ using UnityEngine;
 static class Program
 {
 	static readonly BindingFlags kFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-	/** How deep components added for a scene's code are themselves given what their code takes (a blank tree stays finite). */
-	const int kTakenDepth = 3;
+	/** How deep components added for a scene's code are themselves given what their code takes (a blank tree stays finite; the
+	 *  strengthening screen's wear icons, whose dialog and mask a drag takes, are three parts down). */
+	const int kTakenDepth = 4;
 	/** The current scene's main object (the clicks of --click go to it and the objects under it). */
 	static GameObject s_SceneMain;
 	/** The scene asked for with --scene (or Title), and the frame it was first loaded at (-1 until then). */
@@ -48,7 +49,7 @@ static class Program
 		StandInHost.PersistentDataPath = Path.Combine(root, "persistent");
 		for (int i = 0; i < args.Length; i++)
 		{
-			string[] click = ((args[i] == "--click" || args[i] == "--web" || args[i] == "--key") && i + 1 < args.Length) ? args[i + 1].Split('@') : null;
+			string[] click = ((args[i] == "--click" || args[i] == "--web" || args[i] == "--key" || args[i] == "--drag") && i + 1 < args.Length) ? args[i + 1].Split('@') : null;
 			int at;
 			if (args[i] == "--scene" && i + 1 < args.Length) scene = args[++i];
 			else if (args[i] == "--frames" && i + 1 < args.Length) frames = int.Parse(args[++i]);
@@ -56,7 +57,7 @@ static class Program
 			else if (args[i] == "--set" && i + 1 < args.Length && args[i + 1].Contains("=")) s_Sets.Add(args[++i]);
 			else if (args[i] == "--tap" && i + 1 < args.Length && int.TryParse(args[i + 1], out at)) { s_Taps.Add(at); i++; }
 			else if (click != null && click.Length == 2 && int.TryParse(click[1], out at)) { (args[i] == "--web" ? webTaps : args[i] == "--key" ? keys : clicks).Add(new KeyValuePair<int, string>(at, click[0])); i++; }
-			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N] [--click METHOD[:BUTTON]@FRAME ...] [--web MESSAGE@FRAME ...] [--key KEY@FRAME ...] [--set FIELD=VALUE ...] [--type TEXT ...] [--tap SONGFRAME ...]"); return 2; }
+			else { Console.Error.WriteLine("usage: player [--scene NAME] [--frames N] [--click METHOD[:BUTTON]@FRAME ...] [--drag FROM>TO@FRAME ...] [--web MESSAGE@FRAME ...] [--key KEY@FRAME ...] [--set FIELD=VALUE ...] [--type TEXT ...] [--tap SONGFRAME ...]"); return 2; }
 		}
 		// A game scene (one that CSceneList names) other than Title is reached as a user reaches it, so that it has the
 		// login, the player's data and the resident tables: the start runs Title -> ... -> Home and Home changes to it
@@ -166,9 +167,10 @@ static class Program
 	}
 
 	/** A tap on METHOD or METHOD:BUTTON: the button (named BUTTON, else METHOD) of the first active script of the scene
-	 *  that has the method (TYPE.METHOD: of that type); the button is passed to a handler that takes one. */
+	 *  that has the method (TYPE.METHOD: of that type; a shown popup before a hidden one); the button is passed to a handler that takes one. */
 	static void Click(int frame, string what)
 	{
+		if (what.Contains(">")) { Drag(frame, what); return; }
 		string[] call = what.Split(':');
 		// TYPE.METHOD: the script of that type, where several have METHOD; BUTTON=POINT: a tap at POINT (0 to 1) along a slider.
 		string[] type = call[0].Split('.');
@@ -177,7 +179,9 @@ static class Program
 		string name = call.Length > 1 ? spot[0] : method;
 		// The scene's scripts first, then the common UI's (status bar, menu, back button), which the scene shows.
 		MonoBehaviour[] scripts = s_SceneMain.GetComponentsInChildren<MonoBehaviour>().Concat(UnityEngine.Object.FindObjectsOfType<CCommonStatus>()).Concat(UnityEngine.Object.FindObjectsOfType<CCommonMenu>()).Concat(UnityEngine.Object.FindObjectsOfType<CBackButtonView>()).ToArray();
-		MonoBehaviour handler = Array.Find(scripts, mb => FindMethod(mb.GetType(), method) && (type.Length == 1 || mb.GetType().Name == type[0]));
+		MonoBehaviour[] having = Array.FindAll(scripts, mb => FindMethod(mb.GetType(), method) && (type.Length == 1 || mb.GetType().Name == type[0]));
+		// The user taps what is shown: a popup on screen before one that is hidden.
+		MonoBehaviour handler = Array.Find(having, mb => !(mb is CPopup) || ((CPopup)mb).m_bVisible) ?? (having.Length > 0 ? having[0] : null);
 		Console.WriteLine("[player] frame " + frame + ": " + what + " on " + (handler != null ? handler.GetType().Name : "(nothing)"));
 		if (handler == null) return;
 		// OnPress: NGUI's press on the handler's object, held (a long press: no release follows).
@@ -1521,6 +1525,25 @@ static class Program
 			ui.onClick.Add(call);
 		}
 		button.SendMessage("OnClick", SendMessageOptions.DontRequireReceiver);
+	}
+
+	/** A user's drag (--drag FROM>TO, each a scene object: NAME or NAME/CHILD/...): FROM is pressed and dragged as NGUI drags
+	 *  it (a costume icon's drag item drags a clone of it, as the scene's file sets it), dropped on TO (OnDrop) and released. */
+	static void Drag(int frame, string what)
+	{
+		string[] ends = what.Split('>');
+		GameObject[] found = ends.Select(e => { GameObject go = s_SceneMain.FindDeep(e.Split('/')[0]); Transform t = go != null ? go.transform.Find(e.Substring(e.Split('/')[0].Length).TrimStart('/')) : null; return e.Contains("/") ? (t != null ? t.gameObject : null) : go; }).ToArray();
+		Console.WriteLine("[player] frame " + frame + ": drag " + what + (found[0] != null && found[1] != null ? "" : " (nothing)"));
+		if (found[0] == null || found[1] == null) return;
+		CDragDropItemCosCustom item = found[0].GetComponent<CDragDropItemCosCustom>();
+		if (item != null) item.cloneOnDrag = true;
+		Transform parent = found[0].transform.parent;
+		int count = parent.childCount;
+		found[0].SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+		found[0].SendMessage("OnDragStart", SendMessageOptions.DontRequireReceiver);
+		GameObject dragged = parent.childCount > count ? parent.GetChild(parent.childCount - 1).gameObject : found[0];
+		found[1].SendMessage("OnDrop", dragged, SendMessageOptions.DontRequireReceiver);
+		dragged.SendMessage("OnPress", false, SendMessageOptions.DontRequireReceiver);
 	}
 
 	static bool FindMethod(Type type, string name)

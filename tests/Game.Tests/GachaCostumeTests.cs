@@ -578,4 +578,55 @@ public class GachaCostumeTests : IDisposable
 		Assert.Equal( 4, icons.Count );
 		Assert.All( icons, a_Icon => Assert.NotNull( a_Icon.GetComponent<CDragDropItemCosCustom>() ) );
 	}
+
+	[Fact]
+	public void TheShownPopupTakesTheTapBeforeTheHiddenOneBeforeIt()
+	{
+		// CCostumeNew as the player builds it: the wear list's hidden popup comes before the one that asks
+		Type player = Type.GetType( "Program, player" );
+		GameObject scene = new GameObject( "CostumeNew" );
+		CPopup[] popups = new CPopup[2];
+		for( int i = 0; i < popups.Length; i++ )
+		{
+			GameObject window = new GameObject( "Popup" + i );
+			window.SetActive( false );
+			window.transform.SetParent( scene.transform, false );
+			window.AddComponent<Animator>();
+			popups[i] = window.AddComponent<CPopup>();
+			player.GetMethod( "FillPlaceholders", BindingFlags.Static | BindingFlags.NonPublic ).Invoke( null, new object[] { window, popups[i], 0 } );
+			window.SetActive( true );
+		}
+		popups[1].PlayViewAnimation( true );
+		player.GetField( "s_SceneMain", BindingFlags.Static | BindingFlags.NonPublic ).SetValue( null, scene );
+
+		player.GetMethod( "Click", BindingFlags.Static | BindingFlags.NonPublic ).Invoke( null, new object[] { 0, "ButtonClick:YesButton" } );
+
+		player.GetField( "s_SceneMain", BindingFlags.Static | BindingFlags.NonPublic ).SetValue( null, null );
+		Assert.Equal( CPopup.ePOPUP_BUTTON_RET.BUTTON_RET_NONE, popups[0].GetPushButton() );
+		Assert.Equal( CPopup.ePOPUP_BUTTON_RET.BUTTON_RET_OK, popups[1].GetPushButton() );
+	}
+
+	[Fact]
+	public void StrengtheningEffectLoadsItsModelAndMotionFromTheirFileListRows()
+	{
+		GameObject store = new GameObject( "(prefabs)" );
+		store.SetActive( false );
+		GameObject loader = new GameObject( "HTLoadResourceManager" );
+		loader.transform.SetParent( store.transform, false );
+		loader.AddComponent<CHTLoadResourceManager>();
+		StandInHost.Prefabs["HTAssets/HTLoadResourceManager"] = loader;
+		GameObject obj = new GameObject( "ResourceManager" );
+		obj.SetActive( false );
+		CResourceManager resources = obj.AddComponent<CResourceManager>();
+		resources.m_InitListPath = "Data/FileList/initlist";
+		obj.SetActive( true );
+
+		// CCostumeStrengtheningEvent.LoadRequest: model 48 of category 4 with motion 204, which CMotion loads from category 6
+		int model = resources.Load( 4, 48 );
+		int motion = resources.Load( 6, 204 );
+
+		Assert.True( StandInHost.RunUntil( () => resources.IsLoadEnd( model ) && resources.IsLoadEnd( motion ), 100 ) );
+		Assert.IsType<GameObject>( resources.GetData( model ) );
+		Assert.IsAssignableFrom<RuntimeAnimatorController>( resources.GetData( motion ) );
+	}
 }
