@@ -1102,8 +1102,6 @@ static class Program
 		return false;
 	}
 
-	/** How many entries a class's code reads from its array or list field: the highest constant index plus one, or the
-	 *  constant that bounds a loop whose counter indexes it (CStoryTop.Setup's "i < 4"); 0 when the code gives none. */
 	/** Whether the field whose token is at il[at] is a component's own (whose fields its code reaches, BlankTaken). */
 	static bool BlankHolder(Module module, byte[] il, int at)
 	{
@@ -1125,6 +1123,8 @@ static class Program
 		}
 	}
 
+	/** How many entries a class's code reads from its array or list field: the highest constant index plus one, or the
+	 *  constant that bounds a loop whose counter indexes it (CStoryTop.Setup's "i < 4"); 0 when the code gives none. */
 	static int BlankCount(Type owner, string field)
 	{
 		int count = 0;
