@@ -20,8 +20,9 @@ static class Program
 {
 	static readonly BindingFlags kFields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 	/** How deep components added for a scene's code are themselves given what their code takes (a blank tree stays finite; the
-	 *  strengthening screen's wear icons, whose dialog and mask a drag takes, are three parts down). */
-	const int kTakenDepth = 4;
+	 *  strengthening screen's wear icons, whose dialog and mask a drag takes, are three parts down; the closet's info dialog,
+	 *  whose own icon and network its long press takes, four). */
+	const int kTakenDepth = 5;
 	/** The current scene's main object (the clicks of --click go to it and the objects under it). */
 	static GameObject s_SceneMain;
 	/** The scene asked for with --scene (or Title), and the frame it was first loaded at (-1 until then). */
@@ -182,8 +183,13 @@ static class Program
 		MonoBehaviour[] having = Array.FindAll(scripts, mb => FindMethod(mb.GetType(), method) && (type.Length == 1 || mb.GetType().Name == type[0]));
 		// The user taps what is shown: a popup on screen before one that is hidden.
 		MonoBehaviour handler = Array.Find(having, mb => !(mb is CPopup) || ((CPopup)mb).m_bVisible) ?? (having.Length > 0 ? having[0] : null);
+		// So is any window that says it is shown (m_bVisible: the closet's info dialog, one held by each wear icon).
+		handler = Array.Find(having, mb => mb.GetType().GetField("m_bVisible") is FieldInfo shown && shown.FieldType == typeof(bool) && (bool)shown.GetValue(mb)) ?? handler;
 		Console.WriteLine("[player] frame " + frame + ": " + what + " on " + (handler != null ? handler.GetType().Name : "(nothing)"));
 		if (handler == null) return;
+		// OnPress:ROW/: the press held on a row that the screen made (a closet's wear icon, whose name holds ':'), found by its name.
+		GameObject pressed = method == "OnPress" && call.Length > 1 ? s_SceneMain.FindDeep(what.Substring(what.IndexOf(':') + 1).TrimEnd('/')) : null;
+		if (pressed != null) { pressed.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver); return; }
 		// OnPress: NGUI's press on the handler's object, held (a long press: no release follows).
 		if (method == "OnPress") { handler.gameObject.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver); return; }
 		Transform button = handler.transform.Find(name);
@@ -202,6 +208,12 @@ static class Program
 		// A tap on an item of a popup list that the handler holds picks that item, as the list does before it calls the handler.
 		foreach (FieldInfo f in handler.GetType().GetFields(kFields))
 			if (f.GetValue(handler) is UIScrollablePopupList && ((UIScrollablePopupList)f.GetValue(handler)).items.Contains(name)) ((UIScrollablePopupList)f.GetValue(handler)).value = name;
+		// So does a tap on an item of a popup list held in an entry of the handler's array (a sort popup's drop-downs).
+		foreach (FieldInfo f in handler.GetType().GetFields(kFields))
+			if (f.GetValue(handler) is object[] entries)
+				foreach (object e in entries)
+					foreach (FieldInfo g in e != null && !(e is UnityEngine.Object) ? e.GetType().GetFields(kFields) : new FieldInfo[0])
+						if (g.GetValue(e) is UIScrollablePopupList list && list.items.Contains(name)) list.value = name;
 		// A handler that takes a part of the scene (an event icon) is tapped on that part, found by its name.
 		MethodInfo info = null;
 		for (Type t = handler.GetType(); info == null; t = t.BaseType) info = Array.Find(t.GetMethods(kFields), m => m.Name == method);

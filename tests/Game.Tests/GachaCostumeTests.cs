@@ -629,4 +629,26 @@ public class GachaCostumeTests : IDisposable
 		Assert.IsType<GameObject>( resources.GetData( model ) );
 		Assert.IsAssignableFrom<RuntimeAnimatorController>( resources.GetData( motion ) );
 	}
+
+	[Fact]
+	public void SoldWearLeavesTheClosetAndALockedWearStaysLocked()
+	{
+		CParamManager param = CMonoSingleton<CParamManager>.Instance;
+		param.m_PlayerParam.DummyInit();
+		CCostumeListNetwork network = new GameObject( "CostumeList" ).AddComponent<CCostumeListNetwork>();
+		CCostumeInfoDialogNetwork dialog = new GameObject( "Dialog" ).AddComponent<CCostumeInfoDialogNetwork>();
+
+		// the closet's sale of the unworn wear, then the info dialog's lock of a worn one
+		network.SetSellWearArg( new[] { "5" } );
+		network.Request( (int)CCostumeListNetwork.eREQUEST_TYPE.eREQUEST_SELL );
+		Assert.True( StandInHost.RunUntil( () => !network.isRequest(), 5000 ) );
+		dialog.SetLockStateArg( "1", 1 );
+		dialog.Request( (int)CCostumeInfoDialogNetwork.eREQUEST_TYPE.eREQUEST_LOCK );
+		Assert.True( StandInHost.RunUntil( () => !dialog.isRequest(), 5000 ) );
+
+		Assert.Equal( new[] { "WearService.sellWear", "WearService.setLockState" }, m_Server.Calls.ToArray() );
+		Assert.Null( param.m_CostumeParam.GetMateriarlFromMstID( 3 ) );
+		Assert.Equal( 1100, param.m_PlayerParam.GetPlayerParam().coin_num );
+		Assert.Equal( 1, param.m_CostumeParam.GetCostumeParameter( "1" ).lock_state );
+	}
 }
