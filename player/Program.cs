@@ -1021,22 +1021,19 @@ static class Program
 	static List<string> BlankHitNames(Type owner)
 	{
 		List<string> names = new List<string>();
-		for (Type t = owner; t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
-			foreach (MethodBase m in t.GetMethods(kFields))
+		foreach (KeyValuePair<MethodBase, byte[]> code in BlankBodies(owner))
+		{
+			MethodBase m = code.Key;
+			byte[] il = code.Value;
+			bool hit = false;
+			for (int i = 0; i + 9 < il.Length; i++)
 			{
-				MethodBody body = null;
-				try { body = m.GetMethodBody(); } catch (Exception) { }
-				if (body == null) continue;
-				byte[] il = body.GetILAsByteArray();
-				bool hit = false;
-				for (int i = 0; i + 9 < il.Length; i++)
-				{
-					MethodBase call = il[i] == 0x28 || il[i] == 0x6F ? Resolve(m.Module, il, i + 1) : null;
-					if (call != null && call.Name == "get_collider" && call.DeclaringType == typeof(RaycastHit)) hit = true;
-					MethodBase equals = hit && il[i] == 0x72 && il[i + 4] == 0x70 && il[i + 5] == 0x28 ? Resolve(m.Module, il, i + 6) : null;
-					if (equals != null && equals.Name == "op_Equality" && equals.DeclaringType == typeof(string)) names.Add(m.Module.ResolveString(BitConverter.ToInt32(il, i + 1)));
-				}
+				MethodBase call = il[i] == 0x28 || il[i] == 0x6F ? Resolve(m.Module, il, i + 1) : null;
+				if (call != null && call.Name == "get_collider" && call.DeclaringType == typeof(RaycastHit)) hit = true;
+				MethodBase equals = hit && il[i] == 0x72 && il[i + 4] == 0x70 && il[i + 5] == 0x28 ? Resolve(m.Module, il, i + 6) : null;
+				if (equals != null && equals.Name == "op_Equality" && equals.DeclaringType == typeof(string)) names.Add(m.Module.ResolveString(BitConverter.ToInt32(il, i + 1)));
 			}
+		}
 		return names;
 	}
 
@@ -1061,31 +1058,40 @@ static class Program
 		}
 	}
 
-	/** The game's classes (other than the owner's own) whose methods the owner's code calls with a field's object. */
-	static List<Type> BlankHandedTo(Type owner, string field)
+	/** Each method of a class and its base classes of the game's assembly, with its IL. */
+	static IEnumerable<KeyValuePair<MethodBase, byte[]>> BlankBodies(Type owner)
 	{
-		List<Type> to = new List<Type>();
 		for (Type t = owner; t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
 			foreach (MethodBase m in t.GetMethods(kFields))
 			{
 				MethodBody body = null;
 				try { body = m.GetMethodBody(); } catch (Exception) { }
-				if (body == null) continue;
-				byte[] il = body.GetILAsByteArray();
-				for (int i = 1; i + 4 < il.Length; i++)
+				if (body != null) yield return new KeyValuePair<MethodBase, byte[]>(m, body.GetILAsByteArray());
+			}
+	}
+
+	/** The game's classes (other than the owner's own) whose methods the owner's code calls with a field's object. */
+	static List<Type> BlankHandedTo(Type owner, string field)
+	{
+		List<Type> to = new List<Type>();
+		foreach (KeyValuePair<MethodBase, byte[]> code in BlankBodies(owner))
+		{
+			MethodBase m = code.Key;
+			byte[] il = code.Value;
+			for (int i = 1; i + 4 < il.Length; i++)
+			{
+				if (il[i] != 0x7B || il[i - 1] != 0x02 || FieldName(m.Module, il, i + 1) != field) continue;
+				for (int j = i + 5; j + 4 < il.Length && j < i + 40; j++)
 				{
-					if (il[i] != 0x7B || il[i - 1] != 0x02 || FieldName(m.Module, il, i + 1) != field) continue;
-					for (int j = i + 5; j + 4 < il.Length && j < i + 40; j++)
-					{
-						MethodBase callee = il[j] == 0x28 || il[j] == 0x6F ? Resolve(m.Module, il, j + 1) : null;
-						if (callee == null) continue;
-						Type d = callee.DeclaringType;
-						if (d != null && d.Assembly == owner.Assembly && !d.IsAssignableFrom(owner) && !typeof(Component).IsAssignableFrom(d) && d != typeof(GameObjectExtensions)
-							&& Array.Exists(callee.GetParameters(), p => p.ParameterType == typeof(GameObject)) && !to.Contains(d)) to.Add(d);
-						break;
-					}
+					MethodBase callee = il[j] == 0x28 || il[j] == 0x6F ? Resolve(m.Module, il, j + 1) : null;
+					if (callee == null) continue;
+					Type d = callee.DeclaringType;
+					if (d != null && d.Assembly == owner.Assembly && !d.IsAssignableFrom(owner) && !typeof(Component).IsAssignableFrom(d) && d != typeof(GameObjectExtensions)
+						&& Array.Exists(callee.GetParameters(), p => p.ParameterType == typeof(GameObject)) && !to.Contains(d)) to.Add(d);
+					break;
 				}
 			}
+		}
 		return to;
 	}
 
@@ -1093,24 +1099,21 @@ static class Program
 	 *  badge's parent): that field's blank then sits under a blank parent of its own, not on the class's object. */
 	static bool BlankReachesParent(Type owner, string field)
 	{
-		for (Type t = owner; t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
-			foreach (MethodBase m in t.GetMethods(kFields))
+		foreach (KeyValuePair<MethodBase, byte[]> code in BlankBodies(owner))
+		{
+			MethodBase m = code.Key;
+			byte[] il = code.Value;
+			for (int i = 1; i + 4 < il.Length; i++)
 			{
-				MethodBody body = null;
-				try { body = m.GetMethodBody(); } catch (Exception) { }
-				if (body == null) continue;
-				byte[] il = body.GetILAsByteArray();
-				for (int i = 1; i + 4 < il.Length; i++)
+				if (il[i] != 0x7B || il[i - 1] != 0x02 || FieldName(m.Module, il, i + 1) != field) continue;
+				for (int j = i + 5; j + 4 < il.Length && j <= i + 20 && (il[j] == 0x28 || il[j] == 0x6F); j += 5)
 				{
-					if (il[i] != 0x7B || il[i - 1] != 0x02 || FieldName(m.Module, il, i + 1) != field) continue;
-					for (int j = i + 5; j + 4 < il.Length && j <= i + 20 && (il[j] == 0x28 || il[j] == 0x6F); j += 5)
-					{
-						MethodBase step = Resolve(m.Module, il, j + 1);
-						if (step == null || (step.Name != "get_gameObject" && step.Name != "get_transform" && step.Name != "get_parent")) break;
-						if (step.Name == "get_parent") return true;
-					}
+					MethodBase step = Resolve(m.Module, il, j + 1);
+					if (step == null || (step.Name != "get_gameObject" && step.Name != "get_transform" && step.Name != "get_parent")) break;
+					if (step.Name == "get_parent") return true;
 				}
 			}
+		}
 		return false;
 	}
 
@@ -1140,31 +1143,28 @@ static class Program
 	static int BlankCount(Type owner, string field)
 	{
 		int count = 0;
-		for (Type t = owner; t != null && t.Assembly == typeof(CSceneList).Assembly; t = t.BaseType)
-			foreach (MethodBase m in t.GetMethods(kFields))
+		foreach (KeyValuePair<MethodBase, byte[]> code in BlankBodies(owner))
+		{
+			MethodBase m = code.Key;
+			byte[] il = code.Value;
+			List<int> counters = new List<int>();
+			for (int i = 1; i + 6 < il.Length; i++)
 			{
-				MethodBody body = null;
-				try { body = m.GetMethodBody(); } catch (Exception) { }
-				if (body == null) continue;
-				byte[] il = body.GetILAsByteArray();
-				List<int> counters = new List<int>();
-				for (int i = 1; i + 6 < il.Length; i++)
-				{
-					if (il[i] != 0x7B || il[i - 1] != 0x02 || FieldName(m.Module, il, i + 1) != field) continue;
-					int p = i + 5, len, value;
-					if (BlankConst(il, p, out value, out len) && BlankIndexes(il, p + len, m.Module)) count = Math.Max(count, value + 1);
-					else if (BlankLocal(il, p, out value, out len) && BlankIndexes(il, p + len, m.Module)) counters.Add(value);
-					else if (il[p] == 0x02 && p + 6 < il.Length && il[p + 1] == 0x7B && BlankIndexes(il, p + 6, m.Module)) count = Math.Max(count, BlankStored(owner, BitConverter.ToInt32(il, p + 2)) + 1);
-				}
-				for (int i = 0; i + 3 < il.Length; i++)
-				{
-					int local, k, len1, len2;
-					if (!BlankLocal(il, i, out local, out len1) || !counters.Contains(local) || !BlankConst(il, i + len1, out k, out len2)) continue;
-					int b = i + len1 + len2;
-					if (b < il.Length && (il[b] == 0x32 || il[b] == 0x3F || il[b] == 0x37 || il[b] == 0x44 || (il[b] == 0xFE && b + 1 < il.Length && il[b + 1] == 0x04))) count = Math.Max(count, k);
-				}
-				foreach (int v in counters) count = Math.Max(count, BlankFilled(owner, m.Module, il, v));
+				if (il[i] != 0x7B || il[i - 1] != 0x02 || FieldName(m.Module, il, i + 1) != field) continue;
+				int p = i + 5, len, value;
+				if (BlankConst(il, p, out value, out len) && BlankIndexes(il, p + len, m.Module)) count = Math.Max(count, value + 1);
+				else if (BlankLocal(il, p, out value, out len) && BlankIndexes(il, p + len, m.Module)) counters.Add(value);
+				else if (il[p] == 0x02 && p + 6 < il.Length && il[p + 1] == 0x7B && BlankIndexes(il, p + 6, m.Module)) count = Math.Max(count, BlankStored(owner, BitConverter.ToInt32(il, p + 2)) + 1);
 			}
+			for (int i = 0; i + 3 < il.Length; i++)
+			{
+				int local, k, len1, len2;
+				if (!BlankLocal(il, i, out local, out len1) || !counters.Contains(local) || !BlankConst(il, i + len1, out k, out len2)) continue;
+				int b = i + len1 + len2;
+				if (b < il.Length && (il[b] == 0x32 || il[b] == 0x3F || il[b] == 0x37 || il[b] == 0x44 || (il[b] == 0xFE && b + 1 < il.Length && il[b + 1] == 0x04))) count = Math.Max(count, k);
+			}
+			foreach (int v in counters) count = Math.Max(count, BlankFilled(owner, m.Module, il, v));
+		}
 		return Math.Min(count, 64);
 	}
 

@@ -62,7 +62,6 @@ namespace UnityEngine
 			StandInWorld.Reset();
 			Prefabs.Clear();
 			BlankFill = null;
-			BlankLength = null;
 			Typing.Clear();
 			QuitRequested = false;
 		}
@@ -72,10 +71,6 @@ namespace UnityEngine
 		/** Called with each new blank of BlankArt and the path it stands for; the host gives it what the code looks up in
 		 *  it (rule 2: named children; rule 3: an animator controller's parameters). */
 		public static Action<Object, string> BlankFill;
-
-		/** Rule 3: how long a blank motion (by its path) lasts where the game's data gives a length, in seconds; unset or
-		 *  0: no length (as CriAtom.CueLength for a cue). */
-		public static Func<string, float> BlankLength;
 
 		static readonly Dictionary<string, Object> s_BlankArt = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
 		static GameObject s_BlankStore;
@@ -114,7 +109,6 @@ namespace UnityEngine
 				blank.name = name;
 			}
 			blank.m_Blank = true;
-			if (blank is AnimationClip && BlankLength != null) ((AnimationClip)blank).length = BlankLength(path);
 			s_BlankArt[key] = blank;
 			if (BlankFill != null) BlankFill(blank, path);
 			return blank;
