@@ -126,7 +126,8 @@ static class Program
 				if (s_TargetFrame >= 0 && tap.Key + (viaStart ? s_TargetFrame : 0) == frame)
 					foreach (WebViewObject web in UnityEngine.Object.FindObjectsOfType<WebViewObject>())
 						if (web.visibility) { Console.WriteLine("[player] frame " + frame + ": web page of " + web.url + " sends " + tap.Value); web.CallFromJS(tap.Value); }
-			if (viaStart && s_TargetFrame < 0 && s_SceneName == "Home" && frame == s_SceneFrame + 300)
+			// Home changes once its first visit is through (the information window and the tutorial answered).
+			if (viaStart && s_TargetFrame < 0 && s_SceneName == "Home" && frame == s_SceneFrame + 600)
 			{
 				Console.WriteLine("[player] frame " + frame + ": Home changes to " + target + " through CSceneManager");
 				CMonoSingleton<CSceneManager>.Instance.ChangeScene(targetID);
@@ -147,6 +148,15 @@ static class Program
 						Console.WriteLine("[player] frame " + frame + ": " + button.name + " of " + popup.name);
 						Tap(popup, "ButtonClick", button);
 					}
+			// So is Home's information window (its cross, once it is in), and the tutorial that plays (state eACTIVE): its next
+			// button until the last page, then its cancel, a tap each half second.
+			if (answer)
+				foreach (CInfoWindow info in UnityEngine.Object.FindObjectsOfType<CInfoWindow>())
+					if (info.m_bVisible && info.IsPlayingAnimation()) Click(frame, "OnCrossButtonClick");
+			if (answer && frame % 30 == 0)
+				foreach (CTutorialMain tutorial in UnityEngine.Object.FindObjectsOfType<CTutorialMain>())
+					if (FindField(typeof(CTutorialMain), "m_State").GetValue(tutorial).ToString() == "eACTIVE")
+						Click(frame, ((GameObject)FindField(typeof(CTutorialMain), "m_NextButton").GetValue(tutorial)).activeSelf ? "OnNextClick:m_NextButton" : "OnCancelClick");
 			LiveTaps(frame);
 			StandInHost.Step();
 			LogLabels();
@@ -178,8 +188,8 @@ static class Program
 		string method = type[type.Length - 1];
 		string[] spot = call[call.Length - 1].Split('=');
 		string name = call.Length > 1 ? spot[0] : method;
-		// The scene's scripts first, then the common UI's (status bar, menu, back button), which the scene shows.
-		MonoBehaviour[] scripts = s_SceneMain.GetComponentsInChildren<MonoBehaviour>().Concat(UnityEngine.Object.FindObjectsOfType<CCommonStatus>()).Concat(UnityEngine.Object.FindObjectsOfType<CCommonMenu>()).Concat(UnityEngine.Object.FindObjectsOfType<CBackButtonView>()).ToArray();
+		// The scene's scripts first, then the common UI's (status bar, menu, back button) and the tutorial, which the scene shows.
+		MonoBehaviour[] scripts = s_SceneMain.GetComponentsInChildren<MonoBehaviour>().Concat(UnityEngine.Object.FindObjectsOfType<CCommonStatus>()).Concat(UnityEngine.Object.FindObjectsOfType<CCommonMenu>()).Concat(UnityEngine.Object.FindObjectsOfType<CBackButtonView>()).Concat(UnityEngine.Object.FindObjectsOfType<CTutorialMain>()).ToArray();
 		MonoBehaviour[] having = Array.FindAll(scripts, mb => FindMethod(mb.GetType(), method) && (type.Length == 1 || mb.GetType().Name == type[0]));
 		// The user taps what is shown: a popup on screen before one that is hidden.
 		MonoBehaviour handler = Array.Find(having, mb => !(mb is CPopup) || ((CPopup)mb).m_bVisible) ?? (having.Length > 0 ? having[0] : null);

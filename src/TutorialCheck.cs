@@ -5,7 +5,8 @@ public class TutorialCheck : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
-	
+		// The tutorial table is resident, which only the title's path requests otherwise.
+		CMonoSingleton<CTableManager>.Instance.LoadRequest( CTableManager.eTABLE_TYPE.eTUTORIAL_RESOURCE );
 	}
 	
 	// Update is called once per frame

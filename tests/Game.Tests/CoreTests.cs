@@ -197,13 +197,13 @@ public class CoreTests : IDisposable
 	[Fact]
 	public void TapOnHomesIdolHitsItsCollisionModelAndPlaysTheHomeActionListsAction()
 	{
-		// As a user runs it: the start to Home, the information window closed, then a tap (the touch's release).
+		// As a user runs it: the start to Home, the information window closed, the tutorial paged and closed, then a tap (the touch's release).
 		TextWriter console = Console.Out;
 		StringWriter log = new StringWriter();
 		Console.SetOut( log );
 		try {
 			System.Type.GetType( "Program, player" ).GetMethod( "Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static ).Invoke( null,
-				new object[] { new string[] { "--scene", "Home", "--frames", "520", "--click", "OnCrossButtonClick@200", "--key", "Mouse0@500" } } );
+				new object[] { new string[] { "--scene", "Home", "--frames", "720", "--click", "OnCrossButtonClick@200", "--click", "OnNextClick:m_NextButton@300", "--click", "OnNextClick:m_NextButton@330", "--click", "OnCancelClick@360", "--key", "Mouse0@700" } } );
 		} finally { Console.SetOut( console ); }
 		// CHome's ray meets the blank collision model, which holds the parts that CHome names; the tap's action plays in the same frame.
 		Assert.Matches( @"\[CommunicationMotionSetup\] MotionID::1\n((?!\[label\]).*\n)*m_CollisionModel\n", log.ToString() );

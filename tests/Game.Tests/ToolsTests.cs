@@ -4,8 +4,8 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The tool scenes: the compression test's round trip through CZip and SharpZipLib, and the download
-/// test fetching its files from the game server stand-in into the save folders.
+/// The tool scenes: the compression test's round trip through CZip and SharpZipLib, the download
+/// test fetching its files from the game server stand-in into the save folders, the tutorial check.
 /// </summary>
 public class ToolsTests : IDisposable
 {
@@ -94,6 +94,32 @@ public class ToolsTests : IDisposable
 
 		string file = Path.Combine( save.GetPersistentDataPath(), "6f6af23ygz5cagsr6_wwbabbgd5tmsh7.enc" );
 		Assert.Contains( "\"musicVolume\":8", File.ReadAllText( file ) );
+	}
+
+	[Fact]
+	public void TutorialCheckPlaysTheMainTutorialOnKeyAThroughItsPagesAndNotAgainOnceClosed()
+	{
+		// As the player runs the tool, in its own data folder: A plays tutorial (1, 1), next pages it, cancel closes it, A again.
+		string tmp = Environment.GetEnvironmentVariable( "TMPDIR" );
+		TextWriter console = Console.Out;
+		StringWriter log = new StringWriter();
+		Type player = Type.GetType( "Program, player" );
+		System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+		// The player's start state, as a new process has it (another test may have run the player before).
+		Action fresh = () => { player.GetField( "s_bStarted", flags ).SetValue( null, false ); player.GetField( "s_TargetFrame", flags ).SetValue( null, -1 ); };
+		fresh();
+		Environment.SetEnvironmentVariable( "TMPDIR", m_Folder );
+		Console.SetOut( log );
+		try {
+			player.GetMethod( "Main", flags ).Invoke( null, new object[] { new string[] {
+				"--scene", "TutorialCheck", "--frames", "700", "--key", "A@60", "--click", "OnNextClick:m_NextButton@300",
+				"--click", "OnNextClick:m_NextButton@330", "--click", "OnCancelClick@360", "--key", "A@600" } } );
+		} finally { Console.SetOut( console ); Environment.SetEnvironmentVariable( "TMPDIR", tmp ); fresh(); }
+
+		string text = log.ToString();
+		int shown = text.IndexOf( "[label] m_Title: メインチュートリアル" ), last = text.IndexOf( "[label] m_NowPage: 3" ), flag = text.IndexOf( "Tutorial Flag On" );
+		Assert.True( shown >= 0 && text.Contains( "[label] m_MaxPage: 3" ) && last > shown && flag > last, text );
+		Assert.Contains( 1, CMonoSingleton<CSaveDataManager>.Instance.GetData<CSaveTutorialData>( CSaveDataManager.eDATA_TYPE.eTUTORIAL_DATA ).m_Data );
 	}
 
 	[Fact]
