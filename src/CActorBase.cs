@@ -522,8 +522,8 @@ public class CActorBase : MonoBehaviour
     public bool IsSameActor( int a_Category, int[] a_ResourceList ){
 
         if( null == a_ResourceList
-            || null == m_SetupParam.m_iModelIDList  
-            || false == m_bCreate)
+            || false == m_bCreate
+            || null == m_SetupParam.m_iModelIDList)
         {
             return false;
         }
