@@ -293,14 +293,15 @@ public class CAppSetting : CMonoSingleton<CAppSetting>
 		// 時刻を現時刻に更新する
 		DateTime currentTime = DateTime.Now;
 		TimeSpan span = currentTime - _prevTime;
-		// Only the Seconds component (0–59) of the span is added. _prevTime moves only when that
-		// component is above zero.
-		if (span.Seconds > 0)
+		// The whole seconds of the span are added. _prevTime moves only when there is at least
+		// one whole second.
+		long elapsedSeconds = (long)span.TotalSeconds;
+		if (elapsedSeconds > 0)
 		{ 
 			// Whole seconds only. The fraction left over stays in the span because _prevTime is
 			// not moved forward by it.
-			_currentTime += new TimeSpan(0, 0, span.Seconds);
-			_prevTime = currentTime;
+			_currentTime += TimeSpan.FromSeconds(elapsedSeconds);
+			_prevTime += TimeSpan.FromSeconds(elapsedSeconds);
 		}
 		
 		// Once set, the flag stays set. Callers reset IsDateChanged to arm the check again.
