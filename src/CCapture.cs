@@ -93,6 +93,8 @@ public class CCapture : MonoBehaviour
         RenderTexture rt = new RenderTexture(a_Width, iHeight, kDEF_RT_DEPTH, kDEF_RT_FORMAT);
 
         Texture2D tex = convertRenderTexToTex2D(rt, a_TexFormat, a_Width, a_Height, a_bConv);
+        rt.Release();
+        Destroy(rt);
 
         return tex;
     }
