@@ -499,6 +499,9 @@ public class CCaptureCamera : MonoBehaviour
 			// 親子関係を外して、
 			m_LookObj.parent = null;
 			transform.parent = null;
+
+			if( nTouchCnt == 1)
+			{	m_BefTouch[0] = Input.GetTouch( 0).position;	}
 		}
 
 
