@@ -69,8 +69,8 @@ public class CCaptureMain : MonoBehaviour
 		if( m_Capture )
 		{
 			// Screenshots are taken in Update on the frame after the button press.
-			Capture( m_SSDirPath, m_Scale );
 			m_Capture = false;
+			Capture( m_SSDirPath, m_Scale );
 		}
 		if( m_CaptureMovie )
 		{
@@ -123,10 +123,15 @@ public class CCaptureMain : MonoBehaviour
 
         RenderTexture.active = null;
 
-		System.IO.File.WriteAllBytes( outPath, tex.EncodeToPNG() );
-
-		Destroy ( tex );
-		Destroy( rt );
+		try
+		{
+			System.IO.File.WriteAllBytes( outPath, tex.EncodeToPNG() );
+		}
+		finally
+		{
+			Destroy ( tex );
+			Destroy( rt );
+		}
 
 		m_TexCnt++;
 	}
