@@ -829,6 +829,9 @@ public class CChallenge : CSceneBase
 							continue;
 						}
 						thum.mainTexture = m_ThumTexture[j];
+						thum.uvRect      = new Rect( 0.0f, 0.0f, 1.0f, 1.0f );
+						thum.width       = kTHUMB_SIZE_DEF;
+						thum.height      = kTHUMB_SIZE_DEF;
 					}
 				}
 				else {
