@@ -156,7 +156,7 @@ internal static class CCmdSystem
 					// has finished loading and lip is enabled. The voice ID is set on the first
 					// such character only, so a voice is not started twice when several slots
 					// share the speaker's chara ID.
-					if ( sCharacter.GetActive() && sCharacter.IsLoadlipEnd() && sCharacter.GetLipActive() )
+					if ( sCharacter != null && sCharacter.GetActive() && sCharacter.IsLoadlipEnd() && sCharacter.GetLipActive() )
 					{
 						sCharacter.ChangeLip(iLipNum);
 						if ( !bSetVoiceID && iVoiceID != 0 )
@@ -182,7 +182,7 @@ internal static class CCmdSystem
 						int iHandle = a_CmdParam.m_ScriptParam.m_ActorParam[(int)CScriptParam.eActorType.CHARACTER][i].m_iHandle;
 						CCharacter sCopyTarget = CMonoSingleton<CActorManager>.Instance.GetActor(iHandle) as CCharacter;
 						
-						if ( sCopyTarget.GetActive() && sCopyTarget.GetLipActive() )
+						if ( sCopyTarget != null && sCopyTarget.GetActive() && sCopyTarget.GetLipActive() )
 						{
 							sCopyTarget.CopyLip(sCharacter);
 							sCopyTarget.PlayCopyLip(0f);
