@@ -123,6 +123,10 @@ public class CCoordinateCardResourceManager : CMonoSingleton<CCoordinateCardReso
 				   (Load(Path,idx,a_eType)==false) ){
 						idx = -1;
 				}
+				if(idx != -1){
+						m_Data[idx].m_iSetId = a_iSetNum;
+						m_Data[idx].m_iMstChrId = a_mst_character_id;
+				}
 				return idx;
 		}
 
@@ -357,10 +361,11 @@ public class CCoordinateCardResourceManager : CMonoSingleton<CCoordinateCardReso
 								string[] FileExt = FileNameExt.Split('.');
 								
 								foreach(string f in iDirFiles){
-										// Plain substring match: the first file containing the
-										// base name wins, and a shorter name can match a longer
-										// one.
-										if(f.Contains(FileExt[0])){
+										// The file name must equal the base name or start with the
+										// base name followed by '_'.
+										string fname = System.IO.Path.GetFileName(f);
+										if(System.IO.Path.GetFileNameWithoutExtension(f) == FileExt[0] ||
+										   fname.StartsWith(FileExt[0] + "_", System.StringComparison.Ordinal)){
 												//見つかった
 												FullPath = f;
 												break;
@@ -401,9 +406,10 @@ public class CCoordinateCardResourceManager : CMonoSingleton<CCoordinateCardReso
 				if(iDirFiles != null){
 						
 						foreach(string f in iDirFiles){
-								// A substring test on the user id can also match other users whose
-								// ids contain it.
-								if(f.Contains(a_user_id)){
+								// Only files named with the header and this exact user id followed
+								// by '_' are matched.
+								string fname = System.IO.Path.GetFileName(f);
+								if(fname.StartsWith(kFILE_HEADER + a_user_id + "_", System.StringComparison.Ordinal)){
 										//見つかった
 										if(f.Contains(fullName)){
 											//同一ファイルは削除無し
