@@ -124,6 +124,8 @@ public class CCostumeIcon : MonoBehaviour
 	private IEnumerator m_Routine = null;
 	private bool m_bLoadRequest = false;					//!< ロードリクエスト
 	private List<int> m_iLoadIndexLog = new List<int>();	//!< ロードインデックス
+	private int m_iIconBaseW = 0;							//!< アイコンの元の幅
+	private int m_iIconBaseH = 0;							//!< アイコンの元の高さ
 
 	//---------------------
 	// アイコン提供処理
@@ -162,6 +164,10 @@ public class CCostumeIcon : MonoBehaviour
 	{
 		if(m_bLoadRequest)
 		{
+			if(m_Routine != null)
+			{
+				StopCoroutine(m_Routine);
+			}
 			if(string.IsNullOrEmpty(m_IconSpriteName))
 			{
 				// The resource category is 21 when no sprite name is set and 2 when one is;
@@ -790,6 +796,12 @@ public class CCostumeIcon : MonoBehaviour
 	{
 		int iLoadIndex = -1;
 
+		if(m_iIconBaseW == 0 && m_iIconBaseH == 0)
+		{
+			m_iIconBaseW = m_IconTex.width;
+			m_iIconBaseH = m_IconTex.height;
+		}
+
 		CResourceManager res = CMonoSingleton<CResourceManager>.Instance;
 		iLoadIndex = res.Load(a_Category, a_ID);
 		m_iLoadIndexLog.Add(iLoadIndex);
@@ -830,8 +842,8 @@ public class CCostumeIcon : MonoBehaviour
 			// bottom left, so the V offset is the texture height minus the sprite's bottom edge.
 			m_IconTex.uvRect = new Rect((float)spData.x / (float)atlas.texture.width, (float)(atlas.texture.height - (spData.y + spData.height)) / (float)atlas.texture.height,
 				(float)spData.width / (float)atlas.texture.width, (float)spData.height / (float)atlas.texture.height);
-			m_IconTex.width = (int)(m_IconTex.width * ((float)spData.width / (float)orgW));
-			m_IconTex.height = (int)(m_IconTex.height * ((float)spData.height / (float)orgH));
+			m_IconTex.width = (int)(m_iIconBaseW * ((float)spData.width / (float)orgW));
+			m_IconTex.height = (int)(m_iIconBaseH * ((float)spData.height / (float)orgH));
 		}
 
 		m_Routine = null;
