@@ -17,6 +17,14 @@ public class CCostumeIconPage : MonoBehaviour
 	private Vector2 m_vecFlickPrev = new Vector2();
 	private Vector2 m_vecFlickNext = new Vector2();
 
+	private void Update()
+	{
+		if(m_bFlickStart)
+		{
+			m_fFlickTime += Time.deltaTime;
+		}
+	}
+
 	//------------
 	// プレス判定
 	//------------
@@ -45,8 +53,7 @@ public class CCostumeIconPage : MonoBehaviour
 			}
 
 			m_bFlickStart = false;
-			// m_fFlickTime is never increased in this class, so the handler always gets zero for
-			// the time here.
+			// m_fFlickTime is increased in Update while pressed; clear it for the next flick.
 			m_fFlickTime = 0f;
 		}
 	}
