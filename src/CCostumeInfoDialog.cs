@@ -237,9 +237,10 @@ public class CCostumeInfoDialog : CWindowBase
 			if( string.IsNullOrEmpty( SkillDetail ) )
 			{
 				m_SkillInfo[i].FindDeep( "Name" ).GetComponent<UILabel>().text = CDefine.kSKILL_NONE;
+				SkillDetail = CDefine.kSKILL_NONE;
 			}
-			// A missing skill still goes through this check, and the "Name" label is then set
-			// again below from SkillDetail; only slots 0 to 2 get a level line.
+			// A missing skill is given the none name so it skips this check, and the "Name" label
+			// is then set again below from SkillDetail; only slots 0 to 2 get a level line.
 			if( SkillDetail != CDefine.kSKILL_NONE )
 			{
 				switch( i )
