@@ -245,14 +245,15 @@ public class CCostumeListSort
     }
 
     /// <summary>
-    /// Clears every list together so the parallel lists stay aligned; the shelf idol ID list is not
-    /// cleared here, so shelf IDs from earlier calls remain.
+    /// Clears every list together so the parallel lists stay aligned, including the shelf idol ID
+    /// list.
     /// </summary>
     public void ClearCategoryList()
     {
         m_CategoryList.Clear();
         m_SortCategoryNameList.ListClear();
         m_CategoryConvIdxList.Clear();
+        m_ShelfIdolID.Clear();
         foreach (CCostumeListSortData tmpdata in m_SortNameList)
         {
             tmpdata.ListClear();
