@@ -212,7 +212,7 @@ public class CCostumeNewEquipWindow : MonoBehaviour {
 				// A top dropped over a set needs a bottom. The saved bottom is used, or the
 				// character's first owned bottom if the saved outfit was also a set.
 				wear = m_NextWear[1];
-				if (wear.mst_wear_part_id == (int)CMstWearPart.ePART.ALL) {
+				if (wear != null && wear.mst_wear_part_id == (int)CMstWearPart.ePART.ALL) {
 					wear = m_PrevWear[2];
 					if (wear.mst_wear_part_id == (int)CMstWearPart.ePART.ALL) {
 						// これはありえない
@@ -231,7 +231,7 @@ public class CCostumeNewEquipWindow : MonoBehaviour {
 			}
 			case (int)CMstWearPart.ePART.BOTTOM: {
 				wear = m_NextWear[2];
-				if (wear.mst_wear_part_id == (int)CMstWearPart.ePART.ALL) {
+				if (wear != null && wear.mst_wear_part_id == (int)CMstWearPart.ePART.ALL) {
 					wear = m_PrevWear[1];
 					if (wear.mst_wear_part_id == (int)CMstWearPart.ePART.ALL) {
 						// これはありえない
