@@ -409,8 +409,8 @@ public class CCostumeNewStrengtheningResult : CWindowBase
                 // グレードアップ 強化or合成成功の場合はEX判定を行うが、失敗の場合は必ずMaxにならないので通常で処理する
                 m_GradeAfter.text = "+ " + Data.after_synth_state.after_wear_status.base_up;
 
-                // The grade is checked against the level maximum, not the grade maximum.
-                CheckMaxLv(m_GradeAfter, after_wear, Data.after_synth_state.after_wear_status.base_up);
+                // The grade is checked against the grade maximum.
+                CheckMaxGrade(m_GradeAfter, after_wear, Data.after_synth_state.after_wear_status.base_up);
 
                 // スキル1
                 string strName = string.Empty;
