@@ -138,7 +138,10 @@ public class CCostumeParam
 		CAsWear kWear = null;
 		// The break only leaves the inner loop. A later material with the same id would replace
 		// the result.
-		foreach (CAsMaterialWithWearColor material in m_MaterialParam) {
+		foreach (CAsMaterial kMaterial in m_MaterialParam) {
+			CAsMaterialWithWearColor material = kMaterial as CAsMaterialWithWearColor;
+			if (material == null)
+				continue;
 			for (int i = 0; i < material.usr_wear_id.Length; i++) {
 				if (material.usr_wear_id [i] == a_usr_wear_id) {
 					kWear = ConvertMaterialToWear (material, a_usr_wear_id);
@@ -957,7 +960,7 @@ public class CCostumeParam
 			// Rate is the leftover points as a percentage of the next threshold, plus 100 for each
 			// level gained. For example, with 250 points and thresholds of 100 and then 200, one
 			// level is gained, 150 is left over, and the rate is 75 + 100 = 175.
-			iSkillRate = (int)((float)setSkillPoint / (float)iSkillLevelupPoint * 100);
+			iSkillRate = (iSkillLevelupPoint > 0) ? (int)((float)setSkillPoint / (float)iSkillLevelupPoint * 100) : 0;
 			for(int i=0; i<setSkillLvUp; ++i)
 			{
 				iSkillRate+=100;
