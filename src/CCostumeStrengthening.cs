@@ -448,7 +448,13 @@ public class CCostumeStrengthening : CSceneBase
 			}
 			break;
 		case eSYNTH_PROG.eWINDOW_OFF:
-			if( m_Network.GetStatusCodes().Count > 0 ) return true;
+			if( m_Network.GetStatusCodes().Count > 0 )
+			{
+				m_bEventIconRefresh = false;
+				CMonoSingleton<CControlMask>.Instance.SetActive( false );
+				m_eProgress = ePROG.eUPDATE;
+				return true;
+			}
 			m_ResultWindow.PlayAnimation( false );
 			m_iSubProgress++;
 			break;
