@@ -286,9 +286,8 @@ public class CCostumeThumbList : MonoBehaviour
 			CCostumeParam param = CMonoSingleton<CParamManager>.Instance.m_CostumeParam;
 			CAsWear[] wears = param.GetMaterialParameterAsWear( cnt );
 
-			// A null material entry returns from the whole method, so every later material index
-			// gets no icon, not just this one.
-			if ( wears == null ) { return; }
+			// A null material entry is skipped; later material indexes still get their icons.
+			if ( wears == null ) { continue; }
 
 			for ( int wearIndex = 0; wearIndex < wears.Length; wearIndex++ )
 			{
