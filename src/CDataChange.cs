@@ -251,7 +251,7 @@ public class CDataChange : CSceneBase
 		// Steps 1 and 3 both reuse IsPlayingAnimation as "animation finished", the same sense as
 		// IsPlaySceneAnim.
 		case 1:	// ポップアップ表示待ち.
-			if( m_Popup.IsPlayingAnimation() == true )
+			if( m_Popup.IsPlayingAnimation() == false )
 			{
 				break ;
 			}
