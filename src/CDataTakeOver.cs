@@ -35,7 +35,7 @@ public class CDataTakeOver : CWindowBase
 		m_Keyboard.Create(9, m_sUserID, false, TouchScreenKeyboardType.Default);
 
 		// Progress 1 polls the keyboard until it ends; m_eType says which field gets the result.
-		++m_iProgress;
+		m_iProgress = 1;
 
 		m_eType = eINPUT_TYPE.eID;
 	}
@@ -46,7 +46,7 @@ public class CDataTakeOver : CWindowBase
 
 		m_Keyboard.Create(10, m_sPass, false, TouchScreenKeyboardType.Default);
 
-		++m_iProgress;
+		m_iProgress = 1;
 
 		m_eType = eINPUT_TYPE.ePASS;
 	}
