@@ -427,6 +427,19 @@ public class CDownloadManager : CMonoSingleton<CDownloadManager>
             AddFilesRangeToList(file_list);
             file_list.Add(in_resourceDataInformation);
             file = file_list.ToArray();
+            m_basedIOFormat.Acquire();
+            if (in_resourceDataInformation.m_typeCode == EResourceDataTypeCode.AssetBundle)
+            {
+                List<BCResourceData> ab_list = new List<BCResourceData>(m_basedIOFormat.files_ab);
+                ab_list.Add(in_resourceDataInformation.m_resourceData);
+                m_basedIOFormat.files_ab = ab_list.ToArray();
+            }
+            else if (in_resourceDataInformation.m_typeCode == EResourceDataTypeCode.Normal)
+            {
+                List<CResourceData> n_list = new List<CResourceData>(m_basedIOFormat.files);
+                n_list.Add((CResourceData)in_resourceDataInformation.m_resourceData);
+                m_basedIOFormat.files = n_list.ToArray();
+            }
             return this;
         }
 
@@ -3117,7 +3130,9 @@ public class CDownloadManager : CMonoSingleton<CDownloadManager>
             Error_FilePaths = CheckResourceAndRecovery(dlData);
             if (Error_FilePaths != null && Error_FilePaths.Count > 0)
             {
+                this.m_downloadMode = eDownload_Mode.eDM_NORMAL;
                 dlData.m_LocalResourceList.version = 0;
+                dlData.m_LocalResourceList.GetBasedResourceListIOFormat().version = 0;
                 yield return Ninja.JumpToUnity;
                 SaveResourceList(GetResourceListFilePath(), dlData.m_LocalResourceList);
                 yield return Ninja.JumpBack;
@@ -3156,7 +3171,9 @@ public class CDownloadManager : CMonoSingleton<CDownloadManager>
             Error_FilePaths = CheckResourceAndRecovery(dlData);
             if (Error_FilePaths != null && Error_FilePaths.Count > 0)
             {
+                this.m_downloadMode = eDownload_Mode.eDM_VOICE;
                 dlData.m_LocalResourceList.version = 0;
+                dlData.m_LocalResourceList.GetBasedResourceListIOFormat().version = 0;
                 yield return Ninja.JumpToUnity;
                 SaveResourceList(GetResourceListFilePath(), dlData.m_LocalResourceList);
                 yield return Ninja.JumpBack;
