@@ -228,8 +228,8 @@ private	EyeControlValue[]	m_EyeControlValue = new EyeControlValue[2];
 				m_targetInfoArray[target_idx].m_targetObj,
 				a_fTime,
 				(stTransitionPosInfo a_info ) => {
-					// The rest position is scaled by m_fMayaCoeff like the other targets.
-					return m_targetInfoArray[target_idx].m_initVec * m_fMayaCoeff;
+					// The rest position is already in local units, so it is used as stored.
+					return m_targetInfoArray[target_idx].m_initVec;
 				},
 				a_iType,
 				null,
@@ -244,7 +244,7 @@ private	EyeControlValue[]	m_EyeControlValue = new EyeControlValue[2];
 				m_targetInfoArray[target_idx].m_targetObj,
 				a_fTime,
 				(stTransitionPosInfo a_info ) => {
-					return m_targetInfoArray[target_idx].m_initVec * m_fMayaCoeff;
+					return m_targetInfoArray[target_idx].m_initVec;
 				},
 				a_iType,
 				null,
@@ -263,7 +263,7 @@ private	EyeControlValue[]	m_EyeControlValue = new EyeControlValue[2];
 				m_targetInfoArray[target_idx].m_targetObj,
 				a_fTime,
 				(stTransitionPosInfo a_info ) => {
-					return m_targetInfoArray[target_idx].m_initVec * m_fMayaCoeff;
+					return m_targetInfoArray[target_idx].m_initVec;
 				},
 				a_iType,
 				null,
@@ -278,7 +278,7 @@ private	EyeControlValue[]	m_EyeControlValue = new EyeControlValue[2];
 				m_targetInfoArray[target_idx].m_targetObj,
 				a_fTime,
 				(stTransitionPosInfo a_info ) => {
-					return m_targetInfoArray[target_idx].m_initVec * m_fMayaCoeff;
+					return m_targetInfoArray[target_idx].m_initVec;
 				},
 				a_iType,
 				null,
@@ -313,7 +313,7 @@ private	EyeControlValue[]	m_EyeControlValue = new EyeControlValue[2];
 					(stTransitionPosInfo a_info ) => {
 						Vector2	vec = new Vector2();
 						vec = GetMoveValueFromObjectToFollowObject( (int)eTransitionID.eTI_FOLLOW_LEFT, a_obj);
-						vec = ApplyEyeControl( eEYE_TYPE.eRIGHT, vec);
+						vec = ApplyEyeControl( eEYE_TYPE.eLEFT, vec);
 						return new Vector3( vec.x, vec.y, 0.0f ) * m_fMayaCoeff;
 					},
 					a_iType,
