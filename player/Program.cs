@@ -835,7 +835,9 @@ static class Program
 					string on = searched != null ? "*" : find.IsStatic && find.DeclaringType == typeof(GameObject) ? "#" : BlankReceiver(il, i, m.Module);
 					// What the code takes from the found object right away (its GetComponent<T>()).
 					Type taken = searched;
-					int next = call + 5;
+					int next = call + 5, local, len;
+					// Kept in a local and taken from it right away (GameObject x = m_A.gameObject.FindDeep("X"); x.GetComponent<T>()).
+					if (next + 3 < il.Length && BlankLocal(il, next + (il[next] == 0x13 ? 2 : 1), out local, out len) && (local < 4 ? il[next] == 0x0A + local : il[next] == 0x13 && il[next + 1] == local)) next += (il[next] == 0x13 ? 2 : 1) + len;
 					MethodBase step = next + 4 < il.Length && (il[next] == 0x28 || il[next] == 0x6F) ? Resolve(m.Module, il, next + 1) : null;
 					if (step != null && (step.Name == "get_gameObject" || step.Name == "get_transform")) { next += 5; step = next + 4 < il.Length && (il[next] == 0x28 || il[next] == 0x6F) ? Resolve(m.Module, il, next + 1) : null; }
 					if (step != null && step.Name == "GetComponent" && step.IsGenericMethod && typeof(Component).IsAssignableFrom(step.GetGenericArguments()[0]) && !step.GetGenericArguments()[0].IsAbstract) taken = step.GetGenericArguments()[0];
