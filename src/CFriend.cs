@@ -607,6 +607,8 @@ public class CFriend : CSceneBase
 		else {
 			m_Notice.SetActive( false );
 		}
+
+		CheckCuteAllButton();
 	}
 
 	void CheckCuteAllButton()
