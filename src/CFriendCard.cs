@@ -46,6 +46,7 @@ public class CFriendCard : MonoBehaviour {
 	private int m_iLoadIndex = -1;
 	private bool m_bLoadRequest;
 	private bool m_bSetEnd;
+	private Coroutine m_SetupCoroutine;
 
 	void Update()
 	{
@@ -53,7 +54,10 @@ public class CFriendCard : MonoBehaviour {
 		// start only one coroutine, using the last friend given.
 		if( m_bLoadRequest == true ) {
 			m_bSetEnd = false;
-			StartCoroutine( EnumCardSetting( m_Friend ) );
+			if( m_SetupCoroutine != null ) {
+				StopCoroutine( m_SetupCoroutine );
+			}
+			m_SetupCoroutine = StartCoroutine( EnumCardSetting( m_Friend ) );
 			m_bLoadRequest = false;
 		}
 	}
