@@ -175,9 +175,9 @@ public class CGachaInfoSlider : MonoBehaviour
 		//バナー情報が一つもなければ作成中断
 		if (0 == m_BannerList.Count)
 		{
-			// With no banners this returns false every frame, so m_iStep stays 1 and IsCreateEnd
-			// never becomes true.
-			return false;
+			// With no banners there is nothing to build, so creation ends here and IsCreateEnd
+			// becomes true.
+			return true;
 		}
 
 		//ロード終わっていればバナー作っていく
