@@ -56,6 +56,7 @@ public class CGenkiCheckDialog : MonoBehaviour
 			m_ItemNone.SetActive(false);
 			m_StoneBuy.SetActive(false);
 			m_StoneUse.SetActive(false);
+			m_GenkiHeal.SetActive(false);
 			// eNONE keeps Update from swapping pages until a choice is made.
 			m_CheckType = eCHECK_TYPE.eNONE;
 			// Resets layer 1 to Default so a page switch from an earlier opening does not carry
@@ -305,6 +306,7 @@ public class CGenkiCheckDialog : MonoBehaviour
 
 		// Input stays masked until the layer 0 close animation reaches normalizedTime 1.
 		StartDialogAnim(false);
+		yield return null;
 		while(!IsPlayingAnimation())
 		{
 			yield return null;
