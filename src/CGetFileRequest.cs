@@ -57,6 +57,10 @@ public class CGetFileRequest : CRequestBase
 				// part of exactly 1 MiB or more signals that more parts follow.
 				CMonoSingleton<CDownloadManager>.Instance.SetResource(array, m_index, byteArray.Length < kMEGA_BYTE_SIZE);
 			}
+			else
+			{
+				CMonoSingleton<CDownloadManager>.Instance.SetResource(null, m_index, true);
+			}
 		}
 	}
 
