@@ -93,7 +93,7 @@ public class CIconBase : MonoBehaviour
         if( m_IconData.m_Handle != (int)CResourceManager.eLOAD_CONSTANT.NO_LOAD ) {
             // With no icon sprite the handle's data is used as a Texture, so a sprite name is
             // needed for the sprite path.
-            if( m_IconSprite != null ) {
+            if( m_IconSprite != null && !string.IsNullOrEmpty( m_IconData.m_SpriteName ) ) {
                 baseObj = mng.GetData( m_IconData.m_Handle ) as GameObject;
                 m_IconSprite.atlas = baseObj.GetComponent<UIAtlas>();
                 m_IconSprite.spriteName = m_IconData.m_SpriteName;
