@@ -89,7 +89,7 @@ public class CIdolStatus : CMonoSingleton<CIdolStatus>
     {
         AnimatorStateInfo state = m_Anim.GetCurrentAnimatorStateInfo(0);
         // Only a panel that is shown and not at rest is reset, so a hidden panel stays hidden.
-        if (!state.IsName("IdolStatusInWait") && !state.IsName("IdolStatusOut") && !state.IsName("IdolStatusOutWait"))
+        if (!state.IsName("IdolStatusInWait") && !state.IsName("IdolStatusOut") && !state.IsName("IdolStatusOutWait") && !state.IsName("IdolStatusAllOut"))
         {
             m_Anim.Play("IdolStatusInWait");
             m_bFrame = true;
