@@ -88,7 +88,12 @@ public class CInstanceManager<InstanceType, MemberType>: CManager<InstanceType>
         //登録
         CInstanceInformation newInstanceInformation = new CInstanceInformation(in_id, in_value);
         // A null value stored here is treated as absent by GetCursor, so a later Set for the same
-        // ID appends a second entry instead of reusing it.
+        // ID reuses that entry instead of appending a second one.
+        int iSame = m_instances.FindIndex( x => x.m_id == in_id );
+        if( 0 <= iSame ) {
+            m_instances[iSame].m_value = in_value;
+            return;
+        }
         m_instances.Add( newInstanceInformation );
     }
 
