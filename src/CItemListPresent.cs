@@ -173,8 +173,8 @@ public class CItemListPresent : MonoBehaviour
 				}
 				case 3:
 				{
-					// Any other code falls through to the error branches, since recentCode is only
-					// written on failure.
+					// The present's callback writes 10000 on success and 30700 or 30702 when the
+					// closet is full; any other code falls through to the error branches.
 					if( network.recentCode == 10000 )
 					{
 						//プレゼント完了
@@ -244,6 +244,7 @@ public class CItemListPresent : MonoBehaviour
 						else
 						{
 							// 予期されないエラー
+							CMonoSingleton<CControlMask>.Instance.SetActive( false );
 							isLoop = false;
 						}
 					}
@@ -403,6 +404,7 @@ public class CItemListPresent : MonoBehaviour
 					}
 					else
 					{
+						CMonoSingleton<CControlMask>.Instance.SetActive( false );
 						isLoop = false;
 					}
 					break;
