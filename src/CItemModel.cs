@@ -246,11 +246,19 @@ public class CItemModel : CActorBase
 			// 共通テクスチャーデータ
 			List<CTexShareObject.CShareMaterialData> shareDt = m_ParamObj.GetShareMaterialData( mst_idol_id );
 
-			// Texture handles are matched to share data by index, so both lists must be in the
-			// same order.
+			// Texture handles are matched to share data by material name.
+			Dictionary<string, int> texIDs = m_ParamObj.GetTexResourceID( mst_idol_id, (m_SetupParam as CItemModel.CSetupParameter).m_iColorID );
 			for( int i = 0; i < shareDt.Count; ++i ) {
+				int texResID;
+				if( !texIDs.TryGetValue( shareDt[i].m_MaterialName, out texResID ) || texResID == -1 ) {
+					continue;
+				}
+				int texIdx = m_ModelLoadResID.IndexOf( texResID );
+				if( texIdx < 0 ) {
+					continue;
+				}
 				// テクスチャーリソース（Object)
-				Object texObj = mng.GetData( m_TexLoadIdxList[i]);
+				Object texObj = mng.GetData( m_ModelLoadIdx[texIdx] );
 				Texture tex = texObj as Texture;
 				// マテリアル変更
 				ChangeTexture( shareDt[i].m_MaterialName, tex );
