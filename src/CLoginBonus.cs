@@ -16,9 +16,9 @@ public class CLoginBonus : MonoBehaviour {
 		eSTART,	//!< 開始.
 		eCHECK,	//!< データチェック.
 		eTABLE,	//!< テーブル開始.
+		eCREATE,	//!< 画面作成.
 		eCHARA,	//!< キャラクターモデル
 		eRESOURCE,	//!< リソース更新.
-		eCREATE,	//!< 画面作成.
 		ePLAY,	//!< 再生.
 		ePLAY_WAIT,	//!< 再生中.
 		eEND,	//!< 終了.
