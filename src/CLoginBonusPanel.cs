@@ -362,13 +362,16 @@ public class CLoginBonusPanel : MonoBehaviour
 		{
 			m_NameComp.text = m_LoginBonusData.complete_item.name + "をゲット！";
 			m_IconComp = CreateIcon(m_LoginBonusData.complete_item);
-			m_IconComp.name = "Icon";
-			// The completion icon is placed under the "Base" child so that StartDialog later
-			// copies root and icon together.
-			m_IconComp.transform.parent = m_IconCompRoot.FindDeep("Base").transform;
-			m_IconComp.transform.localPosition = new Vector3(0.0f,0.0f,0.0f);
-			m_IconComp.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
-			m_IconComp.SetActive(true);
+			if( m_IconComp != null )
+			{
+				m_IconComp.name = "Icon";
+				// The completion icon is placed under the "Base" child so that StartDialog later
+				// copies root and icon together.
+				m_IconComp.transform.parent = m_IconCompRoot.FindDeep("Base").transform;
+				m_IconComp.transform.localPosition = new Vector3(0.0f,0.0f,0.0f);
+				m_IconComp.transform.localScale = new Vector3(1.0f,1.0f,1.0f);
+				m_IconComp.SetActive(true);
+			}
 		}
 		else
 		{
