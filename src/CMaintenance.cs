@@ -28,7 +28,7 @@ public class CMaintenance : MonoBehaviour
 
 	public void PlayMaintenance(bool a_bMaintenance)
 	{
-		m_bEnd = a_bMaintenance; 
+		m_bEnd = !a_bMaintenance; 
 
 		m_Popup.PlayViewAnimation(a_bMaintenance);
 	}
