@@ -42,9 +42,9 @@ public class CManager<T> : SingletonMonoBehaviour<T> where T : CHTMonoBehaviour
     	
         //DestroyOnLoadしない
         if (m_dontDestroyFlag) {
-            // The parent is kept across scene loads, not this object, so the manager needs a
-            // parent transform when the flag is on.
-            DontDestroyOnLoad(transform.parent);
+            // The parent is kept across scene loads, not this object; a manager at the scene
+            // root keeps itself.
+            DontDestroyOnLoad(transform.parent != null ? (UnityEngine.Object)transform.parent : gameObject);
         }
 
 		//初期化済みフラグON
