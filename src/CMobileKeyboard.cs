@@ -154,7 +154,7 @@ public class CMobileKeyboard : MonoBehaviour
                 // キーボードが消えると、データはクリアされて帰ってくる
                 // キャンセルボタンでキーボードを閉じると、テキストを取得できるが、m_InputStrにテキストをコピーするの
                 // ダメだと判断
-                if (m_Keyboard.wasCanceled == false)
+                if (m_Keyboard.done == true && m_Keyboard.wasCanceled == false)
                 {
                     m_InputStr = m_Keyboard.text;
                 }
