@@ -182,21 +182,21 @@ public class CMusicJudge
 		{
 			// With an offset of 3, the GREAT window starts 1 frame earlier and ends 2 later. The
 			// GOOD window keeps its start and ends 1 later.
-			a_FrameList [ 0 , table [ 1 ] ] -= m_OffsetJudgeFrame/2;
-			a_FrameList [ 1 , table [ 1 ] ] += m_OffsetJudgeFrame%2 + m_OffsetJudgeFrame/2;
+			a_FrameList [ 0 , 1 ] -= m_OffsetJudgeFrame/2;
+			a_FrameList [ 1 , 1 ] += m_OffsetJudgeFrame%2 + m_OffsetJudgeFrame/2;
 
-			a_FrameList [ 0 , table [ 2 ] ] -= (m_OffsetJudgeFrame-2)/2;
-			a_FrameList [ 1 , table [ 2 ] ] += (m_OffsetJudgeFrame-1)/2;
+			a_FrameList [ 0 , 2 ] -= (m_OffsetJudgeFrame-2)/2;
+			a_FrameList [ 1 , 2 ] += (m_OffsetJudgeFrame-1)/2;
 		}
 		else if ( m_OffsetJudgeFrame < 0 )
 		{
 			// C# division truncates toward zero. With an offset of -3, the GREAT window starts 2
 			// later and ends 1 earlier. The GOOD window starts 1 later and ends 1 earlier.
-			a_FrameList [ 0 , table [ 1 ] ] -= (m_OffsetJudgeFrame-1)/2;
-			a_FrameList [ 1 , table [ 1 ] ] += m_OffsetJudgeFrame/2;
+			a_FrameList [ 0 , 1 ] -= (m_OffsetJudgeFrame-1)/2;
+			a_FrameList [ 1 , 1 ] += m_OffsetJudgeFrame/2;
 
-			a_FrameList [ 0 , table [ 2 ] ] -= (m_OffsetJudgeFrame-3)/4;
-			a_FrameList [ 1 , table [ 2 ] ] += (m_OffsetJudgeFrame-2)/4;
+			a_FrameList [ 0 , 2 ] -= (m_OffsetJudgeFrame-3)/4;
+			a_FrameList [ 1 , 2 ] += (m_OffsetJudgeFrame-2)/4;
 		}
 
 		CUserParameter userParam = CMonoSingleton<CSaveDataManager>.Instance.GetData<CUserParameter>(CSaveDataManager.eDATA_TYPE.eUSER_DATA);
