@@ -118,9 +118,10 @@ public class CMusicList : MonoBehaviour
 				// 該当楽曲が解放されていれば
 				for ( int j=0; j<param.m_MusicOpenList.Count; j++ )
 				{
-					// All open records for the song are taken, whatever the current style index,
-					// so with 3 styles each record is added 3 times through SetData.
-					if( m_Music.mst_music[i].id == param.m_MusicOpenList[j].mst_music_id )
+					// Only open records for the song in the current style are taken, so each
+					// record is added once through SetData.
+					if( m_Music.mst_music[i].id == param.m_MusicOpenList[j].mst_music_id
+						&& param.m_MusicOpenList[j].mst_style_id == l_iStyleNumber + 1 )
 					{
 						CMusicListParam.CMusicData data = new CMusicListParam.CMusicData();
 						
