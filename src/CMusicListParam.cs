@@ -233,10 +233,14 @@ public class CMusicListParam
         for ( int i = 0; i < m_Data.Count; i++ ) {
             if ( m_Data[i][0].m_MusicID == l_musicParameter.mst_music_id ) {
                 for ( int j = 0; j < m_Data[i].Count; j++ ) {
-                    if ( m_Data[i][j].m_MusicID == l_musicParameter.mst_music_id ) {
+                    if ( m_Data[i][j].m_Difficulty == l_musicParameter.mst_rhythm_difficulty_id &&
+                        m_Data[i][j].m_Style == l_musicParameter.mst_style_id ) {
                         return m_Data[i][j];
                     }
                 }
+                // The stage's live saves only the song, so a song with no chart of the saved
+                // difficulty and style gives its first chart.
+                return m_Data[i][0];
             }
         }
 
