@@ -224,6 +224,7 @@ public class CMusicReplay : CMonoSingleton<CMusicReplay>
 						if (hitObj == null)
 						{
 							Debug.LogError("Not Search Hit Obj:" + param.name);
+							continue;
 						}
 						Debug.LogWarning( i + ":" + a_Frame + ":"+ hitObj.m_RootObj.name+":" + param.press_type );
 						m_Main.CallNoteFunc( hitObj, param.press_type );
