@@ -57,7 +57,9 @@ public class CMusicVoltageGauge : CMusicPartsBase
 		CMonoSingleton<CSoundManager>.Instance.Play(CSoundManager.eSoundType.eST_SE, 265, 79, false, 0, false, 0);
 
 		// The target is clamped into 0..max inside SetBar. A negative a_minus raises the gauge.
-		this.m_SetValue = this.m_NowVoltage - a_minus;
+		// While a tween is running, continue from its pending target instead of the old value.
+		int baseValue = this.m_bAnimation ? this.m_SetValue : this.m_NowVoltage;
+		this.m_SetValue = baseValue - a_minus;
 
 		//　対象のバーに値を設定
 		SetBar();
@@ -97,6 +99,7 @@ public class CMusicVoltageGauge : CMusicPartsBase
 		// Set replaces any earlier finish callback, so EndTweenBar runs once for each tween.
 		EventDelegate.Set( progressTween.onFinished, new EventDelegate.Callback( this.EndTweenBar ) );
 		progressTween.PlayForward();
+		this.m_bAnimation = true;
 
 		this.SetFlash( true );
 
@@ -108,6 +111,7 @@ public class CMusicVoltageGauge : CMusicPartsBase
 		// m_NowVoltage only changes when the tween ends. Until then, NowVoltage and CheckMax still
 		// report the old value.
 		this.m_NowVoltage = this.m_SetValue;
+		this.m_bAnimation = false;
 		this.SetMax( this.CheckMax() );
 	}
 	// ポーズ
