@@ -465,7 +465,7 @@ public class CNoteSlide : CNoteButtonBase
 			m_FollowData[0].m_Pos = m_FollowObj[0].transform.localPosition;
 
 			//おっかけるー
-			for (int l = 1; l <= kDEF_FOLLOW_POS_NUM; l++)
+			for (int l = kDEF_FOLLOW_POS_NUM; l >= 1; l--)
 			{
 				m_FollowObj[l + 1].transform.localPosition = m_FollowObj[l].transform.localPosition;
 			}
