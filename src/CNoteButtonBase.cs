@@ -87,7 +87,7 @@ public class CNoteButtonBase
     }
 
     /// <summary>
-    /// Order matters here: the first-frame setup runs before the null and pause checks, so the
+    /// Order matters here: the first-frame setup waits for note data but runs before the pause check, so the
     /// marker roll happens even while paused. Once the judge animation has finished, m_bCalcEnd and
     /// m_End stop every later update.
     /// </summary>
@@ -98,7 +98,7 @@ public class CNoteButtonBase
             return;
         }
 
-        if (m_bFirst)
+        if (m_bFirst && m_NoteData != null)
         {
             FirstSetup(a_NowFrame, ref a_MarkerChangeNum);
             m_bFirst = false;
