@@ -101,10 +101,11 @@ public class CPlayerStatus : CMonoSingleton<CPlayerStatus> {
 		public  void PlayWaitAnim()
 		{
 				AnimatorStateInfo state_info = m_Anim.GetCurrentAnimatorStateInfo(0);
-				// Any state other than these three counts as open, so it is snapped back to the
+				// Any state other than these four counts as open, so it is snapped back to the
 				// frame pose and m_bFrame is reset to match.
 				if(!state_info.IsName("PlayerStatusInWait") &&
 				   !state_info.IsName("PlayerStatusOut")    &&
+				   !state_info.IsName("PlayerStatusAllOut") &&
 				   !state_info.IsName("PlayerStatusOutWait")){
 						m_Anim.Play("PlayerStatusInWait");
 						m_bFrame = true;
