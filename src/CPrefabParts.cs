@@ -228,25 +228,26 @@ public class CPrefabParts : MonoBehaviour {
 			() =>
 			{
 				// Every registered part is visited, including ones whose lookup failed earlier;
-				// FindResourceID then returns -1 and the dictionary lookup throws.
+				// those have no loaded handle and are left unassigned.
+				int hLoaded;
 				foreach(CPrefabParts parts in partsList) {
 					switch (parts.resourceType) {
 						case TYPE.SPRITE:
 						{
 							var id = CResourceManager.Instance.FindResourceID((int)RESOURCE_CATEGORY.ATLAS_CATEGORY, parts.resourceName);
-							parts.Apply(dictAtlasID[id]);
+							if (dictAtlasID.TryGetValue(id, out hLoaded)) parts.Apply(hLoaded);
 							break;
 						}
 						case TYPE.TEXTURE:
 						{
 							var id = CResourceManager.Instance.FindResourceID((int)RESOURCE_CATEGORY.ATLAS_CATEGORY, parts.resourceName);
-							parts.Apply(dictTextureID[id]);
+							if (dictTextureID.TryGetValue(id, out hLoaded)) parts.Apply(hLoaded);
 							break;
 						}
 						case TYPE.LABEL:
 						{
 							var id = CResourceManager.Instance.FindResourceID((int)RESOURCE_CATEGORY.FONT_CATEGORY, parts.resourceName);
-							parts.Apply(dictFontID[id]);
+							if (dictFontID.TryGetValue(id, out hLoaded)) parts.Apply(hLoaded);
 							break;
 						}
 					}
@@ -269,7 +270,7 @@ public class CPrefabParts : MonoBehaviour {
 		// A separate host object runs the coroutine so waiting does not depend on any part staying
 		// alive.
 		var GO = new GameObject("LOAD_PREFAB_PARTS");
-		var script = GO.AddComponent<MonoBehaviour>();
+		var script = GO.AddComponent<CPrefabParts>();
 		// Cleanup is appended so it runs after assignment, in the same call.
 		Callback += () =>
 		{
