@@ -302,9 +302,8 @@ public class CPresent : CSceneBase {
                             break;
                     }
                 }
-                // GetHashCode on a List is the reference-based default, so this compares list
-                // identities, not their contents.
-                if (m_SaveData.m_SelectPresentParam.GetHashCode() != l_CheckPresentData.GetHashCode())
+                // The entry counts differ when at least one of the selected presents was received.
+                if (m_SaveData.m_SelectPresentParam.Count != l_CheckPresentData.Count)
                 {
                     switch ((eSORT_FILTER)l_iButtonNo)
                     {
@@ -548,6 +547,8 @@ public class CPresent : CSceneBase {
                 else
                 {
                     Debug.LogError("[PresentStartCheckExec] StatusCode:" + l_StatusCodes[0]);
+                    CControlMask.Instance.SetActive(false);
+                    m_iMainProg = (int)eMAIN_PROG.ePROG_MAIN;
                 }
                 break;
             case 10:
@@ -783,6 +784,7 @@ public class CPresent : CSceneBase {
                         break;
                         //予期せぬエラー
                     case STATUS_CODE_UNEXPECTED:
+                    default:
                         {
                             //プレゼントを受け取った状態に再作成
                             PresentDataCreate();
@@ -2088,7 +2090,7 @@ public class CPresent : CSceneBase {
         while (!l_isFlag)
         {
             int l_ClosetUpCosCnt = CTableManager.Instance.m_MstConfig.mst_config.CHARACTER_LACK_UP_NUM.int_value;
-            int l_cnt = l_iSabunCount / (l_ClosetUpCosCnt * l_ClosetUpNum);
+            int l_cnt = (l_iSabunCount - 1) / (l_ClosetUpCosCnt * l_ClosetUpNum);
             if (l_cnt != 0)
             {
                 ++l_ClosetUpNum;
