@@ -278,7 +278,7 @@ public class CResultEvent : CWindowBase
 	{
 		bool isEnd = false;
 		int decreasePoint = m_CalcPoint;
-		if( m_CalcNextItemPoint <= decreasePoint ) //pointの状態を判断
+		if( m_CalcNextItemPoint <= decreasePoint && m_CalcNextItemPoint <= m_CalcGetPoint ) //pointの状態を判断
 		{
 			decreasePoint = m_CalcNextItemPoint;
 			m_State = (int)eSTATE.ePOPUP;
