@@ -59,7 +59,7 @@ public class CResultItem : MonoBehaviour
 	
 	/// <summary>
 	/// Each activation hides the contents and starts loading; Setup assigns fields right after
-	/// SetActive(true), so the coroutine's first frame already sees them.
+	/// SetActive(true), so Load waits one frame before it reads them.
 	/// </summary>
 	void OnEnable()
 	{
@@ -70,6 +70,8 @@ public class CResultItem : MonoBehaviour
 	IEnumerator Load()
 	{
 		isLoading = true;
+		// Lets the caller assign the fields before they are read.
+		yield return null;
 		// Waits until the thumbnail table has finished loading before it is read.
 		while( CMonoSingleton<CTableManager>.Instance.isLoad(CTableManager.eTABLE_TYPE.eMST_WEAR_THUMBNAIL ) == true )
 			yield return null;
