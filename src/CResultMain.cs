@@ -430,6 +430,7 @@ public class CResultMain : CSceneBase
 					if( m_bResult2 == false )
 					{
 						m_Result2.EndExpAnim();
+						m_bResult2 = true;
 					}
 				}
 				else
