@@ -667,6 +667,7 @@ public class CSetting : CSceneBase
 						// The storage popup is raised directly from here, replacing the current
 						// progress state.
 						m_Progress = ePROG.ePOPUP;
+						m_iSubProgress = 0;
 						m_iPopupType = (int)ePOPUP.eDOWNLOAD_STRAGE;
 						break;
 					}
@@ -748,10 +749,12 @@ public class CSetting : CSceneBase
 						if(m_bDownloadCancel){
 							m_iPopupType = (int)ePOPUP.eDOWNLOAD_CANCEL_END;
 							m_Progress = ePROG.ePOPUP;
+							m_iSubProgress = 0;
 
 						}else{
 								m_iPopupType = (int)ePOPUP.eDOWNLOAD_END;
 								m_Progress = ePROG.ePOPUP;
+								m_iSubProgress = 0;
 						}
 					}
 					break;
