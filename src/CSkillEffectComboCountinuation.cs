@@ -33,8 +33,8 @@ public class CSkillEffectComboCountinuation
 		{
 			if (m_Animator.GetCurrentAnimatorStateInfo(2).IsName("Wait2"))
 			{
-				AnimatorStateInfo info = m_Animator.GetNextAnimatorStateInfo(2);
-				// Ends the loop once the time left is no longer than the next state's clip, so the
+				AnimatorStateInfo info = m_Animator.GetCurrentAnimatorStateInfo(2);
+				// Ends the loop once the time left is no longer than one Wait2 loop, so the
 				// exit clip fits before the event ends.
 				if (a_limit <= info.length)
 				{
