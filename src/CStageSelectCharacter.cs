@@ -180,7 +180,9 @@ public class CStageSelectCharacter : MonoBehaviour {
 
 		Character.SetActive ( true );
 
-		mot.PlayMotion();
+		if (mot != null) {
+			mot.PlayMotion();
+		}
 
 
 		
