@@ -12,6 +12,8 @@ public class CStageSelectCharacter2D : MonoBehaviour {
 
 	bool isLoading = false;
 
+	int? texHandle = null;
+
 	public void Load ( System.Action Callback ) {
 
 		// A second Load while one is in flight is dropped, and its callback is never called.
@@ -70,6 +72,9 @@ public class CStageSelectCharacter2D : MonoBehaviour {
 			yield return null;
 		
 		charaTexture.mainTexture = CMonoSingleton<CResourceManager>.Instance.GetData( hRes ) as Texture;
+		if (texHandle.HasValue)
+			CMonoSingleton<CResourceManager>.Instance.Unload(texHandle.Value);
+		texHandle = hRes;
 		
 		isLoading = false;
 		Callback ();
