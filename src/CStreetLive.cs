@@ -25,12 +25,13 @@ public class CStreetLive : CSceneBase
 				++m_iMainProg;
 				break;
 			case 1:
-				// -1 means no destination yet; ChangeScene is called each frame once set.
+				// -1 means no destination yet; ChangeScene is called once when set.
 				if (m_iSceneID != -1)
 				{
 					CSceneBase.CCreateSceneParameter param = null;
 
 					CMonoSingleton<CSceneManager>.Instance.ChangeScene(m_iSceneID, param, false, 0.2f, 0, null);
+					++m_iMainProg;
 				}
 				break;
 		}
