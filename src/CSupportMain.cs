@@ -270,6 +270,13 @@ public class CSupportMain : CSceneBase
 			m_iStep = eSCENE_STEP.eMAIN;
 			break;
 		}
+
+		// A scene change requested while the contact window is open starts the exit animation.
+		if (m_iSceneID != -1 && m_iStep == eSCENE_STEP.eCONTACT)
+		{
+			m_Contact.PlayAnimation(false);
+			m_iStep = eSCENE_STEP.eEND_ANIM;
+		}
 	}
 	
 	//**************************************************
@@ -350,8 +357,8 @@ public class CSupportMain : CSceneBase
 	//**************************************************
 	bool IsPlaySceneAnimation()
 	{
-		// True as soon as any one part has stopped. This differs from CCosCatalog.IsPlaySceneAnim,
-		// which needs all parts.
+		// A part's IsPlayingAnimation is true once it has played through, an idle part too, so this
+		// is true while any one part still plays: the negation of CCosCatalog.IsPlaySceneAnim.
 		bool bRet = false;
 		
 		if (CMonoSingleton<CCommonMenu>.Instance.IsPlayingAnimation() == false)
