@@ -490,7 +490,10 @@ public class CTextWindow : CScriptWindow
 	public void Shake( eShake_Type a_Type, float a_Time, float a_Force )
 	{
 		// 振動する前の座標を保持しておく.
-		m_shakeTempPosition = m_TextWindowRoot.transform.localPosition;
+		if( !m_isShake )
+		{
+			m_shakeTempPosition = m_TextWindowRoot.transform.localPosition;
+		}
 		
 		m_shakeTime = a_Time;
 		m_shakeForce = a_Force;
