@@ -46,6 +46,7 @@ public class CTipsManager : CMonoSingleton<CTipsManager>
 	bool m_bIDOrderMode;
 	Vector2 m_TouchPos = new Vector2();
 	Vector2 m_BefTouchPos = new Vector2();
+	Vector2 m_PressPos = new Vector2();
 	//}
 
     // ボタンで呼ばれる
@@ -54,6 +55,7 @@ public class CTipsManager : CMonoSingleton<CTipsManager>
         m_bTouchStart = true;
         m_TouchPos = Input.mousePosition;
         m_BefTouchPos = m_TouchPos;
+        m_PressPos = m_TouchPos;
     }
 
     /* ドラッグ量
@@ -64,9 +66,9 @@ public class CTipsManager : CMonoSingleton<CTipsManager>
     {
         m_bTouchStart = false;
 
-        // m_TouchPos and m_BefTouchPos are the last two sampled positions, so this is the movement
-        // of the final frame of the drag, not the whole swipe.
-        Vector2 sub = m_TouchPos - m_BefTouchPos;
+        // m_PressPos is the position at press and m_TouchPos the last sampled position, so this is
+        // the movement of the whole swipe.
+        Vector2 sub = m_TouchPos - m_PressPos;
         if (sub.x < -kDragThr) //左へドラッグ
         {
             // 次へ行く
@@ -100,6 +102,11 @@ public class CTipsManager : CMonoSingleton<CTipsManager>
 		m_DispTextList.Clear();
 
         AllTextSetup( a_CategoryMin, a_CategoryMax);
+        if (m_AllTextListData.Count == 0)
+        {
+            m_RootObj.SetActive(false);
+            return;
+        }
 
 
         // 15以上のサイズを振らないようにする
