@@ -28,6 +28,7 @@ public class CUserStatus:MonoBehaviour {
 	private bool m_bPlayInit;
 	private bool m_bVisible;
 	private bool m_bLoadRequest;
+	private bool m_bLoadStarted;
 	
 	private CAsGetMyFriend m_FriendData;
 	private CAsGetNearPlayer m_NearPlayerData;
@@ -47,10 +48,14 @@ public class CUserStatus:MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-	 	if (m_bLoadRequest) {
-				m_bLoadRequest=false;
+	 	if (m_bLoadRequest && !m_bLoadStarted) {
+				m_bLoadStarted=true;
 				StartCoroutine (LoadTable ());
 		}
+	}
+
+	void OnDisable () {
+		m_bLoadStarted=false;
 	}
 
 	private IEnumerator LoadTable()
@@ -60,6 +65,7 @@ public class CUserStatus:MonoBehaviour {
 			while (CMonoSingleton<CTableManager>.Instance.isLoad ()){
 					yield return null;
 			}
+			m_bLoadRequest=false;
 			// Reapplies whatever data was passed in before the table finished loading.
 			SetNow (m_FriendData);
 			SetNow (m_NearPlayerData);
