@@ -45,7 +45,8 @@ public class CWebTagCute : CWebTagBase
             // タグが存在
             Debug.LogWarning("WebTag:sendCute\\((?<userId>([0-9]*_[0-9,]*)*)\\) str:" + a_msg);
 
-            // On an empty argument m_UserId keeps the value from the previous call.
+            // On an empty argument m_UserId is an empty array.
+            m_UserId = new string[0];
             if (m.Groups["userId"] != null && string.IsNullOrEmpty(m.Groups["userId"].Value) == false)
             {
                 // ユーザーID取得
