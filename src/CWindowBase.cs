@@ -26,8 +26,8 @@ public class CWindowBase : MonoBehaviour
     /// <param name="a_bIn"></param>
     public virtual void PlayAnimation(bool a_bIn)
     {
-        // Windows with no Animator skip the animation. No state changes, so a callback set
-        // afterwards is never invoked by Update.
+        // Windows with no Animator skip the animation. IsPlayingAnimation then reports it
+        // finished, so a callback set afterwards runs on the next Update.
         if (m_Animator == null)
         {
             return;
@@ -87,8 +87,8 @@ public class CWindowBase : MonoBehaviour
         bool bEnd = false;
 
         // A non-looping state reaches normalizedTime 1.0 when it has played once through. This
-        // returns true from that point on.
-        if (m_Animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1.0f)
+        // returns true from that point on, and at once for a window with no Animator.
+        if (m_Animator == null || m_Animator.GetCurrentAnimatorStateInfo(0).normalizedTime >= 1.0f)
         {
             bEnd = true;
         }
