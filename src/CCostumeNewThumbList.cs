@@ -251,6 +251,7 @@ public class CCostumeNewThumbList : MonoBehaviour
 		for( int i=0;i<CMonoSingleton<CParamManager>.Instance.m_CostumeParam.GetMaterialMax();i++ )
 		{
 			Mat = CosParam.GetMaterial(i) as CAsMaterialWithWearColor;
+			if( Mat == null )continue;
 
 			MstWearThumb = CMonoSingleton<CTableManager>.Instance.m_MstWearThumbnail.GetMstWearThumbnailData( Mat.mst_wear_id , Idol.mst_class_id );
 

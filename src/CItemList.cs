@@ -657,6 +657,7 @@ public class CItemList : CSceneBase
 		}
 		for ( int i = 0; i < CMonoSingleton<CParamManager>.Instance.m_CostumeParam.GetMaterialMax(); i++ ) {
 			CAsMaterialWithWearColor materialParam = CMonoSingleton<CParamManager>.Instance.m_CostumeParam.GetMaterial( i ) as CAsMaterialWithWearColor;
+			if ( materialParam == null ) { continue; }
 			CMstWear.CMstWearData wearData = CMonoSingleton<CTableManager>.Instance.m_MstWear.GetMstWearData( materialParam.mst_wear_id );
 			CMstWearThumbnail.CMstWearThumbnailData wearThumData = CMonoSingleton<CTableManager>.Instance.m_MstWearThumbnail.GetMstWearThumbnailData( materialParam.mst_wear_id, idol.mst_class_id );
 			ListObj = GameObject.Instantiate( m_ListItem ) as GameObject;
