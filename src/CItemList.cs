@@ -816,7 +816,7 @@ public class CItemList : CSceneBase
 			break;
 		case 1:
 			{
-				if( m_Popup.IsPlayingAnimation() )
+				if( !m_Popup.IsPlayingAnimation() )
 					break;	// 念のため
 
 				CMonoSingleton<CControlMask>.Instance.SetActive( false );
