@@ -60,6 +60,9 @@ public class CFriendCodeCardInfo : MonoBehaviour
 	void Update () {
 		// Deferred start, as in CFriendCodeCard, so Setup can run while the panel is inactive.
 		if(m_bLoadRequest == true){
+			if(m_Routine != null){
+				StopCoroutine(m_Routine);
+			}
 			m_Routine = EnumCardSetting(m_FriendData);
 			StartCoroutine(m_Routine);
 			m_bLoadRequest = false;
