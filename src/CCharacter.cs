@@ -509,17 +509,24 @@ public class CCharacter : CCharacterBase
         if (m_ModelSetupParam[a_PartsNum].m_ParamObj == null) return;
 
         List<CTexShareObject.CShareMaterialData> ShareMatDataList = m_ModelSetupParam[a_PartsNum].m_ParamObj.GetShareMaterialData(((CSetupParameter)m_SetupParam).m_iMstIdolID);
+        // Load indices were kept only for materials with a texture ID above zero, so they are
+        // counted by those materials, not by the share list's index.
+        Dictionary<string, int> TexResID = m_ModelSetupParam[a_PartsNum].m_ParamObj.GetTexResourceID(((CSetupParameter)m_SetupParam).m_iMstIdolID, ((CSetupParameter)m_SetupParam).m_iColorIDList[a_PartsNum]);
+        int TexCnt = 0;
         
         for(int MatTexCnt=0;MatTexCnt < ShareMatDataList.Count;++MatTexCnt)
         {
+            int ResID;
+            if (!TexResID.TryGetValue(ShareMatDataList[MatTexCnt].m_MaterialName, out ResID) || ResID <= 0) continue;
+
             //m_ModelLoadXXXX[]が-1の場合は飛ばす。それ以降は,m_ModelLoadXXXX[]には-1の情報が無い。
             if (m_ModelSetupParam[a_PartsNum].m_TexLoadIdxList.Count == 0) break;
 
             // This stops when fewer textures loaded than materials are listed, so the surplus
             // materials keep their current texture.
-            if (m_ModelSetupParam[a_PartsNum].m_TexLoadIdxList.Count <= MatTexCnt) break;
+            if (m_ModelSetupParam[a_PartsNum].m_TexLoadIdxList.Count <= TexCnt) break;
 
-            UnityEngine.Object TmpObject = CMonoSingleton<CResourceManager>.Instance.GetData(m_ModelSetupParam[a_PartsNum].m_TexLoadIdxList[MatTexCnt]);
+            UnityEngine.Object TmpObject = CMonoSingleton<CResourceManager>.Instance.GetData(m_ModelSetupParam[a_PartsNum].m_TexLoadIdxList[TexCnt++]);
 
             if (TmpObject == null)
             {
@@ -686,8 +693,7 @@ public class CCharacter : CCharacterBase
                                     m_ModelLoadCategory.Add(GetResCategory);
                                 }
                                 // Load indices are added only for resource IDs above zero, in key
-                                // order, so TexSetup's MatTexCnt index lines up with
-                                // ShareMatDataList only when the two orders and counts match.
+                                // order; TexSetup counts the same materials to find them.
                                 m_ModelSetupParam[i].m_TexLoadIdxList.Add(iLoadIdx);
                             }
                         }

@@ -283,17 +283,21 @@ public class CModelViewerChara : CCharacterBase
 			//共有マテリアルリスト取得
 			List<CTexShareObject.CShareMaterialData> Data =
 				m_ModelSetupParam[ ii ].m_ParamObj.GetShareMaterialData( ((CModelViewerChara.CSetupParameter)m_SetupParam).m_iMstIdolID );
+			// Texture indices were collected in GetTexResourceID order, only for IDs above zero.
+			Dictionary<string, int> TexResData = m_ModelSetupParam[ ii ].m_ParamObj.GetTexResourceID( ((CModelViewerChara.CSetupParameter)m_SetupParam).m_iMstIdolID, ((CModelViewerChara.CSetupParameter)m_SetupParam).m_iColorIDList[ ii ] );
+			int TexCnt = 0;
 
 			for( int jj = 0; jj < Data.Count; jj++ )
 			{
-				// Texture indices were collected in GetTexResourceID order; stop when this slot
-				// has fewer loaded indices than shared materials.
+				int ResID;
+				if( !TexResData.TryGetValue( Data[ jj ].m_MaterialName, out ResID ) || ResID <= 0 )continue;
+				// Stop when this slot has fewer loaded indices than textured materials.
 				if( m_ModelSetupParam[ ii ].m_TexLoadIdxList.Count == 0 ||
-					m_ModelSetupParam[ ii ].m_TexLoadIdxList.Count <= jj )
+					m_ModelSetupParam[ ii ].m_TexLoadIdxList.Count <= TexCnt )
 				{
 					break;
 				}
-				UnityEngine.Object TexObj = a_EffectSys.GetData( m_ModelSetupParam[ ii ].m_TexLoadIdxList[ jj ] );
+				UnityEngine.Object TexObj = a_EffectSys.GetData( m_ModelSetupParam[ ii ].m_TexLoadIdxList[ TexCnt++ ] );
 
 				if( TexObj == null )
 				{
