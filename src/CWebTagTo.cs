@@ -9,8 +9,7 @@ public class CWebTagTo : CWebTagBase
     const string m_Tag = @"to\((?<sceneNo>[0-9,]*)\)";
 
     /// <summary>
-    /// Stays at -1, or at the last parsed value, when the argument is empty, because GetArgv never
-    /// resets it.
+    /// -1 when the argument is empty: GetArgv resets it before reading the argument.
     /// </summary>
     int m_ToSceneNo = -1;
 
@@ -46,6 +45,7 @@ public class CWebTagTo : CWebTagBase
     public override void GetArgv(string a_msg)
     {
 		Debug.LogWarning("CWebTagTo GetArgv");
+        m_ToSceneNo = -1;
         Match m = System.Text.RegularExpressions.Regex.Match(a_msg, m_Tag);
 
         if (m.Success)
