@@ -31,6 +31,8 @@ public class CCameraController : MonoBehaviour {
 	private Camera m_TargetCamera;												// 操作対象カメラクラスのインスタンス.
 
 	private CTransformCompletion m_TransformCompletion = new CTransformCompletion();
+	private bool m_bShake = false;												// A shake runs in position slot 0 (a move clears it).
+	private Vector3 m_ShakeBasePos;												// Where the running shake started.
 
 	//-------------------------------------
 	// Public...
@@ -278,6 +280,7 @@ public class CCameraController : MonoBehaviour {
 	/// <param name="a_Type">補間タイプ.</param>
 	public void MovePosition( Vector3 a_Pos, float a_Time, int a_Type )
 	{
+		m_bShake = false;
 		// Only exactly zero applies at once. Any other time, negative included, becomes a
 		// transition. Moves and Shake both use position slot 0.
 		if( a_Time == 0.0f ) 
@@ -382,8 +385,14 @@ public class CCameraController : MonoBehaviour {
 			return;
 		}
 
-		// The current position is captured once, so the shake ends where it started.
-		Vector3 tempVec = this.GetPosition();
+		// The position is captured when no shake is running, so a shake started during another
+		// one still ends where the first started.
+		if( !m_bShake || IsEndMovePosition() )
+		{
+			m_ShakeBasePos = this.GetPosition();
+		}
+		m_bShake = true;
+		Vector3 tempVec = m_ShakeBasePos;
 		// The interpolation type is 2 plus the shake type: eST_NORMAL gives 2 and eST_ROLLING
 		// gives 4. Reordering eShake_Type changes the type sent. a_Force takes the slot where
 		// moves pass 1.0f.
