@@ -130,6 +130,20 @@ public class CoreTests : IDisposable
 	}
 
 	[Fact]
+	public void TipsOfACategoryThatNoTipHasHideThePanel()
+	{
+		CTableManager tables = MakeTableManager();
+		tables.LoadRequest( CTableManager.eTABLE_TYPE.eTIPS_LIST_CLIENT );
+		Assert.True( StandInHost.RunUntil( () => !tables.isLoad(), 300 ) );
+		// The shipped tips are of categories 1 and 2 only.
+		CTipsManager tips = Built<CTipsManager>();
+
+		tips.StartTips( 3, 3 );
+
+		Assert.False( tips.m_RootObj.activeSelf );
+	}
+
+	[Fact]
 	public void MasterTableIsReadFromItsDownloadedFileAndReadByKey()
 	{
 		// A master table (category 12) is read from the downloaded file that its file list names.
@@ -210,6 +224,18 @@ public class CoreTests : IDisposable
 		Assert.NotNull( UnityEngine.Object.FindObjectOfType<CHome>().m_CollisionModel.transform.Find( "FACE" ).GetComponent<CapsuleCollider>() );
 	}
 
+	[Fact]
+	public void WindowWithNoAnimatorRunsTheCallbackOfItsAnimation()
+	{
+		CWindowBase window = new GameObject( "Window" ).AddComponent<CWindowBase>();
+		bool shown = false;
+
+		window.PlayAnimation( true, () => shown = true );
+		StandInHost.RunFrames( 2 );
+
+		Assert.True( shown );
+	}
+
 	/// <summary>The resource manager with the game's init list, and a started table manager.</summary>
 	private static CTableManager MakeTableManager()
 	{
@@ -220,6 +246,18 @@ public class CoreTests : IDisposable
 		CTableManager tables = CMonoSingleton<CTableManager>.Instance;
 		StandInHost.Step();
 		return tables;
+	}
+
+	/// <summary>An object with a component as the player builds one (its FillPlaceholders: blank content, the components
+	/// that its code takes).</summary>
+	private static T Built<T>() where T : Component
+	{
+		GameObject go = new GameObject( typeof( T ).Name );
+		go.SetActive( false );
+		T c = go.AddComponent<T>();
+		System.Type.GetType( "Program, player" ).GetMethod( "FillPlaceholders", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic ).Invoke( null, new object[] { go, c, 0 } );
+		go.SetActive( true );
+		return c;
 	}
 
 	/// <summary>What a scene change needs around it: the timer and control mask that the DontDestroyManager holds, and a

@@ -76,6 +76,20 @@ public class GachaCostumeTests : IDisposable
 	}
 
 	[Fact]
+	public void BannerSliderOfAGachaListWithNoBannerEndsItsBuild()
+	{
+		// CGachaWait builds the slider even when no gacha has a banner, then waits for the build to end.
+		GameObject obj = new GameObject( "GachaInfoSlider" );
+		CGachaInfoSlider slider = obj.AddComponent<CGachaInfoSlider>();
+		Type.GetType( "Program, player" ).GetMethod( "FillPlaceholders", BindingFlags.Static | BindingFlags.NonPublic ).Invoke( null, new object[] { obj, slider, 0 } );
+
+		slider.Create();
+		StandInHost.RunFrames( 3 );
+
+		Assert.True( slider.IsCreateEnd() );
+	}
+
+	[Fact]
 	public void ClosetExpansionUpdatesTheClosetSizeAndTheStones()
 	{
 		CParamManager param = CMonoSingleton<CParamManager>.Instance;
@@ -138,6 +152,22 @@ public class GachaCostumeTests : IDisposable
 	}
 
 	[Fact]
+	public void StrengtheningPastTheSkillTablesLastLevelCountsTheLevelsGained()
+	{
+		SetupStrengtheningTables();
+		// the table's last level is 2
+		CMonoSingleton<CTableManager>.Instance.m_MstSkillLevelupPoint = Table<CMstSkillLevelupPoint>( "{\"mst_skill_levelup_point\":[" +
+			"{\"mst_wear_rarity_id\":2,\"level\":2,\"point\":40}]}" );
+		CCostumeIcon baseIcon = Icon( Wear( "100", 10, 3, 2, null ) );
+
+		CCostumeParam.CStrengtheningCalcParam result = CMonoSingleton<CParamManager>.Instance.m_CostumeParam.CalcStrengtheningParam( baseIcon, new List<CCostumeIcon> { Icon( Wear( "101", 10, 3, 2, null ) ) } );
+
+		// skill points 10 + 30 + 30 = 70: level 2 (40), and no next level for the 30 left over
+		Assert.Equal( 2, result.m_iSkillLv );
+		Assert.Equal( 100, result.m_iSkillRate );
+	}
+
+	[Fact]
 	public void StrengtheningTakesTheStrengthenedWearAndUsesUpTheMaterial()
 	{
 		CParamManager param = CMonoSingleton<CParamManager>.Instance;
@@ -193,6 +223,26 @@ public class GachaCostumeTests : IDisposable
 		Assert.Equal( 3, costumes.GetCotumeCatalogParamMax() );
 		Assert.Equal( "ワンピース", costumes.GetCotumeCatalogParam( 0 ).name );
 		Assert.Equal( 0, costumes.GetCotumeCatalogParam( 2 ).possess_flag );
+	}
+
+	[Fact]
+	public void SetPhotoLoadedAgainTakesTheSlotItAlreadyHolds()
+	{
+		// the save data's file access, and the photo of set 3 of character 12 in the capture folder
+		GameObject loader = new GameObject( "HTLoadResourceManager" );
+		loader.SetActive( false );
+		loader.AddComponent<CHTLoadResourceManager>();
+		StandInHost.Prefabs["HTAssets/HTLoadResourceManager"] = loader;
+		StandInHost.TemporaryCachePath = m_sSaveDir;
+		CCoordinateCardResourceManager cards = CMonoSingleton<CCoordinateCardResourceManager>.Instance;
+		StandInHost.Step();
+		Directory.CreateDirectory( cards.DirPath() );
+		File.WriteAllBytes( cards.GetFullPath( 3, 12, CCoordinateCardResourceManager.eDATA_TYPE.ePNG ), new byte[] { 1, 2, 3 } );
+
+		int first = cards.Load( 3, 12, CCoordinateCardResourceManager.eDATA_TYPE.ePNG );
+
+		Assert.NotEqual( -1, first );
+		Assert.Equal( first, cards.Load( 3, 12, CCoordinateCardResourceManager.eDATA_TYPE.ePNG ) );
 	}
 
 	// ---- the rules and error paths those jobs rest on ----

@@ -200,6 +200,41 @@ public class LiveTests
 		Assert.Equal( 0, music.m_SendParameter.input_data[3].judge );
 	}
 
+	[Fact]
+	public void AJudgeReinforcementWidensTheGreatWindowSoALateTapStaysGreat()
+	{
+		StandInHost.Reset();
+		CMonoSingleton<CSaveDataManager>.Instance.GetData<CUserParameter>( CSaveDataManager.eDATA_TYPE.eUSER_DATA ).tapTiming = 0;
+		CMusicJudge judge = new CMusicJudge();
+		// The skill's offset of 3 ends the GREAT window 2 frames later and the GOOD window 1 frame later.
+		judge.m_OffsetJudgeFrame = 3;
+		int[,] frames = { { -2, -4, -6, -8 }, { 2, 4, 6, 8 } };	// begin and end of PERFECT, GREAT, GOOD, MISS
+
+		Assert.Equal( (int)CMusicJudge.eJUDGE.eGREAT, judge.CaclJudgeFrame( 6 + judge.m_OffsetFrame, frames ) );
+	}
+
+	[Fact]
+	public void ANoteWhoseDataIsNotSetYetWaitsAndSetsUpOnTheFirstFrameWithData()
+	{
+		CMusicPartsManager parts;
+		CMusicSoundManager sound;
+		CMusicCalcManager calc = SetupLive( 1, out parts, out sound );
+		CMusicNoteDataAnalayze chart = new CMusicNoteDataAnalayze();
+		chart.LoadData( File.ReadAllBytes( Path.Combine( StandInHost.ResourcesPath, "Note", "note_0001.bytes" ) ) );
+		CMusicNoteData data = new CMusicNoteData();
+		chart.SetNoteData( ref data, 0 );
+		CNoteTap note = new CNoteTap();
+		note.Setup( TapNotePrefab( data.m_NoteName ), calc.GetJudge, sound, calc );
+		int markerChange = 0;
+
+		note.Update( 0, ref markerChange );
+		Assert.Equal( 0, markerChange );
+
+		note.SetupTapNote( 0, data, new GameObject( "Live" ).AddComponent<CMusicMainReboot>() );
+		note.Update( 0, ref markerChange );
+		Assert.Equal( 1, markerChange );
+	}
+
 	/// <summary>A note mode over given notes, as CDDMode keeps the notes it builds from the chart.</summary>
 	private class ChartMode : CModeBase
 	{
@@ -263,6 +298,26 @@ public class LiveTests
 		Assert.Equal( 8, music.m_SendParameter.input_data.Count );
 		Assert.Equal( 8, music.max_combo );
 		Assert.Equal( 8000f, music.score );
+	}
+
+	[Fact]
+	public void TheSelectedChartIsTheSongsRowOfTheChosenDifficulty()
+	{
+		StandInHost.Reset();
+		CMusicListParam songs = CMonoSingleton<CParamManager>.Instance.m_MusicListParam;
+		foreach( int difficulty in new int[] { 1, 2 } )
+		{
+			CMusicListParam.CMusicData chart = new CMusicListParam.CMusicData();
+			chart.m_MusicID = 1; chart.m_Style = 1; chart.m_Difficulty = difficulty;
+			songs.SetData( 1, chart );
+		}
+
+		songs.SetMusicIDSelectParam( 1, 1, 2 );
+		Assert.Equal( 2, songs.GetMusicSelectParam().m_Difficulty );
+
+		// the stage's live saves only the song: its first chart
+		songs.SetMusicIDSelectParam( 1, 0, 0 );
+		Assert.Equal( 1, songs.GetMusicSelectParam().m_Difficulty );
 	}
 
 	[Fact]

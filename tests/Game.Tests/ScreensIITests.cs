@@ -91,6 +91,21 @@ public class ScreensIITests : IDisposable
 	}
 
 	[Fact]
+	public void StatusBarsIdolButtonWhileTheSupportContactIsOpenGoesToIdolSelect()
+	{
+		CSupportMain support = Scene<CSupportMain>();
+		Get<CSupport>( support, "m_Main" ).OnClickContact();
+		StandInHost.RunFrames( 100 );
+
+		// The status bar hands itself, with the scene of the button pressed, to the scene.
+		CCommonStatus status = CMonoSingleton<CCommonStatus>.Instance;
+		status.m_SceneID = (int)SCENE_NAME.SELECT_IDOL;
+		support.ChangeStatusScene( status );
+
+		Assert.True( StandInHost.RunUntil( () => m_Loaded.Contains( "IdolSelect" ), 600 ) );
+	}
+
+	[Fact]
 	public void DataChangeShowsTheStepsThenIssuesAndShowsAPassword()
 	{
 		CDataChange change = Scene<CDataChange>( typeof( CDataChangeNetwork ) );
@@ -107,6 +122,19 @@ public class ScreensIITests : IDisposable
 		Assert.True( StandInHost.RunUntil( () => change.m_UserPass.text == "12345678", 3000 ) );
 		Assert.Contains( "AccountService.createTransitionPassword", m_Server.Calls );
 		Assert.Equal( "100000001", change.m_UserID.text );
+	}
+
+	[Fact]
+	public void DataChangeKeepsTheInputMaskOnWhileThePasswordPopupOpens()
+	{
+		CDataChange change = Scene<CDataChange>( typeof( CDataChangeNetwork ) );
+		CControlMask mask = CMonoSingleton<CControlMask>.Instance;
+
+		change.OnClickMenu( new GameObject( "Pass" ) );
+		StandInHost.RunFrames( 5 );
+
+		Assert.True( mask.GetActive() );
+		Assert.True( StandInHost.RunUntil( () => !mask.GetActive(), 300 ) );
 	}
 
 	[Fact]

@@ -109,6 +109,22 @@ public class ScreensTests : IDisposable
 	}
 
 	[Fact]
+	public void KeyboardClosedWithoutItsDoneKeepsTheTextItOpenedWith()
+	{
+		CMobileKeyboard keyboard = new GameObject( "Keyboard" ).AddComponent<CMobileKeyboard>();
+		keyboard.Create( 10, "Before" );
+		Assert.True( StandInHost.RunUntil( () => TouchScreenKeyboard.visible, 10 ) );
+		StandInHost.RunFrames( 2 );
+
+		// The phone hides the keyboard (neither done nor cancelled) and hands back its text cleared.
+		KeyboardOf( keyboard ).text = string.Empty;
+		KeyboardOf( keyboard ).active = false;
+
+		Assert.True( StandInHost.RunUntil( keyboard.isEnd, 10 ) );
+		Assert.Equal( "Before", keyboard.m_InputStr );
+	}
+
+	[Fact]
 	public void EmptyPlayerNameTakesTheNameCheckAndIsNotHandedOn()
 	{
 		GameObject obj = new GameObject( "NameInput" );

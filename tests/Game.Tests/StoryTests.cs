@@ -384,4 +384,62 @@ public class StoryTests : System.IDisposable
 		engine.Update( 0.1f );
 		Assert.True( engine.IsEnd() );
 	}
+
+	[Fact]
+	public void VoicedMessageOfASpeakerWhoseActorIsGoneStillShowsItsLine()
+	{
+		GameObject root = TextWindow( new GameObject( "TextWindow" ) );
+		UILabel line = root.transform.Find( "TextGrid/TextLine0" ).GetComponent<UILabel>();
+		CTextWindow window = MessageWindow( root );
+		// Rin is character 5; the script's slot for her still names an actor handle that is no longer live.
+		CMstCharacter.CMstCharacterData rin = new CMstCharacter.CMstCharacterData();
+		rin.id = 5;
+		rin.first_name = "Rin";
+		CMonoSingleton<CTableManager>.Instance.m_MstCharacter = new CMstCharacter();
+		CMonoSingleton<CTableManager>.Instance.m_MstCharacter.mst_character = new CMstCharacter.CMstCharacterData[] { rin };
+		ScriptWriter script = new ScriptWriter()
+			.Cmd( 0, 23, true )				// set_text_window_visible(true)
+			.Cmd( 0, 4, (short)1, 2, 0 )	// msg(speaker word 1, line word 2, voice 0)
+			.Cmd( 0, 7 )					// _msg_end
+			.Cmd( 0, 0 );					// script_end
+		CScriptEngine engine = Engine( window );
+		engine.GetScriptParam().SetActorParam( CScriptParam.eActorType.CHARACTER, 5, 0, 999 );
+		engine.SetScriptData( script.Bytes(), Words( "SYS", "Rin", "Good morning" ) );
+
+		for( int i = 0; i < 60; ++i ){
+			engine.Update( 0.1f );
+			window.Update( 0.1f );
+		}
+
+		Assert.Equal( "Good morning", line.text );
+		Assert.True( window.KeyWaitFlag );
+	}
+
+	/// <summary>The message window over the text window's content, with the actor manager made and started, as the game's managers are.</summary>
+	private static CTextWindow MessageWindow( GameObject a_Root )
+	{
+		CMonoSingleton<CActorManager>.Instance.name = "ActorManager";
+		StandInHost.Step();
+		CTextWindow window = new CTextWindow();
+		window.Create( 2, 24, 28, a_Root );
+		window.SetSpeakerTextName( "SpeakerName" );
+		window.SetAnimTextName( "TextGrid" );
+		return window;
+	}
+
+	/// <summary>Writes words in the form CScriptBuffer reads: header, then each word with its length.</summary>
+	private static byte[] Words( params string[] a_Words )
+	{
+		MemoryStream w = new MemoryStream();
+		w.Write( Encoding.UTF8.GetBytes( "WRDS" ) );
+		w.Write( System.BitConverter.GetBytes( (ushort)a_Words.Length ) );
+		w.Write( System.BitConverter.GetBytes( (ushort)a_Words.Length ) );
+		w.Write( new byte[ 16 ] );
+		foreach( string word in a_Words ){
+			byte[] b = Encoding.UTF8.GetBytes( word );
+			w.Write( System.BitConverter.GetBytes( (ushort)b.Length ) );
+			w.Write( b );
+		}
+		return w.ToArray();
+	}
 }

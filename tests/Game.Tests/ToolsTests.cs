@@ -74,6 +74,29 @@ public class ToolsTests : IDisposable
 		Assert.Equal( new[] { "SystemService.getServerStatus", "AccountService.existingUserLogin", "ResourceService.getResourceList", "ResourceService.getVoiceList" },
 			m_Server.Calls.FindAll( c => c != "ResourceService.getFile" ).ToArray() );
 	}
+
+	[Fact]
+	public void DownloadTestBringsAVoiceFileOfExactlyOnePartAndEndsOnTheEmptyPartAfterIt()
+	{
+		m_Server = GameServer.Server.Start();
+		StandInHost.HostMap["*"] = "127.0.0.1:" + m_Server.Port;
+		// The server's voice file, for this test, exactly one part (1 MiB) long.
+		string served = Path.Combine( m_Server.DataDirectory, "Files", "sound", "voice", "standin_voice.acb" );
+		byte[] original = File.ReadAllBytes( served );
+		File.WriteAllBytes( served, new byte[ GameServer.Server.kPartSize ] );
+		try
+		{
+			string voice = Path.Combine( StandInHost.PersistentDataPath, "ExternalFile", "Sound", "External", "Voice", "standin_voice.acb" );
+			new GameObject( "DownloadTestMain" ).AddComponent<DownloadTestMain>();
+
+			Assert.True( StandInHost.RunUntil( () => File.Exists( voice ) && new FileInfo( voice ).Length == GameServer.Server.kPartSize, 5000 ) );
+			Assert.Equal( 2, m_Server.Calls.FindAll( c => c == "ResourceService.getFile" ).Count );
+		}
+		finally
+		{
+			File.WriteAllBytes( served, original );
+		}
+	}
 	[Fact]
 	public void OutputTestLoadsTheUsersSaveDataOnSRaisesTheMusicVolumeOnWAndSavesItOnA()
 	{
