@@ -7,8 +7,8 @@ public class CCustomCameraController : CCameraController {
 	/// <summary>補間タイプ (the move types of CTransformCompletion), as the camera script commands name them.</summary>
 	public enum eType
 	{
-		Linear		= (int)CTransformCompletion.eMOVE_TYPE.eMT_LERP,
-		LinearInOut	= (int)CTransformCompletion.eMOVE_TYPE.eMT_SLERP,
+		Linear		= CTransformCompletion.eMOVE_TYPE.eMT_LERP,
+		LinearInOut	= CTransformCompletion.eMOVE_TYPE.eMT_SLERP,
 	}
 
 	private int m_iCharaID = 1;	//キャラID

@@ -44,7 +44,7 @@ public class CManager<T> : SingletonMonoBehaviour<T> where T : CHTMonoBehaviour
         if (m_dontDestroyFlag) {
             // The parent is kept across scene loads, not this object; a manager at the scene
             // root keeps itself.
-            DontDestroyOnLoad(transform.parent != null ? (UnityEngine.Object)transform.parent : gameObject);
+            DontDestroyOnLoad(transform.parent != null ? transform.parent : gameObject);
         }
 
 		//初期化済みフラグON

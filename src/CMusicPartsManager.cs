@@ -11,7 +11,7 @@ public class CMusicPartsManager
 	/// </summary>
 	public enum eSKILL_FLAG
 	{
-		SKILLFLAG_HEAL			= (int)CCheerSkill.eSKILL_TYPE_BIT.STAMINA_UP,	// CCheerSkill.SkillType のスタミナ回復
+		SKILLFLAG_HEAL			= CCheerSkill.eSKILL_TYPE_BIT.STAMINA_UP,	// CCheerSkill.SkillType のスタミナ回復
 		SKILLFLAG_LIMIT_TAP		= 0x20,		// 以下はノート種別の制限 (CCheerSkill のビットの後)
 		SKILLFLAG_LIMIT_FLICK	= 0x40,
 		SKILLFLAG_LIMIT_HOLD	= 0x80,

@@ -84,7 +84,7 @@ public class CMusicSoundManager
 	/// </summary>
 	public void FadeOutBGM( int a_frame )
 	{
-		CMonoSingleton<CSoundManager>.Instance.VolumeFadeOut( CSoundManager.eSoundType.eST_BGM, BGM_LINE, (float)a_frame, 0.0f, true );
+		CMonoSingleton<CSoundManager>.Instance.VolumeFadeOut( CSoundManager.eSoundType.eST_BGM, BGM_LINE, a_frame, 0.0f, true );
 	}
 
 	public void StopBGM()

@@ -7,8 +7,8 @@ public class CResourceInfo
 {
 	public enum eTYPE
 	{
-		eTYPE_ATLAS		= (int)CResourceManager.eCATEGORY.eATLAS,				// UIアトラス
-		eTYPE_2DTEXTURE	= (int)CResourceManager.eCATEGORY.eCATEGORY_TEXTURE,	// テクスチャ
+		eTYPE_ATLAS		= CResourceManager.eCATEGORY.eATLAS,				// UIアトラス
+		eTYPE_2DTEXTURE	= CResourceManager.eCATEGORY.eCATEGORY_TEXTURE,	// テクスチャ
 	}
 
 	public enum ResourceType

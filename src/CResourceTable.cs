@@ -22,7 +22,7 @@ public class CResourceTable
 	{
 		eUnit = 1,				//キャラモデル
 		eAtlas,					//アトラス
-		ePresentTexture = (int)CResourceManager.eCATEGORY.eCATEGORY_TEXTURE,	//プレゼントのサムネイル (a texture, as the challenge's reward thumbnails)
+		ePresentTexture = CResourceManager.eCATEGORY.eCATEGORY_TEXTURE,	//プレゼントのサムネイル (a texture, as the challenge's reward thumbnails)
 		eTutorialAtlas = 4,		//チュートリアル画像
 	}
 }

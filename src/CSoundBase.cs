@@ -40,7 +40,7 @@ public class CSoundBase
 		for ( int i = 0; i < a_iMax; i++ ) {
 			m_Chips[i] = new CChip();
 			if ( a_SoundPrefab != null ) {
-				m_Chips[i].m_Object = Object.Instantiate( a_SoundPrefab ) as GameObject;
+				m_Chips[i].m_Object = Object.Instantiate( a_SoundPrefab );
 				m_Chips[i].m_Object.name = m_name + i;
 				m_Chips[i].m_Object.transform.parent = a_Parent;
 			}

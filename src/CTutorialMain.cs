@@ -93,7 +93,7 @@ public class CTutorialMain : CMonoSingleton<CTutorialMain>
 	// チュートリアルのシーンID: the SceneID of tutorial_data is the screen's CSceneList.eSCENE.
 	public enum eTUTORIAL_ID
 	{
-		eTI_STORY = (int)CSceneList.eSCENE.eMUSIC_RESULT,	// 初回ストーリーの流れ(楽曲結果)
+		eTI_STORY = CSceneList.eSCENE.eMUSIC_RESULT,	// 初回ストーリーの流れ(楽曲結果)
 	};
 	// eTI_STORY のサブシーンID
 	public enum eSTORY_ID

@@ -30,7 +30,7 @@ public class PhpMtRand
 		m_State[0] = (uint)a_Seed;
 		for( int i = 1; i < N; i++ )
 		{
-			m_State[i] = (uint)( 1812433253U * ( m_State[i - 1] ^ ( m_State[i - 1] >> 30 ) ) + (uint)i );
+			m_State[i] = 1812433253U * ( m_State[i - 1] ^ ( m_State[i - 1] >> 30 ) ) + (uint)i;
 		}
 		Reload();
 		m_Index = 0;

@@ -5,5 +5,5 @@
 /// </summary>
 public enum SOUND_LABEL
 {
-	SOUND_VOICE = (int)CSoundManager.eSoundType.eST_VOICE,	// ボイス
+	SOUND_VOICE = CSoundManager.eSoundType.eST_VOICE,	// ボイス
 }

@@ -6,7 +6,7 @@ public static class NGUITools
 	/// <summary>A copy of a_prefab made a child of a_parent, on the parent's layer, with a local reset.</summary>
 	public static GameObject AddChild( GameObject a_parent, GameObject a_prefab )
 	{
-		GameObject go = (GameObject)Object.Instantiate( a_prefab );
+		GameObject go = Object.Instantiate( a_prefab );
 		if( a_parent != null )
 		{
 			Transform t = go.transform;
