@@ -75,7 +75,7 @@ public class CCapture : MonoBehaviour
         }
         // Scale factors shrink the 1136x640 capture to 524x295, about 0.461 in both directions.
         // Capture must have run first so m_CaptureTex is set.
-        m_SaveTex = Calvator.BitmapMagic.ResampleSsd(m_CaptureTex, (float)kSCREEN_SAVE_WIDTH / 1136.0f, (float)kSCREEN_SAVE_HEIGHT / 640.0f);
+        m_SaveTex = Calvator.BitmapMagic.ResampleSsd(m_CaptureTex, (float)kSCREEN_SAVE_WIDTH / kSCREEN_DEF_WIDTH, (float)kSCREEN_SAVE_HEIGHT / kSCREEN_DEF_HEIGHT);
     }
 
     //キャプチャ実行

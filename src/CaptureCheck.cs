@@ -169,7 +169,7 @@ public class CaptureCheck : MonoBehaviour
 		RenderTexture.active = rt;
 		// Reads the 1136x640 band centred vertically. For a height of 2019, y starts at
 		// (2019-640)/2 = 689.
-		capture.ReadPixels( new Rect( 0, (rt.height-kSCREEN_DEF_HEIGHT)/2, 1136, 640 ), 0, 0);
+		capture.ReadPixels( new Rect( 0, (rt.height-kSCREEN_DEF_HEIGHT)/2, kSCREEN_DEF_WIDTH, kSCREEN_DEF_HEIGHT ), 0, 0);
 		capture.Apply();
 
 		m_RenderCamera.targetTexture	= null;

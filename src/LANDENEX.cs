@@ -8,8 +8,8 @@ namespace LANDENEX
 	/// </summary>
 	public enum eCATEGORY
 	{
-		ATLAS_UI_VIEWER	= 2,		// UIアトラス
-		DDS_TEXTURE		= 6,		// テクスチャ
+		ATLAS_UI_VIEWER	= CResourceManager.eCATEGORY.eATLAS,		// UIアトラス
+		DDS_TEXTURE		= CResourceManager.eCATEGORY.eCATEGORY_TEXTURE,		// テクスチャ
 		PREFAB_ITEM		= 10,		// アイテムのプレハブ
 		MATERIAL_PARAM	= 14,		// マテリアル設定
 	}
