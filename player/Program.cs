@@ -313,7 +313,7 @@ static class Program
 		for (int i = 0; i < 16; i++) thumbs.spriteList.Add(new UISpriteData { name = "thumb_" + i });
 		StandInHost.Prefabs["Data/2D/so_att_add_thumb_001"] = thumbs.gameObject;
 		StandInHost.BlankMark(thumbs.gameObject);
-		// Rule 1 for an atlas id that no row of its file list names (an item's or a wear's icon): the load asks for the
+		// Art not shipped loads blank, also for an atlas id that no row of its file list names (an item's or a wear's icon): the load asks for the
 		// category's folder (CResourceManager.GetFilePath), which is a blank atlas; the title's jaslog takes its first sprite.
 		TextAsset atlases = Resources.Load<TextAsset>("Data/FileList/filelist_" + (int)CResourceInfo.eTYPE.eTYPE_ATLAS);
 		UIAtlas noRow = (UIAtlas)StandInHost.BlankArt("(no row)", typeof(UIAtlas));
@@ -781,7 +781,7 @@ static class Program
 	/** The motion ids that the shipped tables give (their "MotionID" and "MotID" values), read once. */
 	static int s_BlankMotionMax = -1;
 
-	/** Gives a blank of the engine's rule 1 (art not shipped) what the code looks up in it: an animator controller holds
+	/** Gives a blank of art not shipped what the code looks up in it: an animator controller holds
 	 *  a parameter (named by its index) for each motion id up to the highest that the shipped tables give. */
 	static void BlankFill(UnityEngine.Object blank, string path)
 	{
@@ -946,7 +946,7 @@ static class Program
 		return named ? each : null;
 	}
 
-	/** Rule 3 for a sheet texture that the code cuts into cells (its height over a cell size that it holds in a local:
+	/** What the code measures, for a sheet texture that the code cuts into cells (its height over a cell size that it holds in a local:
 	 *  CGachaProductionEleven's 256-pixel frame cells, rarity % 2 their column): two cells a side of the largest cell, as
 	 *  the four wear rarities of the master table take; read once. */
 	static int s_BlankSheet = -1;
@@ -1135,7 +1135,7 @@ static class Program
 		try { return typeof(Component).IsAssignableFrom(module.ResolveField(BitConverter.ToInt32(il, at)).DeclaringType); } catch (Exception) { return false; }
 	}
 
-	/** Rule 2: what a component's code takes from a field of one of its serializable class fields (this.f.B.GetComponent<T>(),
+	/** What a component's code takes from a field of one of its serializable class fields (this.f.B.GetComponent<T>(),
 	 *  key "f.B") sits on that field's blank. */
 	static void BlankTaken(Dictionary<string, List<Type>> taken, FieldInfo f, object value)
 	{
@@ -1180,7 +1180,7 @@ static class Program
 		return Math.Min(count, 64);
 	}
 
-	/** Rule 2 for a loop whose counter indexes the field and is bounded by the length of the array that a call returns
+	/** The entries a blank holds, for a loop whose counter indexes the field and is bounded by the length of the array that a call returns
 	 *  (CCostumeThumbList's "v < infos.Length", infos = m_CosListSort.SetUpSort()): the array is as long as a list of the
 	 *  callee's class (SetUpSort reads m_CategoryList.Count), so the field holds as many entries as the owner's code adds
 	 *  to that list through the callee's methods, each constant (a category) once (SetupSortItem's AddCategoryList). */
@@ -1238,7 +1238,7 @@ static class Program
 		return count;
 	}
 
-	/** Rule 2 for a part's array that its method walks together with an array parameter (CPopupSort.Entry's m_PopupList[i]
+	/** The entries a blank holds, for a part's array that its method walks together with an array parameter (CPopupSort.Entry's m_PopupList[i]
 	 *  and a_Param[i]): when the holder's code hands that method an array whose length BlankFilledArray gives (the
 	 *  costume list's sort entries), the part's array holds as many entries. Runs after BlankPassed, on what it left empty. */
 	static void BlankPaired(Type holder, string field, Component part)
@@ -1278,7 +1278,7 @@ static class Program
 		}
 	}
 
-	/** Rule 2 for a part's array that its own code indexes by a method's parameter (CPopupSort's m_PopupList[a_index]): it
+	/** The entries a blank holds, for a part's array that its own code indexes by a method's parameter (CPopupSort's m_PopupList[a_index]): it
 	 *  holds as many entries as the highest constant that the holder's code passes to that method on the part's field,
 	 *  plus one (CChallenge's three sort lists); a holder that passes none leaves it empty. */
 	static void BlankPassed(Type holder, string field, Component part)
@@ -1441,7 +1441,7 @@ static class Program
 		return s_BlankMotionMax;
 	}
 
-	// ---- lengths from the game's data (rule 3: a live's song and its camera motion last play_seconds) ----
+	// ---- lengths from the game's data (a live's song and its camera motion last play_seconds) ----
 
 	/** The song rows (mst_music) with their character rows (mst_music_chr_resource, when loaded). */
 	static IEnumerable<KeyValuePair<CMstMusic.CMstMusicData, CMstMusicCharacterResource.CMstMusicCharacterData>> SongRows()

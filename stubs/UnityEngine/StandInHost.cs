@@ -66,16 +66,16 @@ namespace UnityEngine
 			QuitRequested = false;
 		}
 
-		// ---- blank placeholders (../shared/DESIGN.md, "Blank placeholders") ----
+		// ---- blank placeholders ----
 
 		/** Called with each new blank of BlankArt and the path it stands for; the host gives it what the code looks up in
-		 *  it (rule 2: named children; rule 3: an animator controller's parameters). */
+		 *  it (named children; an animator controller's parameters). */
 		public static Action<Object, string> BlankFill;
 
 		static readonly Dictionary<string, Object> s_BlankArt = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
 		static GameObject s_BlankStore;
 
-		/** Rule 1: the blank placeholder for art at path that is not shipped, of the type asked for (a component type: a
+		/** The blank placeholder for art at path that is not shipped, of the type asked for (a component type: a
 		 *  blank object holding it); an untyped load takes the kind that the path's extension names (.prefab, .controller,
 		 *  .anim, .png, .mat). Data (TextAsset, or an untyped path that names no kind of art) is null. The same path
 		 *  gives the same blank, as a loaded asset is kept. */
@@ -98,7 +98,7 @@ namespace UnityEngine
 				GameObject go = new GameObject(name);
 				go.m_Blank = true;
 				go.transform.SetParent(s_BlankStore.transform, false);
-				blank = kind == typeof(GameObject) ? (Object)go : kind == typeof(Transform) ? go.transform : go.AddComponent(kind);
+				blank = kind == typeof(GameObject) ? go : kind == typeof(Transform) ? go.transform : go.AddComponent(kind);
 			}
 			else
 			{

@@ -599,7 +599,7 @@ public class GachaCostumeTests : IDisposable
 	public void CostumeListAsThePlayerBuildsItHoldsALabelAndAColumnPerSortCategory()
 	{
 		SetupCostumes();
-		// the player's rule 2: SetupPopupSort pairs the labels and the popup's columns with the categories SetupSortItem adds
+		// as the player fills a blank: SetupPopupSort pairs the labels and the popup's columns with the categories SetupSortItem adds
 		GameObject obj = new GameObject( "CostumeThumbList" );
 		CCostumeThumbList list = obj.AddComponent<CCostumeThumbList>();
 		Type.GetType( "Program, player" ).GetMethod( "FillPlaceholders", BindingFlags.Static | BindingFlags.NonPublic ).Invoke( null, new object[] { obj, list, 0 } );
