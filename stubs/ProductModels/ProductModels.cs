@@ -1,4 +1,0 @@
-// Stand-in for the ProductModels library: only its namespace is named (in a using line).
-namespace ProductModels
-{
-}
