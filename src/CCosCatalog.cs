@@ -359,8 +359,8 @@ public class CCosCatalog : CSceneBase
 
 	private bool IsPlaySceneAnim()
 	{
-		// All four parts must report done. This differs from CSupportMain, where any one part is
-		// enough.
+		// All four parts must report done. CSupportMain.IsPlaySceneAnimation asks the same the
+		// other way round (true while any part still plays).
 		if (CMonoSingleton<CCommonMenu>.Instance.IsPlayingAnimation() == false)
 		{
 			return false;

@@ -20,8 +20,8 @@ public class CItemListNetwork : CSceneNetworkBase
 		eREQUEST_EXPAND_CLOSET,
 	}
 	/// <summary>
-	/// Set only by the present-wear error callback, so it holds the server code of the last failed
-	/// present; it is not reset here before a new request.
+	/// Set by the present-wear callback, which gets 10000 on success as well as the closet-full
+	/// codes; it is not reset here before a new request.
 	/// </summary>
 	public int	recentCode;	//リクエスト結果
 
