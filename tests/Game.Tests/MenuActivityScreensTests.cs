@@ -6,13 +6,14 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Screens II through their own scene classes, built as the player builds a scene (blank content), against the game
-/// server stand-in on 127.0.0.1; a scene change is seen as the name of the scene that the game asks the host to load.
+/// The menu's and activity's screens through their own scene classes, built as the player builds a scene (blank
+/// content), against the game server stand-in on 127.0.0.1; a scene change is seen as the name of the scene that the
+/// game asks the host to load.
 /// </summary>
-public class ScreensIITests : IDisposable
+public class MenuActivityScreensTests : IDisposable
 {
 	private readonly GameServer.Server m_Server;
-	private readonly string m_sSaveDir = Path.Combine( Path.GetTempPath(), "ScreensIITests", Guid.NewGuid().ToString( "N" ) );
+	private readonly string m_sSaveDir = Path.Combine( Path.GetTempPath(), "MenuActivityScreensTests", Guid.NewGuid().ToString( "N" ) );
 	private readonly List<string> m_Loaded = new List<string>();
 
 	/// <summary>The parameter that CSceneBase hands on to the next scene (none at the start).</summary>
@@ -21,7 +22,7 @@ public class ScreensIITests : IDisposable
 		public static CCreateSceneParameter Param { get { return m_CreateParam; } set { m_CreateParam = value; } }
 	}
 
-	public ScreensIITests()
+	public MenuActivityScreensTests()
 	{
 		StandInHost.Reset();
 		StandInHost.PersistentDataPath = m_sSaveDir;
