@@ -522,7 +522,7 @@ public class CCharacter : CCharacterBase
             //m_ModelLoadXXXX[]が-1の場合は飛ばす。それ以降は,m_ModelLoadXXXX[]には-1の情報が無い。
             if (m_ModelSetupParam[a_PartsNum].m_TexLoadIdxList.Count == 0) break;
 
-            // This stops when fewer textures loaded than materials are listed, so the surplus
+            // This stops when fewer textures loaded than textured materials are listed, so the surplus
             // materials keep their current texture.
             if (m_ModelSetupParam[a_PartsNum].m_TexLoadIdxList.Count <= TexCnt) break;
 
