@@ -276,11 +276,12 @@ public class CMenu : CSceneBase
 					m_iSceneID = 0;
 					break;
 				case CPopup.ePOPUP_BUTTON_RET.BUTTON_RET_NO:
+					CMonoSingleton<CControlMask>.Instance.SetActive(false);
 					break;
 				}
-				// Both answers lift the mask, close the popup and return to the main state, so a
-				// NO answer leaves the menu as it was.
-				CMonoSingleton<CControlMask>.Instance.SetActive(false);
+				// Both answers close the popup and return to the main state. Only NO lifts the
+				// mask, so it leaves the menu as it was; after OK the mask stays up until the
+				// title loads.
 				m_Popup.PlayViewAnimation(false);
 				m_iMainProg = (int)ePROG_UPDATE.ePROG_MAIN;
 				m_iSubProgress = 0;

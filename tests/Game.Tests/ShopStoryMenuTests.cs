@@ -82,6 +82,21 @@ public class ShopStoryMenuTests : IDisposable
 	}
 
 	[Fact]
+	public void MenuReturnToTitleConfirmedKeepsTheMaskUpUntilTheTitleLoads()
+	{
+		CMenu menu = Scene<CMenu>();
+		StandInHost.RunFrames( 90 );
+
+		menu.OnItemClick( new GameObject( "ToTitle" ) );
+		menu.m_Popup.ButtonClick( new GameObject( "YesButton" ) );
+		StandInHost.Step();
+
+		// A tap on another item while the menu plays out is masked and cannot change where it goes.
+		Assert.True( CMonoSingleton<CControlMask>.Instance.GetActive() );
+		Assert.True( StandInHost.RunUntil( () => m_Loaded.Contains( "Title" ), 600 ) );
+	}
+
+	[Fact]
 	public void StoryPickedLoadsAdventureWithItsScriptAndComesBackRead()
 	{
 		// The story master where the start's download leaves it; the story screen reads it from there.
