@@ -392,9 +392,10 @@ public class CResourceManager : CMonoSingleton<CResourceManager>
 	public int Load(uint a_CategoryID,uint a_DataID)		{ return Load((int)a_CategoryID,(int)a_DataID); }
 	public int Load(string a_Path,string a_AssetName,bool a_bIsAssetBundle,bool a_bIsTable=false)
 	{
-		// This overload always takes a fresh slot and never shares one. It also leaves the
-		// category and data IDs of the slot untouched.
+		// This overload always takes a fresh slot and never shares one. It clears the slot's
+		// category and data IDs, so no ID-based load finds it.
 		int Ret_Num = UseManageIDCheck();
+		SetManageData(Ret_Num,-1,-1);
 
 		AssetLoadAsync(a_Path,Ret_Num,a_bIsAssetBundle,a_bIsTable,a_AssetName);
 
@@ -1031,6 +1032,7 @@ public class CResourceManager : CMonoSingleton<CResourceManager>
 							Debug.LogError("ResourceManager:AssetLoadAsync:a_filePath = " + a_filePath);
 							Debug.LogError("ResourceManager:AssetLoadAsync:a_index = " + a_index);
 							Debug.LogError("ResourceManager:AssetLoadAsync:bundlePath = " + bundlePath);
+							m_BundleList[bundleIndex].m_bUse = false;
 							return;
 						}
 					}
@@ -1256,6 +1258,7 @@ public class CResourceManager : CMonoSingleton<CResourceManager>
 			if(m_CategoryList[a_CategoryID].m_List == null || m_CategoryList[a_CategoryID].m_List.bytes == null)
 			{
 				Debug.LogError("[IsAssetBundleData]Invalid Category Data. id=" + a_CategoryID);
+				return bRet;
 			}
 
 			// データを探す

@@ -225,6 +225,22 @@ public class CoreTests : IDisposable
 	}
 
 	[Fact]
+	public void ResourceSlotTakenByAPathLoadIsNotSharedByItsOldIdsAndACategoryWithNoListIsNoBundle()
+	{
+		MakeTableManager();
+		CResourceManager res = CMonoSingleton<CResourceManager>.Instance;
+		int json = res.Load( (int)CResourceManager.eRESOURCE_TYPE.eJSON, (int)CResourceBank.JSON.MST_GACHA_RESOURCE );
+		Assert.True( StandInHost.RunUntil( () => res.IsLoadEnd( json ), 100 ) );
+		res.Unload( json );
+
+		int path = res.Load( "Data/FileList/initlist" );
+		Assert.Equal( json, path );
+		Assert.NotEqual( path, res.Load( (int)CResourceManager.eRESOURCE_TYPE.eJSON, (int)CResourceBank.JSON.MST_GACHA_RESOURCE ) );
+		// A load from the sound list (category 3), a bundle that this cache does not hold, takes its slot and goes on.
+		Assert.True( res.Load( 3, 1 ) >= 0 );
+	}
+
+	[Fact]
 	public void WindowWithNoAnimatorRunsTheCallbackOfItsAnimation()
 	{
 		CWindowBase window = new GameObject( "Window" ).AddComponent<CWindowBase>();
