@@ -503,8 +503,9 @@ public class CGachaProductionEleven : CGachaProductionBase
             m_ActorData[(int)eACTOR_HANDLE.eTHUMBNAIL_OBJ1 + i].m_iActorHandle =
                 CreateEffect(m_ProductionJsonList.ElevenShotData.FixData[0].ThumbnailObj, iAnimationId);
 
-            // Items load from a common atlas and other results load as a texture;
-            // SetupThumbnailTexture reads them the same way.
+            // Items load from the texture category as an atlas prefab and other results from the
+            // atlas category as a texture, as in CGachaProductionOne; SetupThumbnailTexture reads
+            // them the same way.
             CAsGachaItemEject itemEject = (CMonoSingleton<CParamManager>.Instance.m_GachaParam.m_EjectListArray[i] as CAsGachaItemEject);
             if (itemEject != null)
             {
